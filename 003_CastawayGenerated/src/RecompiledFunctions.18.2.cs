@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using Castaway.Core;
+
+namespace Castaway.Generated;
+
+public static unsafe partial class RecompiledFunctions
+{
+    public static void sub_0019C230(CpuContext* ctx, byte* ram)
+    {
+        if (RuntimeDispatcher.CheckEntry(0x19C230, ctx, ram)) return;
+        // Stores the raw bits of f12 into the field at +36.
+        Ps2Memory.Write32(ctx, ram, (uint)ctx->GetS32(4) + 36u, ctx->GetFpuBits(12));
+        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
+        return;
+    }
+}

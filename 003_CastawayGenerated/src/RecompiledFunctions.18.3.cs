@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.Intrinsics;
+using Castaway.Core;
+
+namespace Castaway.Generated;
+
+public static partial class RecompiledFunctions
+{
+        /// <summary>
+        /// Recompiled from sub_0019D450
+        /// </summary>
+        /// <remarks>
+        /// Range: 0x0019D450 - 0x0019D458
+        /// </remarks>
+        public static unsafe void sub_0019D450(CpuContext* ctx, byte* ram)
+        {
+            // Entry check - redirect to interpreter if target is interpreter-only
+            if (RuntimeDispatcher.CheckEntry(0x0019D450u, ctx, ram)) return;
+
+            // jr ra
+            // nop
+            RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
+        }
+}

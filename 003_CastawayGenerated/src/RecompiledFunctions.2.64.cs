@@ -1,0 +1,54 @@
+using System.Numerics;
+using System.Runtime.CompilerServices;
+using Castaway.Core;
+using static Castaway.Core.Ps2Memory;
+
+namespace Castaway.Generated;
+
+public static partial class RecompiledFunctions
+{
+    // Function: func_0040a3c0
+    public static unsafe void sub_0040A3C0(CpuContext* ctx, byte* ram)
+    {
+        // Calls sub_003FC3C8 on each 132-byte record of the list headed at a0 (base at +0, count
+        // at +4). Nothing is returned.
+        if (RuntimeDispatcher.CheckEntry(0x0040A3C0, ctx, ram)) return;
+        ctx->SetS32(29, (int)ctx->GetS32(29) + -64);
+        Write128(ctx, ram, (uint)(ctx->GetU32(29) + 48), ctx->GetVec(16));
+        Write128(ctx, ram, (uint)(ctx->GetU32(29) + 32), ctx->GetVec(17));
+        Write128(ctx, ram, (uint)(ctx->GetU32(29) + 16), ctx->GetVec(18));
+        ctx->SetU64(17, (ulong)ctx->GetU64(4) + ctx->GetU64(0));
+        // The return address is kept at sp+0 because setting up each call overwrites r31.
+        Write64(ctx, ram, (uint)(ctx->GetU32(29)), ctx->GetU64(31));
+        ctx->SetS32(2, unchecked((int)Read32(ctx, ram, (uint)(ctx->GetU32(17) + 4))));
+        ctx->SetU64(16, (ulong)ctx->GetU64(0) + ctx->GetU64(0));
+        // Signed test, so a count of zero or below runs no calls.
+        if (!(ctx->GetS64(2) <= 0L))
+        {
+            ctx->SetU64(18, (ulong)ctx->GetU64(0) + ctx->GetU64(0));
+            do
+            {
+                ctx->SetS32(4, unchecked((int)Read32(ctx, ram, (uint)(ctx->GetU32(17)))));
+                ctx->SetS32(16, (int)ctx->GetS32(16) + 1);
+                ctx->SetU64(31, 4236280ul);
+                // The base word is re-read on every pass and the offset grows by 132 per record.
+                ctx->SetS32(4, (int)ctx->GetS32(4) + (int)ctx->GetS32(18));
+                sub_003FC3C8(ctx, ram);
+                // The count is re-read after the call, so the handler can lengthen or shorten the
+                // walk.
+                ctx->SetS32(2, unchecked((int)Read32(ctx, ram, (uint)(ctx->GetU32(17) + 4))));
+                ctx->SetU64(2, (ulong)((ctx->GetS64(16) < ctx->GetS64(2)) ? 1 : 0));
+                ctx->SetS32(18, unchecked((int)(int)ctx->GetS32(18) + 132));
+            }
+            while (!(ctx->GetU64(2) == ctx->GetU64(0)));
+        }
+        ctx->SetVec(16, Read128(ctx, ram, (uint)(ctx->GetU32(29) + 48)));
+        ctx->SetVec(17, Read128(ctx, ram, (uint)(ctx->GetU32(29) + 32)));
+        ctx->SetVec(18, Read128(ctx, ram, (uint)(ctx->GetU32(29) + 16)));
+        ctx->SetU64(31, Read64(ctx, ram, (uint)(ctx->GetU32(29))));
+        ctx->SetS32(29, (int)ctx->GetS32(29) + 64);
+        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
+        return;
+    }
+
+}

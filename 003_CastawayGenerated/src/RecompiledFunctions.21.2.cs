@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using Castaway.Core;
+
+namespace Castaway.Generated;
+
+public static unsafe partial class RecompiledFunctions
+{
+    public static void sub_0019C248(CpuContext* ctx, byte* ram)
+    {
+        if (RuntimeDispatcher.CheckEntry(0x19C248, ctx, ram)) return;
+        // Returns the raw bits of the +40 field in f0.
+        ctx->SetFpuBits(0, Ps2Memory.Read32(ctx, ram, (uint)ctx->GetS32(4) + 40u));
+        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
+        return;
+    }
+}

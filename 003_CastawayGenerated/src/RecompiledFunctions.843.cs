@@ -1,0 +1,10 @@
+using Castaway.Core;
+
+namespace Castaway.Generated
+{
+
+    public static partial class RecompiledFunctions
+    {
+
+    }
+}

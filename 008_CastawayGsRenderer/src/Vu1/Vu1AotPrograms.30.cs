@@ -1,0 +1,5 @@
+namespace Castaway.GsRenderer.Vu1;
+
+internal static partial class Vu1AotPrograms
+{
+}
