@@ -72,6 +72,30 @@ public sealed partial class BinaryTraceRecorder : IDisposable
         }
     }
 
+    /// <summary>
+    /// Appends one 16-byte little-endian record (pc, event, GPR CRC, COP1 CRC); events past the
+    /// record cap are dropped.
+    /// </summary>
+    public unsafe void OnTraceEvent(uint guestPc, uint eventType, CpuContext* ctx)
+    {
+        lock (_sync)
+        {
+            if (_disposed || _recordCount >= _maxRecords) return;
+            if (_bufferPos + 16 > _buffer.Length)
+            {
+                _stream.Write(_buffer, 0, _bufferPos);
+                _bufferPos = 0;
+            }
+            var record = _buffer.AsSpan(_bufferPos, 16);
+            BinaryPrimitives.WriteUInt32LittleEndian(record, guestPc);
+            BinaryPrimitives.WriteUInt32LittleEndian(record[4..], eventType);
+            BinaryPrimitives.WriteUInt32LittleEndian(record[8..], ctx->ComputeGprCrc32());
+            BinaryPrimitives.WriteUInt32LittleEndian(record[12..], ctx->ComputeCop1Crc32());
+            _bufferPos += 16;
+            Interlocked.Increment(ref _recordCount);
+        }
+    }
+
     /// <summary>CRC32 using the standard CRC-32 polynomial (0xEDB88320).</summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static uint ComputeCrc32(ReadOnlySpan<byte> bytes)

@@ -237,6 +237,26 @@ public static partial class RuntimeDispatcher
         }
     }
 
+    /// <summary>
+    /// Runs the function registered for pc. An unregistered pc still runs its hook through
+    /// CheckEntry; with neither, the target is reported as missing.
+    /// </summary>
+    public static unsafe void Call(uint pc, CpuContext* ctx, byte* ram) => Dispatch(pc, ctx, ram, jump: false);
+
+    public static unsafe void Jump(uint pc, CpuContext* ctx, byte* ram) => Dispatch(pc, ctx, ram, jump: true);
+
+    private static unsafe void Dispatch(uint pc, CpuContext* ctx, byte* ram, bool jump)
+    {
+        var fn = Lookup(pc);
+        if (fn != null)
+        {
+            fn(ctx, ram);
+            return;
+        }
+        if (CheckEntry(pc, ctx, ram)) return;
+        ReportMissingDispatch(pc, ctx, ram, jump);
+    }
+
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static unsafe void CallIndirect(uint targetPc, CpuContext* ctx, byte* ram)
     {
