@@ -92,7 +92,7 @@ public static class AssetPacks
             string path = Path.Combine(dir, $"{asset.Id:X8}.bin"); using var output = new FileStream(path, FileMode.CreateNew, FileAccess.Write);
             file.Position = asset.Offset; Copy(file, output, asset.Size); Console.WriteLine(path); return 0;
         }
-        catch (Exception ex) when (ex is IOException or ArgumentException or InvalidOperationException or UnauthorizedAccessException) { Console.Error.WriteLine(ex.Message); return 1; }
+        catch (Exception ex) when (ex is IOException or InvalidDataException or ArgumentException or InvalidOperationException or UnauthorizedAccessException) { Console.Error.WriteLine(ex.Message); return 1; }
     }
     static void Copy(Stream input, Stream output, int count)
     {

@@ -642,6 +642,47 @@ public sealed partial class EeKernel
         return tid;
     }
 
+    /// <summary>
+    /// Starts a dormant thread on its own host thread. The entry runs on a copy of the caller's
+    /// context with $a0 = arg, $sp at the top of its stack, its $gp and $ra set to
+    /// <see cref="ThreadExitSentinelPc"/>; returning from the entry ends the thread.
+    /// </summary>
+    public unsafe int StartThread(CpuContext* ctx, byte* ram, int tid, uint arg)
+    {
+        var threadCtx = *ctx;
+        var ramAddr = (nint)ram;
+        lock (_syncLock)
+        {
+            if (tid <= 1 || _isShuttingDown || !_threads.TryGetValue(tid, out var t) || t.Status != Ps2ThreadStatus.Dormant) return -1;
+            threadCtx.PC = t.EntryPc;
+            threadCtx.SetU32(4, arg);
+            threadCtx.SetU32(29, (t.StackBase + (uint)t.StackSize) & ~0xFu);
+            threadCtx.SetU32(28, t.GpReg);
+            threadCtx.SetU32(31, ThreadExitSentinelPc);
+            t.Status = Ps2ThreadStatus.Run;
+            t.HostThread = new Thread(() =>
+            {
+                CurrentThreadId = tid;
+                RuntimeDispatcher.SetWorkerCancellation(_workerShutdown.Token);
+                var local = threadCtx;
+                try
+                {
+                    RuntimeDispatcher.Call(local.PC, &local, (byte*)ramAddr);
+                    ExitCurrentThread(&local, delete: false);
+                }
+                catch (OperationCanceledException) { }
+                finally
+                {
+                    lock (_syncLock) _hostWorkers.Remove(Thread.CurrentThread);
+                }
+            }) { IsBackground = true, Name = $"EE thread {tid}" };
+            _hostWorkers.Add(t.HostThread);
+            t.HostThread.Start();
+        }
+
+        return tid;
+    }
+
     public int DeleteThread(int tid)
     {
         lock (_syncLock)

@@ -44,9 +44,9 @@ internal sealed class IslandRadio : IDisposable
         // Streams need at least 96 bytes, the header plus two blocks. The station is the name
         // after the 13-character prefix with trailing digits removed, so "music_stereo_surf2"
         // gives "surf".
-        _songs = raw.Where(t => t.File.StartsWith("music_stereo_", StringComparison.OrdinalIgnoreCase) &&
-            t.Bytes >= 96).OrderBy(t => t.File, StringComparer.Ordinal).Select(t =>
-            new Song(t.Id, t.Offset, t.Bytes, t.File[13..].TrimEnd("0123456789".ToCharArray()))).ToArray();
+        _songs = raw.Where(t => t.Name.StartsWith("music_stereo_", StringComparison.OrdinalIgnoreCase) &&
+            t.Size >= 96).OrderBy(t => t.Name, StringComparer.Ordinal).Select(t =>
+            new Song(t.Id, t.Offset, t.Size, t.Name[13..].TrimEnd("0123456789".ToCharArray()))).ToArray();
         if (_songs.Length == 0) throw new InvalidDataException("No island radio streams on disc.");
 
         // Scan the start of each stream once at startup for its first

@@ -90,6 +90,13 @@ public sealed class Spu2AudioService : IDisposable
 
     internal Func<uint, bool>? IsRadioArchive { get; set; }
 
+    public void OpenRadio(string dvd)
+    {
+        // The disc streams are indexed before the mix lock is taken; a radio opened earlier is replaced.
+        var radio = new IslandRadio(dvd);
+        lock (_mixLock) { _radio?.Dispose(); _radio = radio; }
+    }
+
     public void RadioEvent(uint id)
     {
         // Only the island radio's own Sound ids are forwarded to it.

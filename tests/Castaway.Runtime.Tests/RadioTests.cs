@@ -1,0 +1,25 @@
+namespace Castaway.Runtime.Tests;
+
+public sealed class RadioTests
+{
+    [Fact]
+    public void RadioOpensFromTheAudioArchiveAndPlaysOncePoweredOn()
+    {
+        using var scratch = new ScratchDirectory();
+        string data = Directory.CreateDirectory(scratch.Combine("DVD", "DATA")).FullName;
+        // A 64-byte stream header, then two SPU ADPCM blocks (shift 0, filter 0) of loud samples.
+        var song = new byte[64 + 32];
+        for (int b = 0; b < 2; b++) Array.Fill(song, (byte)0x77, 64 + b * 16 + 2, 14);
+        File.WriteAllBytes(Path.Combine(data, "AUDIOSTR.ARC"),
+            DiscFiles.AudioDirectory((1, "sfx_splash", new byte[32]), (2, "music_stereo_world1", song)));
+        using var runtime = new CastawayRuntime(scratch.Combine("DVD"), scratch.Combine("Saves"));
+        var output = new short[16];
+
+        runtime.Audio.OpenRadio(scratch.Combine("DVD"));
+        runtime.Audio.RadioScene(game: true, lot: 1, leaving: false);
+        runtime.Audio.RadioEvent(0x91F7BDEF); // power on
+        runtime.Audio.StepMixSamples(8, output);
+
+        Assert.All(output, sample => Assert.InRange(sample, (short)9000, (short)10000));
+    }
+}
