@@ -90,7 +90,7 @@ namespace Castaway.ElfTools
             Console.WriteLine(@"Castaway.ElfTools — PS2 SLUS_216.64 Zero-Ghidra Static Inspection Suite
 
 Usage:
-  dotnet run --project Tools/Castaway.ElfTools -- <command> [options]
+  dotnet run --project 001_CastawayElfTools -- <command> [options]
 
 Commands:
   inspect-func  Disassemble R5900/MMI/COP1/VU0 at address alongside emitted C#

@@ -258,10 +258,9 @@ public static class InspectFuncCommand
             outputLines.Add("");
             outputLines.Add($"--- Emitted C# Method: sub_{fStart:X8} ---");
 
-            // C# files are grouped in 0x4000-byte blocks, e.g. 0x00123456 maps to
-            // Funcs_00120000.cs.
-            uint shardBase = fStart & 0xFFFFC000U;
-            string csFilePath = FindShardFile(shardBase);
+            // The recompiled function stands in whichever file of 003_CastawayGenerated/src
+            // holds its signature.
+            string csFilePath = FindShardFile(fStart);
             if (File.Exists(csFilePath))
             {
                 var csLines = ExtractCSharpFunction(csFilePath, fStart);
@@ -343,19 +342,19 @@ public static class InspectFuncCommand
         return null;
     }
 
-    private static string FindShardFile(uint shardBase)
+    private static string FindShardFile(uint funcAddr)
     {
-        string fname = $"Funcs_{shardBase:X8}.cs";
-        string relPath = Path.Combine("src", "Castaway.Generated", fname);
-        if (File.Exists(relPath)) return relPath;
+        string signature = $"void sub_{funcAddr:X8}(";
+        string relPath = Path.Combine("003_CastawayGenerated", "src");
 
-        // Walks up from the current directory. If nothing is found, the relative path is returned
-        // so the caller's message shows the expected location.
+        // Walks up from the current directory to the generated source folder. If no file holds
+        // the function, the folder is returned so the caller's message shows where it looked.
         var d = new DirectoryInfo(Directory.GetCurrentDirectory());
         while (d != null)
         {
             string p = Path.Combine(d.FullName, relPath);
-            if (File.Exists(p)) return p;
+            if (Directory.Exists(p))
+                return Directory.EnumerateFiles(p, "*.cs", SearchOption.AllDirectories).FirstOrDefault(f => File.ReadLines(f).Any(l => l.Contains(signature))) ?? p;
             d = d.Parent!;
         }
         return relPath;

@@ -17,7 +17,7 @@ namespace Castaway.ElfTools.Commands;
 /// </summary>
 public static class Vu1AotCommand
 {
-    private sealed class VuRegion
+    internal sealed class VuRegion
     {
         public string Name { get; init; } = "";
         public int BitIndex { get; init; }
@@ -397,7 +397,7 @@ public static class Vu1AotCommand
         return 0;
     }
 
-    private static List<VuRegion> ExtractContiguousRegions(Ps2ElfReader reader, ElfSection vutext)
+    internal static List<VuRegion> ExtractContiguousRegions(Ps2ElfReader reader, ElfSection vutext)
     {
         var raw = reader.GetRawBytes();
         int s = (int)vutext.FileOffset;
