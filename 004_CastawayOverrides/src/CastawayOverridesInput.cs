@@ -74,4 +74,14 @@ public sealed partial class CastawayOverrides
     }
     public unsafe void UpdateInput(PadService padService, IInputContext? input, byte* ram, bool pollKeyboard = true)
     => UpdateInput(padService, input, ram, pollKeyboard, true);
+
+    /// <summary>
+    /// Polls the host input into the pad, then captures or releases the mouse for free look as
+    /// lookAllowed and the middle-click request say.
+    /// </summary>
+    public unsafe void UpdateInput(PadService padService, IInputContext? input, byte* ram, bool pollKeyboard, bool lookAllowed)
+    {
+        padService.UpdateFromSilkInput(input, ram, pollKeyboard);
+        Look(input, lookAllowed);
+    }
 }

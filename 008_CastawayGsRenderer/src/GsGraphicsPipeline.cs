@@ -417,7 +417,10 @@ public sealed class GsGraphicsPipeline : IDisposable
                 Mode == GsRendererMode.BasicRenderer ||
                 FrontBatch.DrawCallCount == 0 ||
                 (FrontBatch.DrawCallCount <= 2 && FrontBatch.DrawCalls[0].DrawContext.Abe))
+            {
+                Gs.FlushAllDeferredSpriteVram();
                 Buffer.BlockCopy(Gs.Vram, 0, FrontVram, 0, FrontVram.Length);
+            }
         }
     }
 

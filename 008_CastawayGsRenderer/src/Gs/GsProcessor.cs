@@ -2337,7 +2337,7 @@ public sealed partial class GsProcessor
     /// Writes every deferred sprite result into VRAM. This is needed before anything reads VRAM
     /// directly.
     /// </summary>
-    private void FlushAllDeferredSpriteVram()
+    internal void FlushAllDeferredSpriteVram()
     {
         if (_deferredVramBakes.Count == 0)
         {
@@ -3107,6 +3107,7 @@ public sealed partial class GsProcessor
     /// </summary>
     public void ExtractFrameBufferRgba32(Span<uint> outputPixels, int width, int height, int context = 0)
     {
+        FlushAllDeferredSpriteVram();
         ulong frame = Frame[context];
         // The FBP field is in units of 32 blocks.
         int fbpBlock = (int)(frame & 0x1FF) * 32;

@@ -14,4 +14,10 @@ public enum GsRendererMode : byte
     /// OpenGL hardware rasterization via Silk.NET.
     /// </summary>
     OpenGl = 1,
+
+    /// <summary>
+    /// Basic presentation of the GS frame buffer from VRAM; presentation swaps always publish
+    /// VRAM.
+    /// </summary>
+    BasicRenderer = 2,
 }

@@ -402,6 +402,38 @@ public static partial class GsSwizzle
             && !source.Overlaps<byte>(vram);
     }
 
+    /// <summary>
+    /// Source index map for one block-aligned tile of a transfer width wide: 4-bit tiles are
+    /// 32×16 texels and give the source nibble index of the low and high texel of each of the 256
+    /// output bytes; 8-bit tiles are 16×16 texels and give the source byte index of each output
+    /// byte. Maps are built once per width and cached.
+    /// </summary>
+    private static int[] GetBlockMap(int width, bool fourBit)
+    {
+        int[][] maps = fourBit ? BlockMaps4 : BlockMaps8;
+        int slot = fourBit ? (width >> 5) - 1 : (width >> 4) - 1;
+        int[]? map = maps[slot];
+        if (map != null)
+            return map;
+
+        if (fourBit)
+        {
+            map = new int[512];
+            for (int ty = 0; ty < 16; ty++)
+                for (int tx = 0; tx < 32; tx++)
+                    map[OffsetTable4[ty * 128 + tx]] = ty * width + tx;
+        }
+        else
+        {
+            map = new int[256];
+            for (int ty = 0; ty < 16; ty++)
+                for (int tx = 0; tx < 16; tx++)
+                    map[OffsetTable8[ty * 128 + tx]] = ty * width + tx;
+        }
+        maps[slot] = map;
+        return map;
+    }
+
     private static int WriteBlocks4(
         byte[] vram, int baseBlock, int bw, int x, int y, int width, int height,
         ReadOnlySpan<byte> source, ref int py)

@@ -572,7 +572,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         ScaleMultiplier = Math.Clamp(scaleMultiplier, 1, 8);
 
         // 1. Create SSBO VRAM Buffer (4 MB mapped directly to OpenGL 4.6 DSA)
-        gl.CreateBuffers(1, ref _vramSsbo);
+        gl.CreateBuffers(1, out _vramSsbo);
         // 4 MB is 1,048,576 32-bit words, the range the compute shader's 0xFFFFF word mask keeps
         // indexes in.
         gl.NamedBufferStorage(
@@ -582,7 +582,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             BufferStorageMask.DynamicStorageBit);
 
         // 2. Create Uniform Buffer (UBO) for display parameters
-        gl.CreateBuffers(1, ref _paramsUbo);
+        gl.CreateBuffers(1, out _paramsUbo);
         gl.NamedBufferStorage(
             _paramsUbo,
             (nuint)sizeof(GsComputeDisplayParams),
@@ -595,7 +595,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         // repeat. RenderBatch picks one with Wms + 2 * Wmt.
         for (int i = 0; i < 4; i++)
         {
-            gl.CreateSamplers(1, ref _linearSamplers[i]);
+            gl.CreateSamplers(1, out _linearSamplers[i]);
             uint s = _linearSamplers[i];
             gl.SamplerParameter(s, GLEnum.TextureMinFilter, (int)TextureMinFilter.Linear);
             gl.SamplerParameter(s, GLEnum.TextureMagFilter, (int)TextureMagFilter.Linear);
@@ -604,14 +604,14 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         }
 
         // 4. Create Dummy VAO for full-screen triangle
-        gl.CreateVertexArrays(1, ref _emptyVao);
+        gl.CreateVertexArrays(1, out _emptyVao);
 
         // 5. Compile Compute and Graphics Pipelines
         _unswizzleComputeProgram = CompileComputeProgram(gl, UnswizzleComputeShaderSource);
         _presentGraphicsProgram = CompileGraphicsProgram(gl, PresentVertexShaderSource, PresentFragmentShaderSource);
 
         // 6. Create Vertex Buffer (300,000 vertices)
-        gl.CreateBuffers(1, ref _primitiveVbo);
+        gl.CreateBuffers(1, out _primitiveVbo);
         // Holds 300,000 vertices. RenderBatch uploads a batch without checking its size, so a
         // batch must not exceed this.
         gl.NamedBufferStorage(
@@ -621,7 +621,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             BufferStorageMask.DynamicStorageBit);
 
         // 7. Create VAO for Primitive Vertices
-        gl.CreateVertexArrays(1, ref _primitiveVao);
+        gl.CreateVertexArrays(1, out _primitiveVao);
         // The layout matches the vertex shader: position vec4 at byte 0, color vec4 at 16, STQ
         // vec3 at 32 and UV vec2 at 44, with stride sizeof(GsGlVertex).
         gl.EnableVertexArrayAttrib(_primitiveVao, 0);
@@ -643,7 +643,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         gl.VertexArrayVertexBuffer(_primitiveVao, 0, _primitiveVbo, 0, (uint)sizeof(GsGlVertex));
 
         // 8. Create Uniform Buffer for Draw Parameters
-        gl.CreateBuffers(1, ref _drawParamsUbo);
+        gl.CreateBuffers(1, out _drawParamsUbo);
         gl.NamedBufferStorage(
             _drawParamsUbo,
             (nuint)sizeof(GsGlDrawParams),
@@ -654,7 +654,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         _primitiveProgram = CompileGraphicsProgram(gl, PrimitiveVertexShaderSource, PrimitiveFragmentShaderSource);
 
         // 10. Create 1x1 Dummy White Texture for untextured draw calls
-        gl.CreateTextures(TextureTarget.Texture2D, 1, ref _dummyWhiteTex);
+        gl.CreateTextures(TextureTarget.Texture2D, 1, out _dummyWhiteTex);
         gl.TextureStorage2D(_dummyWhiteTex, 1, SizedInternalFormat.Rgba8, 1, 1);
         uint whitePixel = 0xFFFFFFFFu;
         // Every texel is white, so textured draws with no usable texture keep their vertex color
@@ -685,7 +685,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             _displayTexture = 0;
         }
 
-        _gl.CreateTextures(TextureTarget.Texture2D, 1, ref _displayTexture);
+        _gl.CreateTextures(TextureTarget.Texture2D, 1, out _displayTexture);
         _gl.TextureStorage2D(
             _displayTexture,
             1,
@@ -724,15 +724,15 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         if (_batchFbo != 0) _gl!.DeleteFramebuffer(_batchFbo);
         if (_batchColorTex != 0) _gl!.DeleteTexture(_batchColorTex);
         if (_batchDepthRbo != 0) _gl!.DeleteRenderbuffer(_batchDepthRbo);
-        _gl!.CreateTextures(TextureTarget.Texture2D, 1, ref _batchColorTex);
+        _gl!.CreateTextures(TextureTarget.Texture2D, 1, out _batchColorTex);
         _gl.TextureStorage2D(_batchColorTex, 1, SizedInternalFormat.Rgba8, (uint)w, (uint)h);
         _gl.TextureParameter(_batchColorTex, TextureParameterName.TextureMinFilter, (int)TextureMinFilter.Nearest);
         _gl.TextureParameter(_batchColorTex, TextureParameterName.TextureMagFilter, (int)TextureMagFilter.Nearest);
         _gl.TextureParameter(_batchColorTex, TextureParameterName.TextureWrapS, (int)TextureWrapMode.ClampToEdge);
         _gl.TextureParameter(_batchColorTex, TextureParameterName.TextureWrapT, (int)TextureWrapMode.ClampToEdge);
-        _gl.CreateRenderbuffers(1, ref _batchDepthRbo);
+        _gl.CreateRenderbuffers(1, out _batchDepthRbo);
         _gl.NamedRenderbufferStorage(_batchDepthRbo, InternalFormat.DepthComponent24, (uint)w, (uint)h);
-        _gl.CreateFramebuffers(1, ref _batchFbo);
+        _gl.CreateFramebuffers(1, out _batchFbo);
         _gl.NamedFramebufferTexture(_batchFbo, FramebufferAttachment.ColorAttachment0, _batchColorTex, 0);
         _gl.NamedFramebufferRenderbuffer(_batchFbo, FramebufferAttachment.DepthAttachment, RenderbufferTarget.Renderbuffer, _batchDepthRbo);
         _batchFboWidth = w;
@@ -1330,7 +1330,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             }
         }
 
-        gl.CreateTextures(TextureTarget.Texture2D, 1, ref _fpsFontTex);
+        gl.CreateTextures(TextureTarget.Texture2D, 1, out _fpsFontTex);
         gl.TextureStorage2D(_fpsFontTex, 1, SizedInternalFormat.Rgba8, (uint)atlasW, atlasH);
         int nearest = (int)TextureMinFilter.Nearest;
         int repeat = (int)TextureWrapMode.ClampToEdge;
@@ -1343,9 +1343,9 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             gl.TextureSubImage2D(_fpsFontTex, 0, 0, 0, (uint)atlasW, atlasH, PixelFormat.Rgba, PixelType.UnsignedByte, pixelsPtr);
         }
 
-        gl.CreateBuffers(1, ref _fpsVbo);
+        gl.CreateBuffers(1, out _fpsVbo);
         gl.NamedBufferStorage(_fpsVbo, (nuint)(FpsOverlayMaxVerts * sizeof(FpsOverlayVertex)), null, BufferStorageMask.DynamicStorageBit);
-        gl.CreateVertexArrays(1, ref _fpsVao);
+        gl.CreateVertexArrays(1, out _fpsVao);
         gl.EnableVertexArrayAttrib(_fpsVao, 0); gl.VertexArrayAttribFormat(_fpsVao, 0, 2, VertexAttribType.Float, false, 0); gl.VertexArrayAttribBinding(_fpsVao, 0, 0);
         gl.EnableVertexArrayAttrib(_fpsVao, 1); gl.VertexArrayAttribFormat(_fpsVao, 1, 2, VertexAttribType.Float, false, 8); gl.VertexArrayAttribBinding(_fpsVao, 1, 0);
         gl.EnableVertexArrayAttrib(_fpsVao, 2); gl.VertexArrayAttribFormat(_fpsVao, 2, 4, VertexAttribType.Float, false, 16); gl.VertexArrayAttribBinding(_fpsVao, 2, 0);
@@ -1591,9 +1591,9 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         if (_gl is null || sample.Length != 160 * 112) return;
         if (_pointerFbo == 0)
         {
-            _gl.CreateTextures(TextureTarget.Texture2D, 1, ref _pointerTexture);
+            _gl.CreateTextures(TextureTarget.Texture2D, 1, out _pointerTexture);
             _gl.TextureStorage2D(_pointerTexture, 1, SizedInternalFormat.Rgba8, 160, 112);
-            _gl.CreateFramebuffers(1, ref _pointerFbo);
+            _gl.CreateFramebuffers(1, out _pointerFbo);
             _gl.NamedFramebufferTexture(_pointerFbo, FramebufferAttachment.ColorAttachment0, _pointerTexture, 0);
         }
         // The source box is in window coordinates with GL's bottom-left origin. It is scaled to
@@ -1609,6 +1609,51 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 _pointerTexture, 0, PixelFormat.Rgba, PixelType.UnsignedByte,
                 (uint)(sample.Length * 4), ptr);
         }
+    }
+
+    /// <summary>
+    /// Returns the GL texture for a batch texture, uploading it on first use. Textures are cached
+    /// by hash and size; past MaxGpuCachedTextures the oldest upload is deleted. A PcTextures
+    /// replacement for the hash is uploaded instead of the decoded texels, and one of another size
+    /// is marked for the CustomSize sampling path.
+    /// </summary>
+    private unsafe uint GetOrUploadBatchTexture(GsBatchTexture bt)
+    {
+        var key = (bt.Hash64, bt.Width, bt.Height);
+        if (_gpuTexCache.TryGetValue(key, out uint tex))
+            return tex;
+
+        GL gl = _gl!;
+        if (_gpuTexCache.Count >= MaxGpuCachedTextures && _gpuTexOrder.TryDequeue(out var oldest)
+            && _gpuTexCache.Remove(oldest, out uint oldTex))
+        {
+            gl.DeleteTexture(oldTex);
+            _customSized.Remove(oldTex);
+        }
+
+        int width = bt.Width;
+        int height = bt.Height;
+        uint[] pixels = bt.Pixels;
+        bool replaced = PcTextures != null && PcTextures.TryGet(bt.Hash64, out width, out height, out pixels);
+        if (!replaced)
+        {
+            width = bt.Width;
+            height = bt.Height;
+            pixels = bt.Pixels;
+        }
+
+        gl.CreateTextures(TextureTarget.Texture2D, 1, out tex);
+        gl.TextureStorage2D(tex, 1, SizedInternalFormat.Rgba8, (uint)width, (uint)height);
+        fixed (uint* p = pixels)
+        {
+            gl.TextureSubImage2D(tex, 0, 0, 0, (uint)width, (uint)height, PixelFormat.Rgba, PixelType.UnsignedByte, p);
+        }
+        if (replaced && (width != bt.Width || height != bt.Height))
+            _customSized.Add(tex);
+
+        _gpuTexCache[key] = tex;
+        _gpuTexOrder.Enqueue(key);
+        return tex;
     }
 
     public void Dispose()

@@ -709,6 +709,66 @@ public sealed partial class VifUnit
         }
     }
 
+    /// <summary>
+    /// UNPACK: IMM bits 0-9 give the destination quadword, bit 14 USN and bit 15 FLG, which adds
+    /// TOPS on VIF1. Bit 4 of the command enables MASK. A payload holding every source vector
+    /// goes through the vector unpacker; a short one is read vector by vector, missing data reading
+    /// as 0.
+    /// </summary>
+    private void ExecuteUnpack(byte cmd, byte num, ushort imm, ReadOnlySpan<byte> payload)
+    {
+        var t0 = TimingEnabled ? Stopwatch.GetTimestamp() : 0;
+        int vn = (cmd >> 2) & 3;
+        int vl = cmd & 3;
+        bool useMask = (cmd & 0x10) != 0;
+        bool usn = (imm & 0x4000) != 0;
+        int dstQwordAddr = imm & 0x3FF;
+        if (IsVif1 && (imm & 0x8000) != 0)
+            dstQwordAddr += Tops;
+        dstQwordAddr &= DataMemQwordMask;
+        int dstVectors = num == 0 ? 256 : num;
+        int cl = Math.Max(1, (int)Cl);
+        int wl = Math.Max(1, (int)Wl);
+        // V4-5 bypasses the ROW modes, as in WriteUnpackedVectorToVuMem.
+        uint effectiveMode = vn == 3 && vl == 3 ? 0u : Mode & 3;
+        int bits = vn == 3 && vl == 3 ? 16 : (vn + 1) * (32 >> vl);
+        int srcVectors = ComputeUnpackSourceVectorCount(dstVectors);
+
+        if (payload.Length >= (srcVectors * bits + 7) >> 3 && (vl != 3 || vn == 3))
+        {
+            TotalUnpackFastCalls++;
+            ExecuteUnpackFast(payload, dstQwordAddr, dstVectors, cl, wl, vn, vl, usn, useMask, effectiveMode);
+        }
+        else
+        {
+            TotalUnpackSlowCalls++;
+            Span<uint> vec = stackalloc uint[4];
+            int bitOffset = 0;
+            int cycleStep = 0;
+            int dst = dstQwordAddr;
+            bool isFilling = cl >= wl;
+            for (int i = 0; i < dstVectors; i++)
+            {
+                bool filling = isFilling || cycleStep < cl;
+                vec.Clear();
+                if (filling)
+                    ReadSourceVector(payload, ref bitOffset, vn, vl, usn, vec);
+                WriteUnpackedVectorToVuMem(dst, cycleStep, vec, vn, vl, useMask, !filling);
+                dst = (dst + 1) & DataMemQwordMask;
+                if (++cycleStep >= wl)
+                {
+                    if (isFilling)
+                        dst = (dst + cl - wl) & DataMemQwordMask;
+                    cycleStep = 0;
+                }
+            }
+            TotalUnpackQuadwordsWritten += dstVectors;
+        }
+
+        if (t0 != 0)
+            TotalUnpackTicks += Stopwatch.GetTimestamp() - t0;
+    }
+
     /// <summary>Parses a vector from the payload and advances the bit offset accordingly.</summary>
     private static void ReadSourceVector(ReadOnlySpan<byte> payload, ref int bitOffset, int vn, int vl, bool usn, Span<uint> outVec)
     {

@@ -878,4 +878,14 @@ internal static partial class Vu1AotFastLoops
         vi7 = status;
         steps += rows * 54;
     }
+
+    /// <summary>
+    /// Type marker for RunSkinnedCore: bones and weight scale passed the bounded-range checks.
+    /// </summary>
+    private struct BoundedSkin;
+
+    /// <summary>
+    /// Type marker for RunSkinnedCore: no bound on the skin inputs is assumed.
+    /// </summary>
+    private struct GeneralSkin;
 }

@@ -8,7 +8,7 @@ using Castaway.Core;
 namespace Castaway.GsRenderer.Vu1;
 
 /// <summary>AOT-compilable C# equivalents of known VU1 programs.</summary>
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// Builds four vertices from vf[5] offset by ±vf[18] and ±vf[19] and transforms each by

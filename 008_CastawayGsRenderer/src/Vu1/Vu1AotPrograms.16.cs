@@ -11,7 +11,7 @@ namespace Castaway.GsRenderer.Vu1;
 /// Each method runs one fixed block of vector-unit code against Vu1State and writes back the
 /// registers that block changes before returning.
 /// </summary>
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// Runs the per-vertex loop, kicks the finished packet, then steps the halfword at 72 and picks

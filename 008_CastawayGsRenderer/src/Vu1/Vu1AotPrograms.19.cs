@@ -12,7 +12,7 @@ namespace Castaway.GsRenderer.Vu1;
 /// These are vector-unit routines that keep registers in locals and exchange them with vu only
 /// around calls and exits.
 /// </summary>
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// Processes a batch of three-quadword vertex records starting at Top. Each record is

@@ -34,7 +34,7 @@ internal static partial class Vu1AotPrograms
         // If any lane's product is infinite or NaN, the whole vector is redone by VecMul.
         // Otherwise, lanes with a zero exponent keep only their sign bit, so 1e-20f * 1e-20f gives
         // a signed zero rather than the denormal 1e-40.
-        acc = ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
             ? VecMul(lhs, rhs)
             : AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 6);
@@ -48,7 +48,7 @@ internal static partial class Vu1AotPrograms
         // acc is only replaced after this choice, so VecMadd still sees the previous accumulator
         // and the original operands. A lane that overflows in either the product or the sum sends
         // the whole vector down the slow path.
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 7);
@@ -57,7 +57,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 8);
@@ -68,7 +68,7 @@ internal static partial class Vu1AotPrograms
         sumExp = sum & expMask;
         // The w term goes to VF9 instead of acc. acc keeps the three-term partial sum, and after
         // the last vector that is what the caller sees.
-        Unsafe.Add(ref vp, 9) = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        Unsafe.Add(ref vp, 9) = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
 
@@ -76,7 +76,7 @@ internal static partial class Vu1AotPrograms
         rhs = Shuffle(Unsafe.Add(ref vp, 2), Create(0));
         bits = (lhs * rhs).AsUInt32();
         productExp = bits & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
             ? VecMul(lhs, rhs)
             : AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 6);
@@ -85,7 +85,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 7);
@@ -94,7 +94,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 8);
@@ -103,7 +103,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        Unsafe.Add(ref vp, 10) = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        Unsafe.Add(ref vp, 10) = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         // Each store lags one result behind, so VF9 is written only after VF10 has been computed.
@@ -117,7 +117,7 @@ internal static partial class Vu1AotPrograms
         rhs = Shuffle(Unsafe.Add(ref vp, 3), Create(0));
         bits = (lhs * rhs).AsUInt32();
         productExp = bits & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
             ? VecMul(lhs, rhs)
             : AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 6);
@@ -126,7 +126,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 7);
@@ -135,7 +135,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 8);
@@ -144,7 +144,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        Unsafe.Add(ref vp, 11) = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        Unsafe.Add(ref vp, 11) = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref data, (Unsafe.Add(ref vi, 12) & 0x3FF) << 4)) = Unsafe.Add(ref vp, 10);
@@ -154,7 +154,7 @@ internal static partial class Vu1AotPrograms
         rhs = Shuffle(Unsafe.Add(ref vp, 4), Create(0));
         bits = (lhs * rhs).AsUInt32();
         productExp = bits & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(productExp, expMask)) != 0
             ? VecMul(lhs, rhs)
             : AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 6);
@@ -163,7 +163,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 7);
@@ -172,7 +172,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        acc = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        acc = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         lhs = Unsafe.Add(ref vp, 8);
@@ -181,7 +181,7 @@ internal static partial class Vu1AotPrograms
         productExp = bits & expMask;
         sum = (acc + AndNot(bits, Vector128.Equals(productExp, Vector128<uint>.Zero) & absMask).AsSingle()).AsUInt32();
         sumExp = sum & expMask;
-        Unsafe.Add(ref vp, 12) = ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
+        Unsafe.Add(ref vp, 12) = Vector128.ExtractMostSignificantBits(Vector128.Equals(sumExp, expMask) | Vector128.Equals(productExp, expMask)) != 0
             ? VecMadd(acc, lhs, rhs)
             : AndNot(sum, Vector128.Equals(sumExp, Vector128<uint>.Zero) & absMask).AsSingle();
         // The last two results are stored back to back in slot order: VF11, then VF12.

@@ -8,7 +8,7 @@ using Castaway.Runtime;
 
 namespace Castaway.GsRenderer.Vu1;
 
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// Each loop pass handles one vertex. It transforms the vertex by the rows in VF20–VF23 and

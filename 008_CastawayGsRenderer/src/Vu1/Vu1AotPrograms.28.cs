@@ -10,7 +10,7 @@ namespace Castaway.GsRenderer.Vu1;
 /// Holds routines precompiled from vector unit microcode. Each one works directly on the register
 /// arrays of a Vu1State.
 /// </summary>
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// Runs one routine straight through and adds its cycle cost to steps. It can return from

@@ -79,21 +79,16 @@ internal static partial class Vu1AotPrograms
                 if ((regionMask & 1u) == 1u) { Exec_Ovl1_15E0(vu); return true; }
                 if ((regionMask & 2u) == 2u) { Exec_Ovl2_15E0(vu); return true; }
                 if ((regionMask & 8u) == 8u) { Exec_Ovl3_15E0(vu); return true; }
-                // Ovl4 needs bits 16 and 32 together; 16 alone does not match.
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_15E0(vu); return true; }
+                // No Ovl4 routine was generated here, so the caller interprets the program.
                 return false;
             case 5608:
                 if ((regionMask & 1u) == 1u) { Exec_Ovl1_15E8(vu); return true; }
                 if ((regionMask & 2u) == 2u) { Exec_Ovl2_15E8(vu); return true; }
                 if ((regionMask & 8u) == 8u) { Exec_Ovl3_15E8(vu); return true; }
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_15E8(vu); return true; }
                 return false;
             case 5672:
-                if ((regionMask & 1u) == 1u) { Exec_Ovl1_1628(vu); return true; }
                 return false;
             case 5880:
-                if ((regionMask & 1u) == 1u) { Exec_Ovl1_16F8(vu); return true; }
-                if ((regionMask & 2u) == 2u) { Exec_Ovl2_16F8(vu); return true; }
                 if ((regionMask & 8u) == 8u) { Exec_Ovl3_16F8(vu); return true; }
                 if ((regionMask & 48u) == 48u) { Exec_Ovl4_16F8(vu); return true; }
                 return false;
@@ -101,32 +96,22 @@ internal static partial class Vu1AotPrograms
                 if ((regionMask & 8u) == 8u) { Exec_Ovl3_1798(vu); return true; }
                 return false;
             case 6112:
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_17E0(vu); return true; }
                 return false;
             case 6176:
-                if ((regionMask & 1u) == 1u) { Exec_Ovl1_1820(vu); return true; }
-                if ((regionMask & 2u) == 2u) { Exec_Ovl2_1820(vu); return true; }
                 // At this address Ovl3 needs bits 4 and 8 together, unlike 5600 where bit 8 alone
                 // suffices.
                 if ((regionMask & 12u) == 12u) { Exec_Ovl3_1820(vu); return true; }
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_1820(vu); return true; }
                 return false;
             case 6408:
-                if ((regionMask & 1u) == 1u) { Exec_Ovl1_1908(vu); return true; }
                 return false;
             case 6616:
-                if ((regionMask & 2u) == 2u) { Exec_Ovl2_19D8(vu); return true; }
                 return false;
             case 6952:
                 if ((regionMask & 12u) == 12u) { Exec_Ovl3_1B28(vu); return true; }
                 return false;
             case 7400:
-                if ((regionMask & 1u) == 1u) { Exec_Ovl1_1CE8(vu); return true; }
-                if ((regionMask & 2u) == 2u) { Exec_Ovl2_1CE8(vu); return true; }
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_1CE8(vu); return true; }
                 return false;
             case 7800:
-                if ((regionMask & 1u) == 1u) { Exec_Ovl1_1E78(vu); return true; }
                 return false;
             case 8472:
                 if ((regionMask & 12u) == 12u) { Exec_Ovl3_2118(vu); return true; }
@@ -146,7 +131,6 @@ internal static partial class Vu1AotPrograms
                 return false;
             case 9808:
                 if ((regionMask & 12u) == 12u) { Exec_Ovl3_2650(vu); return true; }
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_2650(vu); return true; }
                 return false;
             case 9976:
                 if ((regionMask & 12u) == 12u) { Exec_Ovl3_26F8(vu); return true; }
@@ -156,7 +140,6 @@ internal static partial class Vu1AotPrograms
                 return false;
             case 10664:
                 if ((regionMask & 12u) == 12u) { Exec_Ovl3_29A8(vu); return true; }
-                if ((regionMask & 48u) == 48u) { Exec_Ovl4_29A8(vu); return true; }
                 return false;
             case 11400:
                 if ((regionMask & 48u) == 48u) { Exec_Ovl4_2C88(vu); return true; }

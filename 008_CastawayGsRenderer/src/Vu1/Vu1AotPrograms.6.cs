@@ -11,7 +11,7 @@ namespace Castaway.GsRenderer.Vu1;
 /// Static holder for precompiled blocks; each takes the Vu1State it runs on and keeps no state of
 /// its own.
 /// </summary>
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// This is one straight-line block. All state is copied into locals on entry and written back

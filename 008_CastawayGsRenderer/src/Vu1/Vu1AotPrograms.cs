@@ -9,7 +9,7 @@ namespace Castaway.GsRenderer.Vu1;
 /// <summary>
 /// AOT translations of VU1 microprograms.
 /// </summary>
-internal static class Vu1AotPrograms
+internal static partial class Vu1AotPrograms
 {
     /// <summary>
     /// Each region is described by its start byte, its length, a CRC32 over that whole range, and
@@ -325,4 +325,25 @@ internal static class Vu1AotPrograms
         Unsafe.Add(ref VI, 15);
         steps += 2;
     }
+
+    /// <summary>
+    /// The Base1 routine at 0x0898 has no generated translation, so the decoded executor runs it
+    /// from micro memory until it jumps back to the slot its caller linked in VI15. Its
+    /// instructions count against the caller's steps rather than TotalInstructionsExecuted.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void Sub_Base1_0898(Vu1State vu, ref int steps, ref Vector128<float> acc, bool updateFlags)
+    {
+        Vu1DecodedExecutor executor = _base1Executor ??= new Vu1DecodedExecutor();
+        executor.InvalidateRange(Base1StartByte, Base1ByteLength);
+        long before = vu.TotalInstructionsExecuted;
+        vu.ACC = acc;
+        executor.Execute(vu, 0x0898, vu.VI[15] & 0x7FF);
+        acc = vu.ACC;
+        steps += (int)(vu.TotalInstructionsExecuted - before);
+        vu.TotalInstructionsExecuted = before;
+    }
+
+    [ThreadStatic]
+    private static Vu1DecodedExecutor? _base1Executor;
 }

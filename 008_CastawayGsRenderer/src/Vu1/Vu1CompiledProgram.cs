@@ -7,7 +7,7 @@ public sealed class Vu1CompiledProgram
     /// <summary>
     /// Defaults to a no-op, so running an unset program never throws.
     /// </summary>
-    public Action<Vu1State> ExecuteDelegate { get; init; } = _ => { };
+    public Action<Vu1State> ExecuteDelegate { get; set; } = _ => { };
     public int CompiledBundleCount { get; init; }
     public string EmittedCSharpSource { get; init; } = string.Empty;
 }

@@ -228,7 +228,11 @@ internal sealed class Vu1DecodedExecutor
         return usesFlags;
     }
 
-    public void Execute(Vu1State vu, ushort startByteAddr)
+    /// <summary>
+    /// Runs from startByteAddr until an E bundle ends the program or, for a subroutine, until a
+    /// branch reaches returnSlot (the slot its caller linked).
+    /// </summary>
+    public void Execute(Vu1State vu, ushort startByteAddr, int returnSlot = -1)
     {
         // Decoding is lazy: Invalidate and InvalidateRange only set bits, and the pages are
         // decoded here on the next Execute. The whole per-entry memo is cleared because any
@@ -380,6 +384,10 @@ internal sealed class Vu1DecodedExecutor
                 // When a branch is not taken, execution resumes after the delay slot, not at it,
                 // because the delay slot has already run here.
                 slotIdx = branchTaken ? branchTarget : ((nextSlotIdx + 1) & 0x7FF);
+                if (branchTaken && slotIdx == returnSlot)
+                {
+                    break;
+                }
             }
             else
             {

@@ -733,4 +733,52 @@ public sealed partial class Vu1State
     /// The VI value is the address; VI00 always kicks from address 0.
     /// </summary>
     public void ExecXgKick(int isReg) => ExecXgKickAddress(ReadVi(isReg));
+
+    /// <summary>
+    /// Sends the GIF packet at quadword address addr of data memory to OnXgKick. With
+    /// XgKickUsesOnlyPacketData the length comes from walking the GIF tags up to the one with EOP
+    /// set, and a packet that runs past the end of data memory continues at quadword 0; otherwise
+    /// everything from addr to the end of data memory is sent and the GS stops at EOP.
+    /// </summary>
+    public void ExecXgKickAddress(ushort addr)
+    {
+        int qwords = DataMem.Length >> 4;
+        int start = addr & (qwords - 1);
+        TotalXgKicksExecuted++;
+        if (!XgKickUsesOnlyPacketData)
+        {
+            OnXgKick?.Invoke(DataMem.AsSpan(start << 4));
+            return;
+        }
+
+        int length = 0;
+        while (length < qwords)
+        {
+            ulong tag = BinaryPrimitives.ReadUInt64LittleEndian(DataMem.AsSpan(((start + length) & (qwords - 1)) << 4, 8));
+            ulong regs = tag >> 60;
+            int nloop = (int)(tag & 0x7FFF);
+            int nreg = regs == 0 ? 16 : (int)regs;
+            int payload = ((tag >> 58) & 3) switch
+            {
+                0 => nloop * nreg,
+                1 => (nloop * nreg + 1) >> 1,
+                _ => nloop,
+            };
+            length += 1 + payload;
+            if ((tag & 0x8000) != 0)
+                break;
+        }
+        length = Math.Min(length, qwords);
+
+        if (start + length <= qwords)
+        {
+            OnXgKick?.Invoke(DataMem.AsSpan(start << 4, length << 4));
+            return;
+        }
+        byte[] packet = new byte[length << 4];
+        int first = (qwords - start) << 4;
+        DataMem.AsSpan(start << 4, first).CopyTo(packet);
+        DataMem.AsSpan(0, packet.Length - first).CopyTo(packet.AsSpan(first));
+        OnXgKick?.Invoke(packet);
+    }
 }
