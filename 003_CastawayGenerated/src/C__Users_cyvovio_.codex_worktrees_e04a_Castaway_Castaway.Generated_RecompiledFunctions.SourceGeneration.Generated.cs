@@ -1,6 +1,6 @@
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00425F70(Castaway.Core.CpuContext* ctx, byte* ram)
     {

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Validates a position and returns a result code in r2 (0 to 5). Arguments are kept for the

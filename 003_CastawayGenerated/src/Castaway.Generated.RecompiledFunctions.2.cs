@@ -268,6 +268,6 @@ public static partial class RecompiledFunctions
         Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(29) + 64), ctx->GetU32(0));// sw $0, 64($29)
         ctx->SetS32(29, (int)(ctx->GetS32(29) + 368));// addiu $29, $29, 368
         // Control returns to the dispatcher at the restored $31.
-        if(RuntimeDispatcher.OnReturn(ctx, (uint)(ctx->GetU32(31)))) return;// jr $31
+        RuntimeDispatcher.OnReturn(ctx, (uint)(ctx->GetU32(31))); return;// jr $31
     }
 }

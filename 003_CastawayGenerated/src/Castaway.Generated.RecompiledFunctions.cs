@@ -10,7 +10,7 @@ using Castaway.Core;
 /// is the stack pointer, 31 the return address, 2 the return value and 4 to 7 the arguments. Memory
 /// is reached through Ps2Memory.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Method begins at RVA 0x1ee898
     // VA: 0x1ee898

@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // func_001C25D8 @ 0x001C25D8 (120 instr)
         public static unsafe void sub_001C25D8(CpuContext* ctx, byte* ram)

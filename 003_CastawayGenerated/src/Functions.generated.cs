@@ -2,7 +2,6 @@
 #pragma warning disable CS8625
 
 using Castaway.Core;
-using static Castaway.Core.VecHelper;
 
 namespace Castaway.Generated;
 

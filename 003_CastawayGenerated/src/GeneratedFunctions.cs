@@ -1,5 +1,5 @@
 using Castaway.Core;
-namespace Castaway.Generated { public static class RecompiledFunctions { public static unsafe void sub_001B2DA8(CpuContext* ctx, byte* ram) {
+namespace Castaway.Generated { public static partial class RecompiledFunctions { public static unsafe void sub_001B2DA8(CpuContext* ctx, byte* ram) {
 // Checks one entry of the record in register 4 and leaves 1 or 0 in register 2. It looks for the
 // index whose 16-bit code in the array at +76 equals register 5 (sign-extended from 16 bits) and
 // whose word in the array at +84 equals register 6. If no index matches, it returns 0. The value

@@ -1,7 +1,5 @@
 using Castaway.Core;
 using System.Runtime.Intrinsics;
-using static Castaway.Core.Ps2Cop2;
-using static Castaway.Core.Ps2Intrinsics;
 
 namespace Castaway.Generated
 {

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Runs with register 29 as the stack pointer and register 31 as the return address, and takes

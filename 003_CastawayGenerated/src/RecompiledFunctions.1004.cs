@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Swaps the current scene (old pointer at +332 of the object in r4) for the scene in r5.

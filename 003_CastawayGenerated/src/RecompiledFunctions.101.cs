@@ -1,11 +1,10 @@
 using Castaway.Core;
 using static Castaway.Core.Ps2Float;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.Ps2Sys;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Builds the cross product of (word at GPR 4, word at GPR 4 + 4, F1) and (word at GPR 4 + 12,

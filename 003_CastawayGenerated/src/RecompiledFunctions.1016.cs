@@ -5,7 +5,7 @@ namespace Castaway.Generated {
     /// Arguments arrive in registers 4..9 and results come back in register 2. Register 0 always
     /// reads as zero, so x + r0 is a plain copy.
     /// </summary>
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         // MIPS: sub_0020F8C0
         public static unsafe void sub_0020F8C0(CpuContext* ctx, byte* ram) {
             // When the dispatcher takes the entry, the routine returns before building its frame.

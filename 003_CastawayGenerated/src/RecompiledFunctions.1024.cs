@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         public static void sub_00212920(CpuContext* ctx, byte* ram)
         {

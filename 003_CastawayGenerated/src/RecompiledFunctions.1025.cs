@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00212C08(CpuContext* ctx, byte* ram)
     {

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Moves one object's fields through the stream in the layout that version a2 selects. a0 is

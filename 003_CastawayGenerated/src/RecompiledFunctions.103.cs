@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Sums the vectors at s0+0x78 and s0+0x84 into a stack vector and passes it to sub_00118348.

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each routine works on numbered registers in the context and passes arguments in registers 4 and
 /// 5. Results come back in register 2.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_002143A0(Castaway.Core.CpuContext* ctx, byte* ram)
     {

@@ -1,6 +1,5 @@
 using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.VuHelpers;
 using S128n = System.Runtime.Intrinsics.Vector128<float>;
 using S128i = System.Runtime.Intrinsics.Vector128<int>;
 using S128u = System.Runtime.Intrinsics.Vector128<uint>;

@@ -4,7 +4,7 @@ namespace Castaway.Generated;
 
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_002176F0 at 0x002176F0
     public static unsafe void sub_002176F0(CpuContext* ctx, byte* ram)

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Functions recompiled from MIPS to native C#.
 /// </summary>
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Looks up the record for the 16-bit key in r4 in a table whose mask word and three-word

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_0021BB20(CpuContext* ctx, byte* ram)
     {

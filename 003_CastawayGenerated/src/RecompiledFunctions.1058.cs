@@ -4,7 +4,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Walks the 256 buckets at object+84 twice, following each chain through the word at +212.

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Arguments arrive in registers 4, 5 and 6 and are kept in 22, 21 and 30. Each callee's

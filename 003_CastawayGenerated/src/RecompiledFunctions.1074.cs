@@ -230,7 +230,7 @@ public static partial class RecompiledFunctions
         ctx->SetS32(29, ctx->GetS32(29) + 112);
         {
             uint __ra = ctx->GetU32(31);
-            if (!RuntimeDispatcher.OnReturn(ctx, __ra))
+            RuntimeDispatcher.OnReturn(ctx, __ra);
             {
                 return;
             }
@@ -484,7 +484,7 @@ public static partial class RecompiledFunctions
         ctx->SetS32(29, ctx->GetS32(29) + 160);
         {
             uint __ra = ctx->GetU32(31);
-            if (!RuntimeDispatcher.OnReturn(ctx, __ra))
+            RuntimeDispatcher.OnReturn(ctx, __ra);
             {
                 return;
             }

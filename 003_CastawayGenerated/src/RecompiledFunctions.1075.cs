@@ -3,7 +3,7 @@ using Castaway.Core;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 namespace Castaway.Generated {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         public static unsafe void sub_00222898(CpuContext* ctx, byte* ram) {
             if (RuntimeDispatcher.CheckEntry(0x22_28_98, ctx, ram)) return;
 

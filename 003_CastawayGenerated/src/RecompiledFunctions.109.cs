@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Builds a short table of point pairs for record a1 (548 bytes each) of the block at a0, calls

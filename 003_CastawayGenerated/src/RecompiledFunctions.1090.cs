@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // sub_00228ED0
     public static unsafe void sub_00228ED0(CpuContext* ctx, byte* ram)

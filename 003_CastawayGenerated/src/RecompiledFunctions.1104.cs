@@ -2,7 +2,7 @@ using Castaway.Core;
 using System.Runtime.Intrinsics;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Entry r4 is the owning object, r5 points at a record whose signed halfword at +4 is

@@ -5,7 +5,7 @@ using V128 = System.Runtime.Intrinsics.Vector128<uint>;
 using V128F = System.Runtime.Intrinsics.Vector128<float>;
 
 namespace Castaway.Generated;
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_00233678(CpuContext* ctx, byte* ram)
     {

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Runs the routine with r16 as the acting object (from r4), r19 as the second argument (from

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// console's MIPS convention: 2 is $v0, 4 to 7 are $a0 to $a3, 16 and 17 are $s0 and $s1, 29 is
 /// $sp, 31 is $ra, and 0 always reads as zero.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Message dispatcher. $a0 is the object and is kept in $s0. The low 16 bits of $a2,

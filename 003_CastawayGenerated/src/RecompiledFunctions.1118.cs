@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// fixed offsets on entry and come back from the same offsets before OnReturn, and the result is
 /// left in register 2.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     public static unsafe void sub_00239CC8(CpuContext* ctx, byte* ram) {
         // A true result from CheckEntry ends the routine before any stack or register is changed,
         // so there is nothing to undo here.

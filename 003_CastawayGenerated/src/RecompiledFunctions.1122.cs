@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Auto-generated function
     // Address: 0x0023C960  Size: 1640 bytes

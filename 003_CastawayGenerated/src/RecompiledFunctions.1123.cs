@@ -2,7 +2,6 @@ using Castaway.Core;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
-using static Castaway.Generated.InlineIntrinsics;
 
 namespace Castaway.Generated
 {

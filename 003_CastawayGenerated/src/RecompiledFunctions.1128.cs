@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Inserts the 32-bit value at r6 before position r5 in the array whose header is at r4 (begin

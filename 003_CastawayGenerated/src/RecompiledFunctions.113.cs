@@ -11,7 +11,7 @@ namespace Castaway.Generated
     /// Each method runs the routine at the address in its name against the registers in ctx and the
     /// memory in ram.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// a0 is the object, and zero skips all work. a1 must be nonzero. t0 is the output base,

@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     /// <summary>
     /// Inserts n copies of an 88-byte record at a position in a growable array. r4 is the array
     /// header: begin at +0, end at +4, capacity end at +8, and +12 is passed to sub_001249B0. r5 is

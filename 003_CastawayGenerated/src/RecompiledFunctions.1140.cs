@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// Recompiled guest routines; each works on the CPU register state in ctx and the emulated
     /// memory at ram.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Sorts the 32-bit entries in [a0, a1) in place, using the comparator whose guest address

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// Each routine reads its arguments from r4-r7 of the emulated register file, uses r29 as the stack
 /// pointer and r31 as the return address.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     // Function: sub_00241720
     [MethodImpl(MethodImplOptions.AggressiveOptimization)]
 public static unsafe void sub_00241720(CpuContext* ctx, byte* ram) {

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>0x00242C38</summary>
     public static unsafe void sub_00242C38(CpuContext* ctx, byte* ram)

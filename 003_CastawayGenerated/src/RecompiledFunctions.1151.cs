@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// a0 is a result slot, a1 the tree object, a2 points at a hint node word and a3 points at the

@@ -1,8 +1,6 @@
 namespace Castaway.Generated;
 using Castaway.Core;
-using static Castaway.Core.Vu0Ops;
-using static Castaway.Core.Vpu1Ops;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_002452F0 @ 0x002452F0
     public static unsafe void sub_002452F0(CpuContext* ctx, byte* ram) {

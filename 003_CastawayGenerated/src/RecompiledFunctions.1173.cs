@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Each routine stands for one console routine: r29 is the stack pointer, r31 the return address,
 /// r4 to r7 carry arguments, r2 carries the result, and r16 to r19 keep their values across calls.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_002497E8(CpuContext* ctx, byte* ram)
     {

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Tests one entry. r4 is the base, r5 the kind and r6 the index, of which only the low 16

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     /// <summary>
     /// Initialises the item record at a0 with id a1 and count a2, then returns the record pointer
     /// in v0. Layout: +0 gets 0, +4 a fixed constant, +8 the id, +10 the count and +16 the

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// carries the result, 4 to 7 the arguments, 16 to 19 are saved in the frame and restored
     /// before return, 29 is the stack pointer and 31 the return address.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_0024F9D8(CpuContext* ctx, byte* ram)
         {

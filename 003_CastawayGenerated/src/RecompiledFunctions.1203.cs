@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 
     // func_start 0x002519F0 - 0x00251A28

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// arguments and 2 the result. Registers 16 to 18 are saved on entry and restored before
     /// OnReturn. Adding register 0 is a plain copy.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_00252400(CpuContext* ctx, byte* ram)
         {

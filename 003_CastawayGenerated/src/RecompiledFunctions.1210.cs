@@ -11,7 +11,7 @@ namespace Castaway.Generated
     /// carry arguments, 16 to 20 are saved in the frame and restored before return, 29 is the stack
     /// pointer and 31 the return address handed to OnReturn.
     /// </summary>
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Stores register 4 at 0x49281C. When the word at 0x50A680 is a nonzero pointer, it also

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated C# functions from PS2 MIPS recompilation.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>Entry 0x002549c0</summary>
     public static unsafe void sub_002549C0(CpuContext* ctx, byte* ram)

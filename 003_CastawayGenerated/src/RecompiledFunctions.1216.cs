@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// $0 always reads as zero, so "x + GetU64(0)" copies a register and "GetU64(0) + GetU64(0)" yields
 /// 0.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// $18, $16 and $17 take the first, second and third arguments. Calls sub_001B71B8(second, sp,

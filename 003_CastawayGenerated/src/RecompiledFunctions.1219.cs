@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Fills the 24-byte record at r4 and returns its address in r2. +0 gets 1, +4..+0xb get 8

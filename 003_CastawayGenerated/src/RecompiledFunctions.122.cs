@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// Each routine here works on the emulated register file in ctx and guest memory in ram, keeping
 /// the guest's stack frame and register-save conventions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0011BC10(CpuContext* ctx, byte* ram)
     {

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_0011BF78(CpuContext* ctx, byte* ram)
         {

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Routines here work on guest registers in CpuContext and on emulated RAM. Arguments, results and
 /// return addresses travel in guest registers, not in C# parameters or return values.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     
     /// <summary>

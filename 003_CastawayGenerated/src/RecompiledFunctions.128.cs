@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// bits of $ra to RuntimeDispatcher.OnReturn. The number given to CheckEntry is the routine's own
 /// address in decimal; for example, 1167344 is 0x0011CFF0.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Acts only when $a1 is exactly 0xFFFF. With $a0 nonzero, it clears three words at 0x0050A910

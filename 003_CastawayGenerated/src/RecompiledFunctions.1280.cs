@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Advances the state machine whose state word sits at offset 12 of the block passed in

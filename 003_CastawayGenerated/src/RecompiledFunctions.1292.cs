@@ -1,7 +1,6 @@
 using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.Ps2Vu0;
-using static Castaway.Core.Ps2Ee;
 using static Castaway.Core.Ps2Float;
 
 namespace Castaway.Generated;

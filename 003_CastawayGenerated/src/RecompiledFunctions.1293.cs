@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// by MIPS number (2 = $v0, 4 = $a0, 29 = $sp, 31 = $ra), and all memory access goes through
 /// Ps2Memory with 32-bit addresses.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Address: 0x0026c240, Size: 1316, InstructionCount: 328
     // Complexity: 693, Calls: 19, Xrefs: 8

@@ -2,7 +2,6 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.MipsHelpers;
 
 namespace Castaway.Generated;
 

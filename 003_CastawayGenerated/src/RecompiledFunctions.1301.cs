@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Registers use MIPS numbering. 0 reads as zero, so "x + r0" is a plain move. 4-7 carry arguments,
 /// 2 carries the result, 16-17 are callee-saved, 29 is the stack pointer and 31 the return address.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 /// <summary>
 /// Scans the words from [a0+44] up to [a0+48] for one equal to r5. Returns that word in r2, or 0 if

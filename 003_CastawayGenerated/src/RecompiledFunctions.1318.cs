@@ -8,7 +8,7 @@ using System.Runtime.Intrinsics.X86;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Runs sub_00273458 for slots 0, 1 and 2 of the object in register 4. It then counts down

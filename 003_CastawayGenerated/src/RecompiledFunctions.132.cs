@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Recompiled from 0x0011DF60
     public static unsafe void sub_0011DF60(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions {
+public static unsafe partial class RecompiledFunctions {
     public static void sub_0027C080(CpuContext* ctx, byte* ram) {
         if (RuntimeDispatcher.CheckEntry(0x0027C080u, ctx, ram)) { return; }
         ctx->SetS32(29, ctx->GetS32(29) + -32);

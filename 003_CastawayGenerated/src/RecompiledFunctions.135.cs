@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Register numbers follow the MIPS convention: 0 always reads zero, 2 holds results, 4–7 carry
 /// arguments, 16–19 are saved across calls, 29 is the stack pointer and 31 the return address.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // func_0011EEE8 (0x0011EEE8..0x0011F1E0)
     public static void sub_0011EEE8(CpuContext* ctx, byte* ram)

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
 
 /// <summary>
 /// Appends three pieces to the record in register 4: the string at 0x4C0000+184, a message

@@ -11,7 +11,7 @@ using Castaway.Core;
 /// therefore captured into a local first, because the delay slot may overwrite a register the
 /// condition reads.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>Recompiled routine at 0x0011F718.</summary>
     public static void sub_0011F718(CpuContext* ctx, byte* ram) {

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// and memory goes through the Read/Write helpers. The values placed in r31 are guest
     /// addresses.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Calls the handler at [r4+944] through slot 40/44. Then, for each nonempty entry of the

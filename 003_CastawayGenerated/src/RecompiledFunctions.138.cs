@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
 using static Castaway.Core.Ps2Float;
-using static Castaway.Core.Ps2Vector128;
 namespace Castaway.Generated;
 public static unsafe partial class RecompiledFunctions
 {

@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled PS2 game functions live here.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00286BD0(CpuContext* ctx, byte* ram)
     {

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each routine works on the guest register file in ctx and guest memory in ram. Register 29 is the
 /// stack pointer, 31 the return address, and the value in register 2 after a call is its result.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Recomputes a scaled value for the object in register 4 and posts a change event only when it

@@ -6,7 +6,7 @@ using static Castaway.Generated.RecompiledFunctions;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Dispatches on register 5 through a six-entry jump table. The object pointer comes in

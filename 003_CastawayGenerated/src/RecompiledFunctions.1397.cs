@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Guest routine at 0x289A20. Registers follow the MIPS numbering: r29 is sp, r31 is ra, r0

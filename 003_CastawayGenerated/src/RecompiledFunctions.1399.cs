@@ -4,7 +4,6 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-using static CpuMath;
 /// <summary>
 /// Auto-generated recompiled PS2 functions.
 /// Each function corresponds to a MIPS function from the original executable.

@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// Each routine takes the register file and guest memory, and passes arguments and results
     /// through the registers in ctx.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Works on the object in argument 4, the slot index in argument 5 and an optional pointer

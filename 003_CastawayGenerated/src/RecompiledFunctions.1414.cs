@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>sub_0028DB48 @ 0x0028DB48.</summary>
     public static unsafe void sub_0028DB48(CpuContext* ctx, byte* ram)

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled MIPS functions.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>sub_0028E558</summary>
     /// <remarks>Entry: 0x0028E558</remarks>

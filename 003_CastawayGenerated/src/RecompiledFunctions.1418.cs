@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// return address. Register 0 is the zero constant, so "x + register 0" is a plain copy. Each call
 /// site loads 31 first, and each routine ends by handing 31 to RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Returns a block from sub_00344028, requested with size 32, with its first byte zeroed. If

@@ -1,7 +1,6 @@
 using System.Numerics;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.Ps2Stubs;
 
 namespace Castaway.Generated;
 

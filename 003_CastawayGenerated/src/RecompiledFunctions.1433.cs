@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// size and save offsets must match the epilogue's, and the value put in register 31 before each
 /// call is what that callee passes to OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Keeps a0 in s0 and branches on a1. Only 2 calls sub_002944B8, with a0 unchanged; any other

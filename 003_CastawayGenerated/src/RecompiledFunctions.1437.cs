@@ -2,7 +2,7 @@ using Castaway.Core;
 using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         public static unsafe void sub_002949A0(CpuContext* ctx, byte* ram) {
         // When CheckEntry reports true, the routine exits before building a frame, so there is
         // nothing to restore.

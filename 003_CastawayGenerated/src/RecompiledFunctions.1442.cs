@@ -3,7 +3,7 @@ using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_00295B58(CpuContext* ctx, byte* ram)
         {

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using Castaway.Core;
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_002962C0(CpuContext* ctx, byte* ram)
     {

@@ -7,7 +7,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function @ 0x0029A7F0
     public static unsafe void sub_0029A7F0(CpuContext* ctx, byte* ram)

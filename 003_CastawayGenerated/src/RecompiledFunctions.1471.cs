@@ -2,7 +2,7 @@
 #pragma warning disable CS0164
 namespace Castaway.Generated;
 using Castaway.Core;
-public static unsafe class RecompiledFunctions {
+public static unsafe partial class RecompiledFunctions {
     // Recompiled from 'FUN_0029e448' @ 0x0029E448
     public static void sub_0029E448(CpuContext* ctx, byte* ram) {
         // A true result ends the call before the stack or any register is touched.

@@ -7,7 +7,7 @@ namespace Castaway.Generated
 
     /// <summary>Generated from sub_002A0EE8! Do not edit.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
 	public static unsafe void sub_002A0EE8(CpuContext* ctx, byte* ram)
 	{

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Holds routines that work on the shared CpuContext and RAM. Each one takes its arguments from the
 /// context's registers and returns through RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     // sub_002A11E8 @ 0x002A11E8
     // Callees: sub_002E8568@0x002E8568, sub_00272230@0x00272230, sub_00463750@0x00463750, sub_003C03B0@0x003C03B0, sub_0027B220@0x0027B220, sub_0027B500@0x0027B500, sub_0027B8D8@0x0027B8D8, sub_00280568@0x00280568, sub_0027C2A8@0x0027C2A8, sub_00280950@0x00280950, sub_0027A020@0x0027A020, sub_00272B68@0x00272B68, sub_00273678@0x00273678, sub_0027BD20@0x0027BD20, sub_0027B380@0x0027B380, sub_0027B660@0x0027B660, sub_0027BA38@0x0027BA38, sub_0027ADE8@0x0027ADE8, sub_00279B18@0x00279B18, sub_002A0A80@0x002A0A80, sub_002800F0@0x002800F0, sub_00280418@0x00280418, sub_002E8688@0x002E8688, sub_0027A1D0@0x0027A1D0, sub_00279D80@0x00279D80, sub_002A3798@0x002A3798, sub_002806D8@0x002806D8, sub_002BC028@0x002BC028
     public static unsafe void sub_002A11E8(CpuContext* ctx, byte* ram) {

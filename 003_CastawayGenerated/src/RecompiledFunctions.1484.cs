@@ -7,7 +7,7 @@ namespace Castaway.Generated
     /// the stack pointer, 31 the return address, 0 reads as zero, 4 to 7 hold arguments and 2 holds
     /// a result. Each routine ends by handing the return address to the dispatcher.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function at 0x002A2580
         public static unsafe void sub_002A2580(Core.CpuContext* ctx, byte* ram)

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         public static void sub_002A3898(CpuContext* ctx, byte* ram)
         {

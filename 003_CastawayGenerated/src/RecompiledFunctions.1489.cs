@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Lists qualifying entries of a nine-entry table (776 bytes each) based at incoming register

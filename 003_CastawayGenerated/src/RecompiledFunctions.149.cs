@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_00122D10 @ 0x00122D10
     public static unsafe void sub_00122D10(CpuContext* ctx, byte* ram) {

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// r4 is a record whose words 0, 0x1C, 0x7C, 0x90, 0x9C and 0xA0 are used. r5 supplies a block

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// Every static method corresponds to a dispatch entry point: the guest
 /// function at the address in its name.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 	/// <summary>
 	/// Guest routine taking an object in a0 (kept in s1) and a value in a1 (kept in s0). It sets

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled PS2 functions. Do not edit by hand.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x002A9920
     public static unsafe void sub_002A9920(CpuContext* ctx, byte* ram)

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// reads as zero, so "x + r0" is a plain register copy. r29 is the stack pointer, r31 the
     /// return address, r4–r7 carry arguments and r2 carries the result.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Works on the object passed in r4 and a flag word passed in r5. It sets the word at

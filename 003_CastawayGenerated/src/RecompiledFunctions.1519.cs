@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each routine works only through the shared register context and emulated memory. Register 29 is
 /// the stack pointer, 31 the return address, 4 to 6 the arguments, and 0 always reads as zero.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_002ACEB0 @ 0x002ACEB0
     public static unsafe void sub_002ACEB0(CpuContext* ctx, byte* ram)

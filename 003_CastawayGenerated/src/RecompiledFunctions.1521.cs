@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static unsafe void sub_002AD6F8(CpuContext* ctx, byte* ram)
     {

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// the return address, 2 the return value, 4 to 8 carry arguments, and 16 to 18 must be
     /// preserved for the caller.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function: sub_002ADBF0 at 0x002ADBF0
         public static unsafe void sub_002ADBF0(CpuContext* ctx, byte* ram)

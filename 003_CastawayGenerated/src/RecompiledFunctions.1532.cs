@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Each method mirrors one guest routine. Registers live in CpuContext and guest memory in ram, and
 /// every routine leaves through RuntimeDispatcher.OnReturn with the restored $31.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     // Function sub_002B1C88 at 0x002B1C88, size 0x00000140
     public static unsafe void sub_002B1C88(CpuContext* ctx, byte* ram) {
         // Looks up an entry for the object in $4, checks its kind and a threshold, and on success

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// a branch or jump runs before control moves. So each condition is read into a local first,
     /// and the delay-slot line comes after it.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Looks up a 24-byte entry for the object passed in a0 (kept in s3). The entry is at

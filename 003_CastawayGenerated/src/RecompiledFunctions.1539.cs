@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Fills the 16 bytes at a0 and returns a0 in v0. The defaults are {0, 0, -1, 0}, and when

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// Registers live in ctx and every load and store goes through Ps2Memory, which is why the
     /// class is unsafe.
     /// </summary>
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>0x002B4590: addiu $29, $29, -0x00A0</summary>
         public static void sub_002B4590(CpuContext* ctx, byte* ram)

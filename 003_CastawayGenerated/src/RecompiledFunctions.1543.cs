@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// always reads zero, r29 is the stack pointer, r31 the return address, r4-r8 the arguments, r2 the
 /// result, and r16-r18 are preserved across calls.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>Recompiled function at 0x002B47B0.</summary>
     public static void sub_002B47B0(CpuContext* ctx, byte* ram)

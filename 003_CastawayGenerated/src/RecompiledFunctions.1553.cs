@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static unsafe void sub_002B72E8(CpuContext* ctx, byte* ram)
     {

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled MIPS functions. Auto-generated — do not edit.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_002B83C0(CpuContext* ctx, byte* ram)
     {

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_002B86C0 at 0x002B86C0
     // Calls: 0x27CA40, 0x27D850, 0x3BD250, 0x3BFC60, 0x261C50, 0x3045D8, 0x27DA00, 0x27DB58, 0x27DCC8, 0x27E130, 0x27DE40, 0x27DFB0, 0x27D910, 0x3448A8, 0x3BFF60, 0x27CA60

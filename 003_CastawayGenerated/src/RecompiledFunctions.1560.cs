@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// $4–$7 and results leave in $2. Saved registers go into the routine's own stack frame through
 /// sq/lq, which keep all 128 bits rather than just the low 64, and are restored before OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // =====================================================================
     // sub_002B9788 (R5900)

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// stack pointer and r31 the link handed to OnReturn. When CheckEntry returns true, the body is
 /// skipped before any register or memory write.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Calls through a record addressed by r4, copied into r6.

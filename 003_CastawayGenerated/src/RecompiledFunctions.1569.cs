@@ -1,14 +1,8 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
-using static Castaway.Core.Ps2Cop0;
-using static Castaway.Core.Ps2Exec;
 using static Castaway.Core.Ps2Float;
-using static Castaway.Core.Ps2Gif;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.Ps2Mmi;
-using static Castaway.Core.Ps2Util;
-using static Castaway.Core.Ps2Vif;
-using static Castaway.Core.Ps2Vu;
 
 namespace Castaway.Generated;
 

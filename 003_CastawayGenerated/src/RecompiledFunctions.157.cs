@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Each method mirrors one guest routine: guest registers are read and written by number through
 /// ctx, and guest memory through ram.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// $4 points at a list header whose word 0 is begin and word 4 is end, with 4-byte object

@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// <summary>
     /// Recompiled PS2 functions.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Function: sub_002BE7A0

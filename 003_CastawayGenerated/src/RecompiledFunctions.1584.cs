@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Calls sub_0027A1D0 only when the words at arg0+0 and arg0+0x1c are both nonzero. Its

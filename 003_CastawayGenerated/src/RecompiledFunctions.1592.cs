@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>sub_002C3120 (0x2C3120)</summary>
     public static void sub_002C3120(CpuContext* ctx, byte* ram)

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
 using static Castaway.Core.Ps2Float;
-using static Castaway.Core.RuntimeHelpers;
 
 #pragma warning disable CS0162, CS0164, CS0219 // unreachable code / unused labels
 

@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Takes a0 (register 4) and a1 (register 5) as pointers into console RAM and keeps them in s1

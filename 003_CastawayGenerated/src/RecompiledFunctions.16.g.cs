@@ -5,7 +5,7 @@ using unsafe CpuP = Castaway.Core.CpuContext*;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_004630F8(CpuP ctx, byte* ram)
     {

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Frame is 0x130 bytes. $16-$23 and $30 are saved as 128-bit quadwords and $ra as 64 bits, all

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// This saves $16 to $23 and $31 in a 144-byte frame and walks the table reached through

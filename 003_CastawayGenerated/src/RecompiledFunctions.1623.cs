@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// skipped. Before each call, register 31 is loaded with the address after the original call site,
 /// which the callee saves and hands back through OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_002CC7B0(CpuContext* ctx, byte* ram)
     {

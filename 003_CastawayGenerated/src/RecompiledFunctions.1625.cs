@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// pointer, 31 the return address, 4 and 5 the first two arguments, 2 the return value, and 16 to
 /// 21 are preserved across calls.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
 
     /// <summary>

@@ -14,7 +14,7 @@ using Castaway.Core;
 #pragma warning disable CA1513
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Register 4 carries the object base, kept in register 17 throughout. The frame is 192

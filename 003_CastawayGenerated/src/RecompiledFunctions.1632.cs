@@ -3,7 +3,7 @@ namespace Castaway.Generated;
 
 using Castaway.Core;
 
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Auto-generated C# code from MIPS assembly for function sub_002CF420

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x2CF998
     public static unsafe void sub_002CF998(CpuContext* ctx, byte* ram)

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// the return address, and 0 always reads as zero. All memory goes through Ps2Memory against
     /// ram.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Tears down the object in register 4. It releases the sub-objects at +140, +148, +152 and

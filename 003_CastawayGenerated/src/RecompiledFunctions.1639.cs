@@ -8,7 +8,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_002D0F38(CpuContext* ctx, byte* ram)
     {

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // 0x00127A80
     public static void sub_00127A80(CpuContext* ctx, byte* ram) {

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// convention: 0 is $zero, 2 and 3 are $v0 and $v1, 4 to 7 are $a0 to $a3, 8 is $t0, 16 to 18 are
 /// $s0 to $s2, 29 is $sp and 31 is $ra.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Function 0x2D3F70

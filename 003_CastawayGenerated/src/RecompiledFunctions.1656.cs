@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static partial class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         public static unsafe void sub_002D58E0(CpuContext* ctx, byte* ram)
         {

@@ -1,6 +1,5 @@
 namespace Castaway.Generated;
 
-using static Castaway.Core.Register;
 using Castaway.Core;
 
 public static partial class RecompiledFunctions

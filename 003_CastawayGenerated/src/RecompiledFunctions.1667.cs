@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Translated guest routines. Each one works on the emulated register file and RAM and calls the
 /// others directly.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// The first argument (r4) is the base pointer kept in r17; the second (r5) is kept in r16; the

@@ -8,7 +8,7 @@ namespace Castaway.Generated {
     /// is the stack pointer, 31 the return address, 4 to 6 carry arguments and 2 the result.
     /// Register 0 reads as zero, so adding it makes a plain copy.
     /// </summary>
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Takes a record in register 4 and a second argument in register 5. It fills the block
         /// that sub_00344028 returns for argument 32 along one of several branches and returns that

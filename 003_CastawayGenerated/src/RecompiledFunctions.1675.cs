@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Uses a 240-byte frame to fill an 18-entry record through sub_002B8C78, then copies v5

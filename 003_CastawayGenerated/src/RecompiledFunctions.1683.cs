@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// always reads zero, so adding it is a plain copy; r29 is the stack pointer and r31 the return
 /// address.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // 002DD878
     public static unsafe void sub_002DD878(CpuContext* ctx, byte* ram)

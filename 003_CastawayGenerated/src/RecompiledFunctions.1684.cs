@@ -2,7 +2,7 @@ using Castaway.Core;
 using System.Runtime.CompilerServices;
 
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_002DDCA8(CpuContext* ctx, byte* ram)
     {

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// $a1, 16 to 18 are $s0 to $s2, 29 is $sp and 31 is $ra. A call sets $ra first, then runs the
 /// branch delay-slot instruction, then invokes the callee directly.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // sub_002E0A70 @ 0x002E0A70
     public static void sub_002E0A70(CpuContext* ctx, byte* ram)

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Generated PS2 functions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Takes the object in a0 and two more arguments in a1 and a2, and returns a code in v0. It

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Looks up the entry for the flag mask in register 5 on the object in register 4. Returns

@@ -250,13 +250,13 @@ public static unsafe partial class RecompiledFunctions
         if (RuntimeDispatcher.CheckEntry(3037800u, ctx, ram)) return;
         ctx->SetS32(29,(int)((int)ctx->GetS32(29)+-64));
         // 64-byte frame: reg 31 at sp+0, and regs 18, 17 and 16 at sp+16, +32 and +48.
-        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16), (Vector128<float>)ctx->GetVec(18));
-        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+48), (Vector128<float>)ctx->GetVec(16));
+        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16), ctx->GetVec(18));
+        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+48), ctx->GetVec(16));
         ctx->SetU64(18,(ulong)((ulong)ctx->GetU64(4)+ctx->GetU64(0)));
         // The pointer returned for this 8192 request is kept in reg 17 and passed to every later
         // call.
         ctx->SetS32(4,(int)8192);
-        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32), (Vector128<float>)ctx->GetVec(17));
+        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32), ctx->GetVec(17));
         Ps2Memory.Write64(ctx, ram, (uint)ctx->GetU32(29), (ulong)ctx->GetU64(31));
         ctx->SetU64(31,0x002E5A8Cu);
         ctx->SetU64(16,(ulong)((ulong)ctx->GetU64(5)+ctx->GetU64(0)));
@@ -329,9 +329,9 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(4,(ulong)((ulong)ctx->GetU64(17)+ctx->GetU64(0)));
         sub_00344060(ctx, ram);
         ctx->SetU64(2,(ulong)((ulong)ctx->GetU64(16)+ctx->GetU64(0)));
-        ctx->SetVec(17, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
-        ctx->SetVec(16, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+48)));
-        ctx->SetVec(18, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16)));
+        ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
+        ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+48)));
+        ctx->SetVec(18, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16)));
         ctx->SetU64(31,(ulong)Ps2Memory.Read64(ctx, ram, (uint)ctx->GetU32(29)));
         ctx->SetS32(29,(int)((int)ctx->GetS32(29)+64));
         RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
@@ -347,8 +347,8 @@ public static unsafe partial class RecompiledFunctions
         if (RuntimeDispatcher.CheckEntry(3038032u, ctx, ram)) return;
         ctx->SetS32(29,(int)((int)ctx->GetS32(29)+-48));
         // 48-byte frame: reg 31 at sp+0, reg 17 at sp+16, reg 16 at sp+32.
-        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32), (Vector128<float>)ctx->GetVec(16));
-        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16), (Vector128<float>)ctx->GetVec(17));
+        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32), ctx->GetVec(16));
+        Ps2Memory.Write128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16), ctx->GetVec(17));
         ctx->SetU64(16,(ulong)((ulong)ctx->GetU64(4)+ctx->GetU64(0)));
         Ps2Memory.Write64(ctx, ram, (uint)ctx->GetU32(29), (ulong)ctx->GetU64(31));
         ctx->SetS32(2,(int)Ps2Memory.Read32(ctx, ram, (uint)(int)(ctx->GetS32(16)+172)));
@@ -394,13 +394,13 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetS32(2,(int)Ps2Memory.Read32(ctx, ram, (uint)(int)(ctx->GetS32(16)+188)));
         // Each path restores reg 16 from sp+32 on its own. On the sub_002E5FD0 path this waits
         // until after the call, whose reg 4 argument is copied from reg 16.
-        if (((ulong)ctx->GetU64(2))!=((ulong)((ulong)ctx->GetU64(0)+ctx->GetU64(0)))) { ctx->SetVec(16, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
+        if (((ulong)ctx->GetU64(2))!=((ulong)((ulong)ctx->GetU64(0)+ctx->GetU64(0)))) { ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
         } else { 
         ctx->SetU64(31,0x002E5BDCu);
         ctx->SetU64(4,(ulong)((ulong)ctx->GetU64(17)+ctx->GetU64(0)));
         sub_002E9468(ctx, ram);
         // A nonzero result from sub_002E9468 skips sub_002E5FD0.
-        if (((ulong)ctx->GetU64(2))!=((ulong)((ulong)ctx->GetU64(0)+ctx->GetU64(0)))) { ctx->SetVec(16, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
+        if (((ulong)ctx->GetU64(2))!=((ulong)((ulong)ctx->GetU64(0)+ctx->GetU64(0)))) { ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
         } else { 
         ctx->SetU64(4,(ulong)((ulong)ctx->GetU64(16)+ctx->GetU64(0)));
         ctx->SetS32(5,(int)1);
@@ -408,10 +408,10 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(31,0x002E5BF8u);
         ctx->SetS32(7,(int)1);
         sub_002E5FD0(ctx, ram);
-        ctx->SetVec(16, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
+        ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+32)));
         }
         }
-        ctx->SetVec(17, (Vector128<float>)Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16)));
+        ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, (uint)(int)(ctx->GetS32(29)+16)));
         ctx->SetU64(31,(ulong)Ps2Memory.Read64(ctx, ram, (uint)ctx->GetU32(29)));
         ctx->SetS32(29,(int)((int)ctx->GetS32(29)+48));
         RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));

@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// Each method stands for one guest routine named by its guest address. It works on the shared
     /// CpuContext and guest RAM.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Per-call update for the object whose address arrives in register 4 and is kept in

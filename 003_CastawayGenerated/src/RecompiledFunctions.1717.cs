@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Allocates a buffer, clears its first byte and runs three setup calls on it. Argument 4 is an

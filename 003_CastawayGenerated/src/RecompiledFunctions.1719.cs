@@ -2,6 +2,7 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
+using Ps2V128 = System.Runtime.Intrinsics.Vector128<uint>;
 
 namespace Castaway.Generated;
 

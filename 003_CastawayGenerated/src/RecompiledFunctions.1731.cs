@@ -1,6 +1,5 @@
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.RecompHelpers;
 #pragma warning disable CS0219
 namespace Castaway.Generated;
 public static partial class RecompiledFunctions {

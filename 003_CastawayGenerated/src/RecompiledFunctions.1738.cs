@@ -1,7 +1,7 @@
 namespace Castaway.Generated {
     using Castaway.Core;
     
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Walks slots 0 to 3 of one row for the object passed in r4 (kept in r16). For each slot
         /// it calls sub_002E8688 with the slot index. It then sends one of three codes, chosen by

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function at 0x002EED18
         public static unsafe void sub_002EED18(CpuContext* ctx, byte* ram)

@@ -1,6 +1,5 @@
 using Castaway.Core;
 using System.Runtime.Intrinsics;
-using static Castaway.Core.FpuHelpers;
 
 // MIPS source: 0x002F1118
 

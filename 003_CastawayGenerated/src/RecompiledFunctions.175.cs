@@ -1,7 +1,6 @@
 using System.Numerics;
 using Castaway.Core;
 using CpuContext = Castaway.Core.CpuContext;
-using static Castaway.Core.Ps2Intrinsics;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.RuntimeDispatcher;
 namespace Castaway.Generated;

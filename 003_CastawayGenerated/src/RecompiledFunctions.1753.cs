@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Uses a 208-byte frame: $16 to $18 are saved as quadwords at 192, 176 and 160, $31 at

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public unsafe static void sub_002F7EA0(CpuContext* ctx, byte* ram)
         {

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// 29 is $sp, 31 is $ra, 4 to 6 carry arguments, 2 carries results, and 16 to 23 and 30 survive
 /// calls. Adding register 0 ($zero) is a plain 64-bit register move.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // VM entry: 0x002FC5C0
     public static void sub_002FC5C0(CpuContext* ctx, byte* ram)

@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 
 namespace Castaway.Generated {
-    public static unsafe class RecompiledFunctions {
+    public static unsafe partial class RecompiledFunctions {
         public static void sub_0012BAB8(CpuContext* ctx, byte* ram) {
             // When CheckEntry returns true, the body is skipped and neither the stack frame nor
             // any register is touched.

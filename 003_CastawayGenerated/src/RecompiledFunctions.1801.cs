@@ -6,7 +6,7 @@ using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 
 /// <summary>Auto-generated MIPS→C# recompilations.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>sub_002FE6E0  [Recompiled]</summary>
     public static unsafe void sub_002FE6E0(CpuContext* ctx, byte* ram)

@@ -7,7 +7,7 @@ using static Castaway.Core.Ps2Float;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
     // Function: sub_0012BE78
         public static unsafe void sub_0012BE78(CpuContext* ctx, byte* ram)

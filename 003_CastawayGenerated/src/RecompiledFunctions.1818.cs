@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // sub_00304040 @ 0x00304040
     public static void sub_00304040(CpuContext* ctx, byte* ram)

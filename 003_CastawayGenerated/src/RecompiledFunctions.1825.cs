@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// Each routine here takes the guest CPU state and emulated RAM, and is named after the guest
     /// address it was built from.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Register 11 holds the object base, and every field offset below is relative to it. On

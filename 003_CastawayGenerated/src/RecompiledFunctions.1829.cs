@@ -5,7 +5,7 @@ using System.Runtime.Intrinsics.X86;
 using System.Runtime.Intrinsics.Arm;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Per-frame update for the object passed in $a0 and kept in $s1. The 0x50-byte frame holds

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Mode arrives in register 5. Register 2 returns the number of sub_0012C550 calls made: 1
         /// for modes 1 and 3, 2 for mode 0, 8 for mode 2, and 0 for any other value, including

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated MIPS recompiled functions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x308BF0
     public static unsafe void sub_00308BF0(CpuContext* ctx, byte* ram)

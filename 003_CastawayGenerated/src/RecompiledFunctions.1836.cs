@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Each method stands for one guest routine. Guest registers live in ctx and guest memory in ram,
 /// and all loads and stores go through Ps2Memory.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// a0 holds the address of a pointer to an object. The object's fields at 172 and 184 are read

@@ -6,7 +6,7 @@ using Castaway.Core;
 using System.Numerics;
 using System.Runtime.Intrinsics;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0030B328(CpuContext* ctx, byte* ram)
     {

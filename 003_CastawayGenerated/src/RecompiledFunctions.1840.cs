@@ -1,7 +1,6 @@
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using Castaway.Core;
-using static Castaway.Core.Ps2VuHelpers;
 
 namespace Castaway.Generated;
 

@@ -7,7 +7,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0030BD2C(Castaway.Core.CpuContext* ctx, byte* ram) {
         // When the dispatcher claims this entry, the whole body is skipped and no frame is pushed.

@@ -5,7 +5,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 /// <summary>Recompiled from FUN_0030EFF0.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Updates the object in register 4. Adding register 0 acts as a move throughout, so register

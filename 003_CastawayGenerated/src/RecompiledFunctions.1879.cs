@@ -2,7 +2,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_003174E8(Core.CpuContext* ctx, byte* ram)
     {

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
-using static Castaway.Generated.BlockInlineHelpers;
 
 namespace Castaway.Generated;
 

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Takes an object in $4 and a slot index in $5. Slot entry is $4 + 0x34 + index*4 (index 3

@@ -1,5 +1,4 @@
 using Castaway.Core;
-using static Castaway.Core.GprSlots;
 
 namespace Castaway.Generated;
 

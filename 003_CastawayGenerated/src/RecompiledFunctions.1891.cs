@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// <see cref="RuntimeDispatcher.CheckEntry"/>; on a <c>true</c> it returns
 /// immediately without running the translated body.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <remarks>Address: 0x0031A900</remarks>
     public static unsafe void sub_0031A900(CpuContext* ctx, byte* ram)

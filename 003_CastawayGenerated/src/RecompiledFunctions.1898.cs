@@ -4,7 +4,7 @@ namespace Castaway.Generated;
 /// Translated routines that run against the emulated CPU state in ctx and the guest memory in ram.
 /// Guest registers and stack live in those two, not in C# locals.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     // Function: sub_0031BE34 @ 0x0031BE34
     public static unsafe void sub_0031BE34(CpuContext* ctx, byte* ram) {
         // Holds a branch condition taken before the delay-slot instruction runs. The instruction

@@ -1,3 +1,4 @@
+using Castaway.Core;
 using static Castaway.Core.RuntimeDispatcher;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.Ps2Float;

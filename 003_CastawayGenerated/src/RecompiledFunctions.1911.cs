@@ -22,7 +22,7 @@ namespace Castaway.Generated
             if (RuntimeDispatcher.CheckEntry(0x0031f0c8u, ctx, ram)) return;
             // The 0xb0-byte frame must match the release at the end. r16–r23 are written as whole
             // 128-bit registers because the code below overwrites them.
-            ctx->SetS32(29, unchecked((int)((Int64)ctx->GetS32(29) + (Int64)-0xb0)));
+            ctx->SetS32(29, unchecked((int)((Int64)ctx->GetS32(29) + (Int64)(-0xb0))));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 0xa0u), ctx->GetVec(16));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 0x50u), ctx->GetVec(21));
             ctx->SetU64(16, (ctx->GetU64(4) + ctx->GetU64(0)));
@@ -235,7 +235,7 @@ namespace Castaway.Generated
         public static unsafe void sub_0031F2A8(CpuContext* ctx, byte* ram)
         {
             if (RuntimeDispatcher.CheckEntry(0x0031f2a8u, ctx, ram)) return;
-            ctx->SetS32(29, unchecked((int)((Int64)ctx->GetS32(29) + (Int64)-0x100)));
+            ctx->SetS32(29, unchecked((int)((Int64)ctx->GetS32(29) + (Int64)(-0x100))));
             ctx->SetS32(2, unchecked((int)0x510000));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 0xe0u), ctx->GetVec(17));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 0xd0u), ctx->GetVec(18));
@@ -424,7 +424,7 @@ namespace Castaway.Generated
         public static unsafe void sub_0031F440(CpuContext* ctx, byte* ram)
         {
             if (RuntimeDispatcher.CheckEntry(0x0031f440u, ctx, ram)) return;
-            ctx->SetS32(29, unchecked((int)((Int64)ctx->GetS32(29) + (Int64)-0xa0)));
+            ctx->SetS32(29, unchecked((int)((Int64)ctx->GetS32(29) + (Int64)(-0xa0))));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 0x70u), ctx->GetVec(18));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 0x60u), ctx->GetVec(19));
             ctx->SetU64(18, (ctx->GetU64(4) + ctx->GetU64(0)));

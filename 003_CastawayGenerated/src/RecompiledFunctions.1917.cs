@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x00320880
     public static unsafe void sub_00320880(CpuContext* ctx, byte* ram)

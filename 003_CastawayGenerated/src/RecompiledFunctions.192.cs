@@ -10,7 +10,7 @@ namespace Castaway.Generated
     /// branch test or a call setup is the delay-slot instruction, and it runs before the branch or
     /// call takes effect.
     /// </summary>
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         // Entry point: 0x0012EAD8
         public static void sub_0012EAD8(CpuContext* ctx, byte* ram)

@@ -128,7 +128,7 @@ public static partial class RecompiledFunctions
                                         // r23 holds the caller's r7. A halfword at r23+6 of zero
                                         // or less skips scoring for this pass.
                                         ctx->SetS32(2, (int)((short)(Ps2Memory.Read16(ctx, ram, (uint)(ctx->GetU32(23) + 0x6)))));
-                                        bool _cond2 = ((long)(ctx->GetS64(2) <= 0x0));
+                                        bool _cond2 = ((ctx->GetS64(2) <= 0x0));
                                         ctx->SetS32(18, (int)((int)ctx->GetU32(20) << 2));
                                         if (!_cond2)
                                         {
@@ -259,7 +259,7 @@ public static partial class RecompiledFunctions
                             } while (_again);
                             ctx->SetS32(2, (int)((short)(Ps2Memory.Read16(ctx, ram, (uint)(ctx->GetU32(23) + 0x6)))));
                             {
-                                bool _cond3 = ((long)(ctx->GetS64(2) <= 0x0));
+                                bool _cond3 = ((ctx->GetS64(2) <= 0x0));
                                 ctx->SetZ32(6, (uint)(Ps2Memory.Read16(ctx, ram, (uint)(ctx->GetU32(23) + 0x6))));
                                 if (!_cond3)
                                 {
@@ -320,7 +320,7 @@ public static partial class RecompiledFunctions
                                     ctx->SetS32(2, (int)((int)ctx->GetU32(2) << 16));
                                     ctx->SetS32(16, (int)(ctx->GetS32(2) >> 16));
                                     {
-                                        bool _cond8 = ((long)(ctx->GetS64(16) <= 0x0));
+                                        bool _cond8 = ((ctx->GetS64(16) <= 0x0));
                                         // 2 is the value placed in the scratch word when the byte
                                         // at r19+0xfc is advanced.
                                         ctx->SetS32(20, 0x00000002);
@@ -335,7 +335,7 @@ public static partial class RecompiledFunctions
                                             {
                                                 ctx->SetS32(2, (int)(ctx->GetS32(2) - ctx->GetS32(16)));
                                                 {
-                                                    bool _positive = (long)(ctx->GetS64(2) > 0x0);
+                                                    bool _positive = (ctx->GetS64(2) > 0x0);
                                                     ctx->SetZ32(6, (uint)(Ps2Memory.Read16(ctx, ram, (uint)(ctx->GetU32(19) + 0xfe))));
                                                     // When the halfword exceeds the amount, it is
                                                     // reduced by the amount and the loop ends; for
@@ -389,7 +389,7 @@ public static partial class RecompiledFunctions
                                                                 // r17 and the loop runs again.
                                                                 ctx->SetS32(3, (int)(ctx->GetS32(17) - ctx->GetS32(16)));
                                                                 ctx->SetU64(2, (ctx->GetU64(2) | 0x00000002));
-                                                                bool _cond6 = ((long)(ctx->GetS64(3) <= 0x0));
+                                                                bool _cond6 = ((ctx->GetS64(3) <= 0x0));
                                                                 Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(29)), ctx->GetU32(2));
                                                                 if (_cond6)
                                                                 {
@@ -420,7 +420,7 @@ public static partial class RecompiledFunctions
                                                         Ps2Memory.Write16(ctx, ram, (uint)(ctx->GetU32(19) + 0xfe), (ushort)(ctx->GetU32(2)));
                                                     }
                                                 }
-                                                if ((long)(ctx->GetS64(16) <= 0x0))
+                                                if ((ctx->GetS64(16) <= 0x0))
                                                 {
                                                     break;
                                                 }

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Stack layout of the 496-byte frame: s0-s7 and fp are saved as 16-byte values at

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Takes the object pointer in A1. If bit 0x800 of the word at object+320 is clear, it

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// entry. The 16-byte frame is used only for the 64-bit slot at $sp that holds $ra. Every jal below
 /// overwrites $ra, so it must be saved first.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Entry: 0x00329C38
     public static unsafe void sub_00329C38(CpuContext* ctx, byte* ram)

@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// the stack pointer and register 31 the return address. Register 0 reads as zero, so GetU64(0) +
 /// GetU64(0) clears a register.
 /// </summary>
-public static class RecompiledFunctions {
+public static unsafe partial class RecompiledFunctions {
     /// <summary>
     /// Uses register 4 as the table base. It fills 24 rows of six 16-bit flags starting at base+2,
     /// stores one OR mask per row at base+290, and stores the OR of all row masks at base+0.
@@ -24,7 +24,7 @@ public static class RecompiledFunctions {
         // Reserves 16 bytes to hold all 128 bits of register 16, which becomes the row pointer
         // below. It is reloaded at the end before the frame is released.
         ctx->SetS32(29, ((int)(ctx->GetS32(29) + -16)));
-        Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU32(29)), (Vector128<ulong>)(ctx->GetVec(16)));
+        Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU32(29)), (ctx->GetVec(16)));
         // These are single-bit flag values reused by many stores. Registers 2, 3, 4, 5 and 7 are
         // overwritten inside the loop, so every table store must come before it.
         ctx->SetS32(3, (int)(128));
@@ -158,7 +158,7 @@ public static class RecompiledFunctions {
             ctx->SetU64(15, ((ctx->GetU64(3) & 65535ul)));
         } while ((ctx->GetU64(2) != ctx->GetU64(0)));
         // Register 16 is reloaded from the slot before the stack pointer moves back over it.
-        ctx->SetVec(16, (Vector128<ulong>)(Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(29)))));
+        ctx->SetVec(16, (Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(29)))));
         // Base+0 receives the OR of all 24 row masks.
         Ps2Memory.Write16(ctx, ram, (uint)(ctx->GetU32(13)), (ushort)(ctx->GetU32(15)));
         ctx->SetS32(29, (int)((ctx->GetS32(29) + 16)));

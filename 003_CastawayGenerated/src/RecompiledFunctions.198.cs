@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Register 17 keeps the object from register 4 for the whole body. The 16-byte slot at the

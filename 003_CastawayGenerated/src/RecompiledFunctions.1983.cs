@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.Ps2Syscalls;
 using static Castaway.Core.Ps2Float;
 
 namespace Castaway.Generated;

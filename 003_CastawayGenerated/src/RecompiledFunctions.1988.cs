@@ -6,10 +6,6 @@ namespace Castaway.Generated
     using System.Runtime.Intrinsics.X86;
     using Castaway.Core;
     using Castaway.Generated;
-    using Castaway.Generated.Common;
-    using Castaway.Generated.Common.Tables;
-    using Castaway.Generated.Right;
-    using Castaway.Generated.Right.Tables;
 
     public static unsafe partial class RecompiledFunctions
     {

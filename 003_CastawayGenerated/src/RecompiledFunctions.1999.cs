@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_003361C0 @ 0x003361C0
     // frame=464

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>0x0033E078</summary>
     public static void sub_0033E078(CpuContext* ctx, byte* ram)
@@ -201,16 +201,16 @@ L_0033e2b4:
         ctx->SetS32(1, 1050214400);
         // On the matching path, the first point's x and y are scaled and its z is cleared. The
         // second point is set to the negated scaled x and y plus its own scaled z.
-        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)((ushort)unchecked((short)(ushort)39322))));
+        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)(unchecked((ushort)(short)(ushort)39322))));
         ctx->SetFpuBits(0, ctx->GetU32(1));
         ctx->SetS32(1, 1059586048);
-        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)((ushort)unchecked((short)(ushort)62915))));
+        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)(unchecked((ushort)(short)(ushort)62915))));
         ctx->SetFpuBits(4, ctx->GetU32(1));
         ctx->F[1] = Ps2Float.Mul(ctx->F[1], ctx->F[0]);
         ctx->SetFpuBits(3, Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 84));
         ctx->F[2] = Ps2Float.Mul(ctx->F[2], ctx->F[4]);
         ctx->SetS32(1, 1045168128);
-        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)((ushort)unchecked((short)(ushort)52429))));
+        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)(unchecked((ushort)(short)(ushort)52429))));
         ctx->SetFpuBits(0, ctx->GetU32(1));
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 72, ctx->GetU32(0));
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 64, ctx->GetFpuBits(1));
@@ -428,7 +428,7 @@ L_0033e8f4:
         ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 16));
         ctx->SetS32(5, 131072);
         ctx->SetS32(1, 1065287680);
-        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)((ushort)unchecked((short)(ushort)48759))));
+        ctx->SetU64(1, ctx->GetU64(1) | ((ulong)(unchecked((ushort)(short)(ushort)48759))));
         ctx->SetFpuBits(12, ctx->GetU32(1));
         ctx->SetU64(31, ((ulong)0x33e4c0));
         ctx->SetS32(6, 1);

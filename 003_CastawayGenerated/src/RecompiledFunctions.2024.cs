@@ -238,7 +238,7 @@ public static partial class RecompiledFunctions
         ctx->SetVec(30, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 544u));
         ctx->SetU64(31, (ulong)Ps2Memory.Read64(ctx, ram, ctx->GetU32(29) + 528u));
         ctx->SetS32(29, ctx->GetS32(29) + 688);
-        RuntimeDispatcher.OnReturn(ctx, (ulong)ctx->GetU32(31));
+        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
     }
 
     /// <summary>0x0033EAB0</summary>

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // --- sub_003447F0 @ 0x003447F0
     public static unsafe void sub_003447F0(CpuContext* ctx, byte* ram)

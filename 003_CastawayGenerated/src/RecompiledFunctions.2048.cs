@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Stores 0x4E0000 - 18384 = 0x4DB830 at a0+444. It calls sub_003C0480 with the same a0 only

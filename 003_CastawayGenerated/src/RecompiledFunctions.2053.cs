@@ -152,9 +152,9 @@ public static partial class RecompiledFunctions
         ctx->SetS32(29, ctx->GetS32(29) + -48);
         // Saved registers are spilled at full 128-bit width so their upper halves survive. Offsets
         // +0x10 and +0x20 must match the reloads at the end.
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_9 = ctx->GetVec(17);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_9 = ctx->GetVec(17).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x10u, vec_9);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_10 = ctx->GetVec(16);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_10 = ctx->GetVec(16).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x20u, vec_10);
         Ps2Memory.Write64(ctx, ram, ctx->GetU32(29), ctx->GetU64(31));
         ctx->SetU64(31, 0x003470D8UL);
@@ -175,9 +175,9 @@ public static partial class RecompiledFunctions
         ctx->SetU64(5, ctx->GetU64(0) + ctx->GetU64(0));
         sub_0047C480(ctx, ram);
         ctx->SetU64(2, ctx->GetU64(16) + ctx->GetU64(0));
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_11 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x10u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_11 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x10u).As<uint, ulong>();
         ctx->SetVec(17, vec_11);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_12 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_12 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u).As<uint, ulong>();
         ctx->SetVec(16, vec_12);
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29)));
         ctx->SetS32(29, ctx->GetS32(29) + 48);
@@ -209,9 +209,9 @@ public static partial class RecompiledFunctions
         }
 
         ctx->SetS32(29, ctx->GetS32(29) + -48);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_16 = ctx->GetVec(16);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_16 = ctx->GetVec(16).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x20u, vec_16);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_17 = ctx->GetVec(17);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_17 = ctx->GetVec(17).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x10u, vec_17);
         ctx->SetU64(16, ctx->GetU64(5) + ctx->GetU64(0));
         ctx->SetU64(17, ctx->GetU64(4) + ctx->GetU64(0));
@@ -223,7 +223,7 @@ public static partial class RecompiledFunctions
         // The bit test is captured before r16 is reloaded from the stack, since the reload
         // overwrites the masked flags.
         bool condition_18 = ctx->GetU64(16) == ctx->GetU64(0);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_19 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_19 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u).As<uint, ulong>();
         ctx->SetVec(16, vec_19);
         if (!condition_18)
         {
@@ -235,11 +235,11 @@ public static partial class RecompiledFunctions
             sub_003BFF60(ctx, ram);
             // Reloaded again after this branch's calls, so both paths leave the caller's r16 in
             // place.
-            global::System.Runtime.Intrinsics.Vector128<ulong> vec_20 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u);
+            global::System.Runtime.Intrinsics.Vector128<ulong> vec_20 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u).As<uint, ulong>();
             ctx->SetVec(16, vec_20);
         }
 
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_21 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x10u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_21 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x10u).As<uint, ulong>();
         ctx->SetVec(17, vec_21);
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29)));
         ctx->SetS32(29, ctx->GetS32(29) + 48);
@@ -371,10 +371,10 @@ public static partial class RecompiledFunctions
         }
 
         ctx->SetS32(29, ctx->GetS32(29) + -64);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_31 = ctx->GetVec(16);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_31 = ctx->GetVec(16).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x30u, vec_31);
         ctx->SetU64(6, ctx->GetU64(29) + ctx->GetU64(0));
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_33 = ctx->GetVec(17);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_33 = ctx->GetVec(17).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x20u, vec_33);
         ctx->SetS32(16, 0x00590000);
         Ps2Memory.Write64(ctx, ram, ctx->GetU32(29) + 0x10u, ctx->GetU64(31));
@@ -401,9 +401,9 @@ public static partial class RecompiledFunctions
         sub_0040D4C8(ctx, ram);
         ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(29)));
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 8u));
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_34 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x30u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_34 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x30u).As<uint, ulong>();
         ctx->SetVec(16, vec_34);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_35 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_35 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x20u).As<uint, ulong>();
         ctx->SetVec(17, vec_35);
         // Both words were read sign-extended, so this unsigned 64-bit compare orders them the same
         // as a 32-bit unsigned compare. 0x80000000 becomes 0xFFFFFFFF80000000 and still ranks
@@ -430,24 +430,24 @@ public static partial class RecompiledFunctions
         // The 160-byte frame holds r16..r22 from +0x90 down to +0x30, r31 at +0x20, and the record
         // buffer at +0 to +0x1F.
         ctx->SetS32(29, ctx->GetS32(29) + -160);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_38 = ctx->GetVec(20);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_38 = ctx->GetVec(20).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x50u, vec_38);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_39 = ctx->GetVec(16);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_39 = ctx->GetVec(16).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x90u, vec_39);
         // Arguments go into saved registers because every call below may overwrite r4–r6.
         ctx->SetU64(20, ctx->GetU64(4) + ctx->GetU64(0));
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_40 = ctx->GetVec(17);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_40 = ctx->GetVec(17).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x80u, vec_40);
         ctx->SetU64(16, ctx->GetU64(5) + ctx->GetU64(0));
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_41 = ctx->GetVec(19);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_41 = ctx->GetVec(19).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x60u, vec_41);
         // sub_00261040 here and sub_00261160 at the end both get the frame base in r4.
         ctx->SetU64(4, ctx->GetU64(29) + ctx->GetU64(0));
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_42 = ctx->GetVec(22);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_42 = ctx->GetVec(22).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x30u, vec_42);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_43 = ctx->GetVec(18);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_43 = ctx->GetVec(18).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x70u, vec_43);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_44 = ctx->GetVec(21);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_44 = ctx->GetVec(21).As<uint, ulong>();
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 0x40u, vec_44);
         Ps2Memory.Write64(ctx, ram, ctx->GetU32(29) + 0x20u, ctx->GetU64(31));
         ctx->SetU64(31, 0x00347288UL);
@@ -545,19 +545,19 @@ public static partial class RecompiledFunctions
         ctx->SetU64(31, 0x00347368UL);
         ctx->SetS32(5, 2);
         sub_00261160(ctx, ram);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_59 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x90u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_59 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x90u).As<uint, ulong>();
         ctx->SetVec(16, vec_59);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_60 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x80u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_60 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x80u).As<uint, ulong>();
         ctx->SetVec(17, vec_60);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_61 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x70u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_61 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x70u).As<uint, ulong>();
         ctx->SetVec(18, vec_61);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_62 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x60u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_62 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x60u).As<uint, ulong>();
         ctx->SetVec(19, vec_62);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_63 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x50u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_63 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x50u).As<uint, ulong>();
         ctx->SetVec(20, vec_63);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_64 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x40u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_64 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x40u).As<uint, ulong>();
         ctx->SetVec(21, vec_64);
-        global::System.Runtime.Intrinsics.Vector128<ulong> vec_65 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x30u);
+        global::System.Runtime.Intrinsics.Vector128<ulong> vec_65 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 0x30u).As<uint, ulong>();
         ctx->SetVec(22, vec_65);
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29) + 0x20u));
         ctx->SetS32(29, ctx->GetS32(29) + 160);

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// the emulated memory ram. Register use follows the MIPS convention: 29 is the stack pointer, 31
 /// the return address, 4 and 5 the first two arguments, 2 the result and 0 is always zero.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// 0x347420..0x347490

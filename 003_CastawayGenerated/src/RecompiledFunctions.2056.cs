@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     // Function: sub_00347C78 at 0x00347c78
     public static unsafe void sub_00347C78(CpuContext* ctx, byte* ram) {
         if (RuntimeDispatcher.CheckEntry(0x00347c78U, ctx, ram)) {

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// result and 16 to 19 saved registers. Register 0 is always zero, so "x + GetU64(0)" is a plain
 /// register copy.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>Function at 0x003487B0</summary>
     public static void sub_003487B0(CpuContext* ctx, byte* ram)

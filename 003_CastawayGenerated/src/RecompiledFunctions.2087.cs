@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_00350AC8
     // Address range: 0x00350AC8 - 0x00350DE0

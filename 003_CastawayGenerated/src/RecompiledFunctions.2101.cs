@@ -1,8 +1,6 @@
 using Castaway.Core;
 using System.Runtime.CompilerServices;
 using static Castaway.Core.Ps2Float;
-using static Castaway.Core.Ps2Runtime;
-using static Castaway.Core.Vu0;
 
 namespace Castaway.Generated;
 

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// value, 4–7 the arguments, 16–23 are saved across calls, 29 is the stack pointer and 31 the
 /// return address. ram is guest memory, accessed only through Ps2Memory.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_00359978(CpuContext* ctx, byte* ram)
     {

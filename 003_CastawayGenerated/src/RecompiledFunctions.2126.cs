@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function: sub_0035CE48 @ 0x0035CE48
         public static unsafe void sub_0035CE48(CpuContext* ctx, byte* ram)

@@ -6,7 +6,7 @@ using static Castaway.Core.Ps2Vu0;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static unsafe void sub_001338A8(CpuContext* ctx, byte* ram)
     {

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Takes an object from the pool's free list, or creates one when the list is empty. It

@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_00369DE0(CpuContext* ctx, byte* ram)
         {

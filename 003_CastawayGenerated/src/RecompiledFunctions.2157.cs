@@ -1,5 +1,5 @@
 namespace Castaway.Generated;
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     public static unsafe void sub_0036A028(Castaway.Core.CpuContext* ctx, byte* ram) {
         // Try to transfer control to existing recompiled code
         if (Castaway.Core.RuntimeDispatcher.CheckEntry(3579944, ctx, ram)) {

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // 0x00134400
     public static unsafe void sub_00134400(CpuContext* ctx, byte* ram)

@@ -18,18 +18,18 @@ namespace Castaway.Generated
             // The 144-byte frame holds r16–r22 at 16..112, r31 at 0 and f20 at 128. Every slot
             // must be restored before 282.
             ctx->SetS32(29, unchecked((int)((int)ctx->GetS32(29) + -144)));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 80u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(18)));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 64u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(19)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 80u)), (ctx->GetVec(18)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 64u)), (ctx->GetVec(19)));
             // Adding register 0, which MIPS keeps at zero, is a plain move. r18 keeps the stack
             // object across calls.
             ctx->SetU64(18, unchecked((ulong)((long)((ulong)((ulong)((ulong)ctx->GetU64(4) + (ulong)ctx->GetU64(0))) + 0))));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 112u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 112u)), (ctx->GetVec(16)));
             // r19 starts at zero, meaning "no node chosen yet".
             ctx->SetU64(19, unchecked((ulong)((long)((ulong)((ulong)((ulong)ctx->GetU64(0) + (ulong)ctx->GetU64(0))) + 0))));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 96u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(17)));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 48u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(20)));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 32u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(21)));
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 16u)), (System.Runtime.Intrinsics.Vector128<float>)(ctx->GetVec(22)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 96u)), (ctx->GetVec(17)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 48u)), (ctx->GetVec(20)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 32u)), (ctx->GetVec(21)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 16u)), (ctx->GetVec(22)));
             Ps2Memory.Write64(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 0u)), (ulong)ctx->GetU64(31));
             Ps2Memory.Write32(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 128u)), (uint)ctx->GetFpuBits(20));
             ctx->SetS32(2, unchecked((int)((int)Ps2Memory.Read32(ctx, ram, unchecked((uint)(ctx->GetU32(18) + 0u))))));
@@ -332,13 +332,13 @@ namespace Castaway.Generated
                 ctx->SetS32(4, unchecked((int)((int)ctx->GetS32(19) + (int)ctx->GetS32(4))));
                 RuntimeDispatcher.CallIndirect(__s0, ctx, ram);
             }
-            ctx->SetVec(16, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 112u))));
-            ctx->SetVec(17, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 96u))));
-            ctx->SetVec(18, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 80u))));
-            ctx->SetVec(19, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 64u))));
-            ctx->SetVec(20, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 48u))));
-            ctx->SetVec(21, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 32u))));
-            ctx->SetVec(22, (System.Runtime.Intrinsics.Vector128<float>)Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 16u))));
+            ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 112u))));
+            ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 96u))));
+            ctx->SetVec(18, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 80u))));
+            ctx->SetVec(19, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 64u))));
+            ctx->SetVec(20, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 48u))));
+            ctx->SetVec(21, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 32u))));
+            ctx->SetVec(22, Ps2Memory.Read128(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 16u))));
             ctx->SetU64(31, unchecked((ulong)((ulong)Ps2Memory.Read64(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 0u))))));
             ctx->SetFpuBits(20, unchecked((uint)Ps2Memory.Read32(ctx, ram, unchecked((uint)(ctx->GetU32(29) + 128u)))));
             ctx->SetS32(29, unchecked((int)((int)ctx->GetS32(29) + 144)));

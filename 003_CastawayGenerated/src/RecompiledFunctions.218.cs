@@ -8,7 +8,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Places f12 against record a1 of the table at a0, with a 28-byte stride, so record 3 sits at

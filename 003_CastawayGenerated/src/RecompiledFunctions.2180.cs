@@ -2,7 +2,7 @@ namespace Castaway.Generated;
 
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Pops the top two entries of the object stack passed in r4 (kept in s1) and runs each one's

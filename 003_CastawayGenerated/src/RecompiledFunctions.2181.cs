@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_0036F6C8(Core.CpuContext* ctx, byte* ram)
         {

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// the return address, 4 to 7 carry arguments, 2 and 3 results, and 16 and 17 must be restored
 /// before returning.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Takes one word from the argument list at a1, picks a flagged object from the list's slot at

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Frame layout: sp+0, sp+16, sp+32 and sp+48 are pointer slots for objects whose first

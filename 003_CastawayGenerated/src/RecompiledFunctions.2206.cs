@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Each routine keeps the emulated frame balanced: every register it saves below the lowered sp is
 /// reloaded from the same slot before sp is raised again and OnReturn runs.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Takes an object from the free list headed at 0x4A0000 - 2496 (0x49F640), or obtains a new

@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// caller's array, calls its handler and then runs a follow-up routine. Register 29 is the stack
 /// pointer, 31 the return address and 0 reads as zero.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_00378DD8(CpuContext* ctx, byte* ram)
     {

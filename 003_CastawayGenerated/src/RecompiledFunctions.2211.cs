@@ -1,7 +1,5 @@
 using Castaway.Core;
 using System.Numerics;
-using static Castaway.Core.Ps2Math;
-using static Castaway.Core.VuMath;
 
 namespace Castaway.Generated;
 

@@ -1,6 +1,5 @@
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.Mips32Helpers;
 
 namespace Castaway.Generated;
 

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_0037A678 (Address: 3647096)
     public static unsafe void sub_0037A678(CpuContext* ctx, byte* ram)

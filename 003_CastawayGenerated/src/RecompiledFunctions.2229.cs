@@ -1,6 +1,5 @@
 using System.Numerics;
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
 
 
 namespace Castaway.Generated;

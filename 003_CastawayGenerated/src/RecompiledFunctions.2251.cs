@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Releases every non-zero entry of a 27-word global table and then zeroes that entry. Each

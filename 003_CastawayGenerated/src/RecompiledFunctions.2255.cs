@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// Values live in the numbered registers of ctx. Register 0 always reads as zero, 29 is the
     /// stack pointer, 31 is the return address, and 2 carries results back.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_003837D0(CpuContext* ctx, byte* ram)
         {

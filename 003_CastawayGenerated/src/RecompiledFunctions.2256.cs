@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated recompiled functions. Do not edit by hand.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00383C40(CpuContext* ctx, byte* ram)
     {
@@ -34,7 +34,7 @@ public static class RecompiledFunctions
             if ((ctx->GetU64(4) != ctx->GetU64(0))) // beq
             {
                 ctx->SetS32(3, ((int)((int)((5439488)) + (int)0))); // addiu
-                ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + (uint)(unchecked((int)(uint)((int)((int)((-21524)))))))))))); // lw
+                ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + unchecked((uint)((int)(uint)((int)((int)((-21524)))))))))))); // lw
                 RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
                 return;
             }
@@ -43,12 +43,12 @@ public static class RecompiledFunctions
         {
             ctx->SetS32(2, ((int)((int)((5439488)) + (int)0))); // addiu
         }
-        ctx->SetS32(3, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + (uint)(unchecked((int)(uint)((int)((int)((-26280)))))))))))); // lw
+        ctx->SetS32(3, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + unchecked((uint)((int)(uint)((int)((int)((-26280)))))))))))); // lw
         ctx->SetS32(2, ((int)((int)ctx->GetU32(2) + unchecked((int)(uint)((int)((int)((-26280)))))))); // addiu
         ctx->SetS32(4, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + (uint)((int)8))))))); // lw
         ctx->SetS32(3, ((int)((int)ctx->GetU32(3) << 2))); // sll
         ctx->SetS32(3, ((int)((int)ctx->GetU32(3) + (int)ctx->GetU32(4)))); // addu
-        ctx->SetS32(5, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + (uint)(unchecked((int)(uint)((-4)))))))))); // lw
+        ctx->SetS32(5, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + unchecked((uint)((int)(uint)((-4)))))))))); // lw
         ctx->SetS32(3, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(5) + (uint)((int)0))))))); // lw
         ctx->SetS32(2, ((int)((uint)ctx->GetU32(3) >> 25))); // srl
         ctx->SetS32(2, ((int)((int)ctx->GetU32(2) + (int)(-12)))); // addiu
@@ -62,7 +62,7 @@ public static class RecompiledFunctions
         ctx->SetS32(2, ((int)((int)((5439488)) + (int)0))); // addiu
         if ((ctx->GetU64(7) == ctx->GetU64(0))) // bne
         {
-            ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + (uint)(unchecked((int)(uint)((int)((int)((-21524)))))))))))); // lw
+            ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + unchecked((uint)((int)(uint)((int)((int)((-21524)))))))))))); // lw
             ctx->SetS32(3, ((int)((int)((-1)) + (int)0))); // addiu
             if ((ctx->GetU64(5) == ctx->GetU64(2))) // beq
             {
@@ -98,7 +98,7 @@ public static class RecompiledFunctions
                 }
             }
             ctx->SetS32(3, ((int)((int)((5439488)) + (int)0))); // addiu
-            ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + (uint)(unchecked((int)(uint)((int)((int)((-21524)))))))))))); // lw
+            ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + unchecked((uint)((int)(uint)((int)((int)((-21524)))))))))))); // lw
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
             return;
         }

@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Returns in v0 an object taken from the free list at 0x4A0000 − 2524, or newly allocated. Its

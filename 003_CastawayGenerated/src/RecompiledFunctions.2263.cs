@@ -4,7 +4,7 @@ namespace Castaway.Generated
     using Castaway.Core;
 
     // Source: subroutine_sub_003888E0 @ 003888E0
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Handles one object's display settings block. It runs only when the signed second

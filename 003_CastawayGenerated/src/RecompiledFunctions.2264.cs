@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Stack frame of 192 bytes: saved registers sit at 16..176, and the lowest 16 bytes are

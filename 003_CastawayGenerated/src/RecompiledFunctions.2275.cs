@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Statically recompiled PS2 ELF functions. DO NOT EDIT.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0038BEB8(CpuContext* ctx, byte* ram)
     {

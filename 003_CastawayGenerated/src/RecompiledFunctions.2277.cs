@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// register 2 the result, register 29 the stack pointer and register 31 the return address.
 /// Register 0 always reads as zero, so "x + r0" is a plain copy.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // === FUNCTIONS === //
 

@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated PS2 recompiled functions.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Walks 37 word-sized slots from 0x49E6F4 to 0x49E784 in ascending order. For each nonzero

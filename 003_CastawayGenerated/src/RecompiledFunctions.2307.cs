@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_00395940
     public static unsafe void sub_00395940(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function 0x00395CA0
     public static unsafe void sub_00395CA0(CpuContext* ctx, byte* ram)

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Recompiled MIPS functions that read and write the CPU context registers
 /// and emulated PS2 memory directly.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// func_0039AC58

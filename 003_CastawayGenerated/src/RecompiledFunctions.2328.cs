@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// registers and in guest memory at ram, never in C# locals that outlive a step. Anything passed to
 /// or returned from a callee therefore has to travel through those registers or that memory.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x0039b368.
     public static unsafe void sub_0039B368(CpuContext* ctx, byte* ram)

@@ -4,7 +4,7 @@ namespace Castaway.Generated;
 /// Each routine takes the CPU context and guest RAM and reproduces one guest function's effects on
 /// registers and memory.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Releases eight global object slots in a fixed order. Each slot address is 4849664 plus a

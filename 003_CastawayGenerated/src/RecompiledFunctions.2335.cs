@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// Holds routines translated from guest code. Each takes the guest CPU state and RAM, and passes
 /// arguments and results in guest registers.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Returns in r2 an object chosen by a type code, or zero. A non-null r5 points to a word; only

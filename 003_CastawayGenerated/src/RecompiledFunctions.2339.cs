@@ -5,7 +5,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 /// <summary>Auto-generated MIPS->C# recompilation. Do not edit.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>0x39ee18</summary>
     [MethodImpl(MethodImplOptions.AggressiveOptimization)]

@@ -6,7 +6,7 @@ using Castaway.Core;
 /// Each method runs one routine against the shared register file in ctx and the flat memory image
 /// in ram.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // 0x138E60
     public static unsafe void sub_00138E60(CpuContext* ctx, byte* ram)

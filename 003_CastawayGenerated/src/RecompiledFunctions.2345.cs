@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Register 0 always reads zero, so "x + register 0" is a plain copy. Register 29 is the stack
 /// pointer, 31 the return address, 2 the result, and 4 to 7 the arguments.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // 003A0998..003A0A78
     public static unsafe void sub_003A0998(CpuContext* ctx, byte* ram)

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Saves $r16, $r17 and $r31 in a 48-byte stack frame and stores 0x4F0000 + 0x4438 = 0x4F4438

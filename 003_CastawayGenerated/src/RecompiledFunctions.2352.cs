@@ -12,7 +12,7 @@ namespace Castaway.Generated
     /// Each method runs one emulated routine against the shared register context and emulated RAM.
     /// Arguments and results pass in ctx registers (r4–r8 in, r2 out), not as C# parameters.
     /// </summary>
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         // Function at 0x003A1F80
         public static void sub_003A1F80(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // ---- sub_003A26B0 ----
     public static unsafe void sub_003A26B0(CpuContext* ctx, byte* ram)

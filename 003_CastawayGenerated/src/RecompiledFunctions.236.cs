@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // sub_00139268
         public static unsafe void sub_00139268(CpuContext* ctx, byte* ram)

@@ -3,7 +3,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Clears twelve consecutive word slots starting at 4849664 - 3328 = 4846336, the last at

@@ -1,6 +1,6 @@
 using Castaway.Core;
 namespace Castaway.Generated {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Gets a character from the last entry of a shared table, decodes it as UTF-8 and builds a
         /// string from it. It returns in v0 an entry taken from a free list or newly allocated, or,

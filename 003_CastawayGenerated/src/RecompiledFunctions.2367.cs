@@ -3,7 +3,7 @@ using Castaway.Core;
 // ReSharper disable RedundantIfElseBlock
 // ReSharper disable RedundantAssignment
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Inputs arrive in registers 4 and 5 and are kept in 21 and 18. The result goes back in

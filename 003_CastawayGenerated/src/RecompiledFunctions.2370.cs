@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics;
 #pragma warning disable CS0649, CS0169
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_003A6A38(CpuContext* ctx, byte* ram)
     {

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// ps2recomp generated function 0x003A7FC8 (3833800). Original PS2 range: 003A7FC8..003A8430

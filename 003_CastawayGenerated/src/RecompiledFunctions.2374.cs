@@ -2,7 +2,7 @@ namespace Castaway.Generated
 {
     using Castaway.Core;
     using System.Runtime.Intrinsics;
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Initialises the object passed in register 4, which is kept in 17. Register 5 is kept in

@@ -4,7 +4,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         // sub_003A8F98
         public static unsafe void sub_003A8F98(Castaway.Core.CpuContext* ctx, byte* ram)

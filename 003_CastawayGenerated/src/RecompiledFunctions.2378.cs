@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// access goes through Ps2Memory with a 32-bit guest address. Adding a large uint constant to such
 /// an address wraps modulo 2^32, so it stands for a negative offset.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Builds a run of interface elements and wires them to one another. The body sits between two

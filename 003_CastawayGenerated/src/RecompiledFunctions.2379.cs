@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each method here runs one guest routine against the register file in ctx and guest memory in
 /// ram. Guest registers are reached only through ctx, never through C# locals.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Tears down a set of global object slots and leaves each one zeroed. Only the first slot is

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// arguments. Memory lives in ram, and every method leaves through RuntimeDispatcher.OnReturn with
 /// the saved return address.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Calls two handlers in turn, one for each object whose pointer is held at 0x52ABEC and at

@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 namespace Castaway.Generated;
 
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static unsafe void sub_003B1168(CpuContext* ctx, byte* ram)
     {

@@ -7,7 +7,7 @@ namespace Castaway.Generated
     /// $4-$6 and results go in $2. $16-$18 and $31 are saved to a frame at $29 and restored before
     /// OnReturn.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Stores 0x500000 - 32320 = 0x4F81C0 at field 8 of the object in $4, before sub_003ACCC8

@@ -3,7 +3,7 @@ using Castaway;
 using Castaway.Core;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// s2 (register 18) holds the pointer passed in a0. The routine opens a 0xC0-byte frame and

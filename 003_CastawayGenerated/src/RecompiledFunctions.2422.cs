@@ -6,7 +6,7 @@ using static Castaway.Core.Ps2Float;
 using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         public static unsafe void sub_003BBC40(CpuContext* ctx, byte* ram) {
             // The dispatcher may run this address itself; if so, nothing here runs.
             if (RuntimeDispatcher.CheckEntry(0x003BBC40, ctx, ram)) return;

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// the return address. A branch's delay-slot instruction runs before the if, after the condition is
 /// captured, so it takes effect on both paths and cannot change the outcome.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Detaches the record in a1 from its parent, given the base block in a0. It clears the

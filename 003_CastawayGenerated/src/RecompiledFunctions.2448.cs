@@ -2,7 +2,7 @@ namespace Castaway.Generated;
 
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Hands out a block from the heap whose control data starts at the address in r4, for the byte

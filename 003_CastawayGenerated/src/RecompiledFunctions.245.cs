@@ -7,7 +7,7 @@ using System.Runtime.Intrinsics.X86;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// This builds an entry in the stack area from the object in $a1, hands the result of

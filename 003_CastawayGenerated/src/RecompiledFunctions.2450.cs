@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Aligned allocation. Inputs: r4 is the base holding the list head at +52 and the words at

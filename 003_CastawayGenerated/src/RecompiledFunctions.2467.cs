@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// reads zero, 2 holds the result, 4 to 8 carry arguments, 16 to 23 are restored before return, 29
 /// is the stack pointer and 31 the return address.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Arguments as used below: 4 is the record (kept in 16), 5 the object whose handlers are

@@ -9,7 +9,7 @@ using Castaway.Core;
 /// The methods here act on guest state only: registers through ctx, memory through Ps2Memory on
 /// ram, and float arithmetic through Ps2Float.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_003C7F5C(CpuContext* ctx, byte* ram)
     {

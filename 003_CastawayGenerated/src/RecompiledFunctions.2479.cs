@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Estimated Function: sub_003C8490
         public static unsafe void sub_003C8490(CpuContext* ctx, byte* ram) {

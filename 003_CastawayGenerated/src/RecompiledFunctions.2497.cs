@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated PS2 function recompilations.
 /// </summary>
-public static partial class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Recompiled from ELF 0x3CBF08

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Each method mirrors one guest routine: registers live in ctx, guest memory in ram, and calls go
 /// straight to the matching static method.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
 
 /// <summary>

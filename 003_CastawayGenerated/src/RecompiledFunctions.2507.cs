@@ -4,7 +4,7 @@ using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.Ps2Float;
 namespace Castaway.Generated {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Reads a bit-packed header starting at bit position r6 of stream r5 into record r4, sums

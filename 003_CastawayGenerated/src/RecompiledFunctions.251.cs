@@ -1,9 +1,8 @@
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Returns 1 or 0 in register 2. If register 5 is zero, it returns 0 when the word at offset 8

@@ -1,9 +1,6 @@
 using Castaway.Core;
 using System.Runtime.Intrinsics;
 using System.Runtime.CompilerServices;
-using static Castaway.Core.Vfpu;
-using static Castaway.Core.Ps2Syscalls;
-using static Castaway.Core.Ps2Cop0;
 
 namespace Castaway.Generated;
 

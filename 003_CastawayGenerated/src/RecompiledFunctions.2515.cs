@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// handler found through the table pointer at offset 0x18 of the object, with a2 = 4 as the size.
 /// It returns the object in v0.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// 0x3d1970

@@ -7,7 +7,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Computes a three-float vector for point index r6 of the object in r4 and writes it as 12

@@ -7,7 +7,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Formats the float in f12 into the buffer at r7 with r4 fraction digits. r5 and r6 are

@@ -4,7 +4,7 @@ namespace Castaway.Generated;
 /// Each routine here runs only through the register file in ctx and guest memory in ram. Register 0
 /// always reads as zero, so it is used as the zero source.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Parses one format directive. Parsing starts at r4+1, r5 points at the 28-byte record to

@@ -1,7 +1,9 @@
 using System.Runtime.CompilerServices;
 using System.Numerics;
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
+using u64 = System.UInt64;
+using u32 = System.UInt32;
+using s32 = System.Int32;
 
 namespace Castaway.Generated;
 

@@ -3,7 +3,6 @@ using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.Ps2Float;
 using static Castaway.Core.Ps2Mmi;
-using static Castaway.Core.GeneratedHelpers;
 
 namespace Castaway.Generated;
 

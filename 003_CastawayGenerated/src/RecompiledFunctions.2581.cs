@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Each recompiled routine takes the CPU state and guest RAM, and keeps guest registers and memory
 /// in the layout the guest code expects.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Address: 0x3E2D98
     public static unsafe void sub_003E2D98(CpuContext* ctx, byte* ram)

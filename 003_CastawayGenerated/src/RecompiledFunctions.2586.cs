@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // sub_003E42A0 @ 0x3E42A0
         public static unsafe void sub_003E42A0(CpuContext* ctx, byte* ram)

@@ -13,7 +13,7 @@ using System.Runtime.Intrinsics.X86;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public unsafe static void sub_003E4D98(CpuContext* ctx, byte* ram)
     {

@@ -3,7 +3,7 @@ namespace Castaway.Generated;
 using Castaway.Core;
 using System.Runtime.Intrinsics;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>sub_0013E5A8 @ 0x0013E5A8</summary>
     public static unsafe void sub_0013E5A8(CpuContext* ctx, byte* ram)

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// and ends with OnReturn on the return address in r31. They keep the guest's register and stack
 /// conventions, so saves, restores and the order of calls must stay as they are.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Writes the vector at a0 = a1 + (a2 - a1) * t, where t = (f14 - f12) / (f13 - f12). Example:

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Sets register 2 to 1 when any of four weight sets stored at register 4 has both weighted

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Each method mirrors one routine: registers live in ctx, memory in ram, and $29 is the stack
 /// pointer.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>Function 003EFFC0</summary>
     public static unsafe void sub_003EFFC0(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>sub_003F0CF8</summary>
         public static unsafe void sub_003F0CF8(CpuContext* ctx, byte* ram)

@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled PS2 MIPS functions.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // Function: FUN_003f1188 @ 0x003F1188
     public static void sub_003F1188(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Picks a 208-byte record, either by the stored index at a0+8 when a1 shares a bit with

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Recompiled from MIPS at 0x003F2C60
     public static unsafe void sub_003F2C60(CpuContext* ctx, byte* ram)

@@ -4,7 +4,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Looks up a 208-byte entry in the table at *(r4+76) using key r5. For a match, F[0] gets the

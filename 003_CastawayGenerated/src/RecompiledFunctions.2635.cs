@@ -1,7 +1,7 @@
 namespace Castaway.Generated;
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Blends a list of weighted entries into one position and value, adds an offset, transforms

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// return address. Register 0 is used as zero, so adding it is a plain copy. Registers 4 to 7 carry
 /// arguments and register 2 the result.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Writes a three-float vector to the buffer in register 4 and returns that buffer in register

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Entries are 208 bytes each. They are found from the table pointer at offset 76 of the record
 /// passed in register 4.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_003F51E0
     public static unsafe void sub_003F51E0(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Auto-recompiled from PS2 MIPS at 0x3f82c0.

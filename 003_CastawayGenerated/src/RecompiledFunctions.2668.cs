@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 
     // Function at 0x003fc7b0, 1845 bytes

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// Holds recompiled guest routines. Each one takes the guest CPU context and guest RAM, and returns
 /// through RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Runs with r4 as the object and a 320-byte stack frame. It clears three pointer slots in the

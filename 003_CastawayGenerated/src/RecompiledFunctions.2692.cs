@@ -1,6 +1,4 @@
 using Castaway.Core;
-using static Castaway.Core.Ps2Vec;
-using static Castaway.Core.Ps2Math;
 
 namespace Castaway.Generated;
 

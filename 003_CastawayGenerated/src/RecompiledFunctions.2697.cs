@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// copy. Register 29 is the stack pointer and 31 the return address. Registers 4–7 carry arguments
 /// and 2 the integer result; F[12] carries the float argument and F[0] the float result.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_00403DB8(CpuContext* ctx, byte* ram)
     {

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// reads as zero, so adding it to a register copies that register, and adding it to itself gives
 /// zero. Values are returned in register 2.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Returns word (register 6) of the array whose pointer sits at entry+4 of entry (register 5).

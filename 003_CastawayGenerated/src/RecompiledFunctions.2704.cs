@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated translations of MIPS functions to C#.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x004060C8
     public static unsafe void sub_004060C8(CpuContext* ctx, byte* ram)

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled functions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Recompiled from 0x406470

@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// in the prologue and restored before returning. Adding register 0, which always reads zero,
     /// is a plain move.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function at 0x00407598
         public static unsafe void sub_00407598(CpuContext* ctx, byte* ram)

@@ -11,7 +11,7 @@ namespace Castaway.Generated
     /// convention. Register 29 is the stack pointer, 31 the return address, 4 to 9 carry arguments
     /// and 2 the result. s-registers 16–22 and f20 must come back unchanged to the caller.
     /// </summary>
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Builds a type-44 record. a0 is the object, a1 goes to byte 1, a2 to byte 2, a3 to the

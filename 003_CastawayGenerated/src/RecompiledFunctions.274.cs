@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// It ends by handing register 31 to OnReturn. Register 29 is used as the stack pointer and
 /// register 2 as the result.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00141DA0(CpuContext* ctx, byte* ram)
     {

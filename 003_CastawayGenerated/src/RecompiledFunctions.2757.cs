@@ -87,7 +87,7 @@ public static partial class RecompiledFunctions
     public static unsafe void sub_00414320(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(4277024u, ctx, ram)) return;
-        ctx->SetS32(29, (int)(ctx->GetU64(29) + -48));
+        ctx->SetS32(29, (int)(ctx->GetS64(29) + -48));
         // Stores 5242880 + 7936 = 5250816 to the word at a0 before the first call.
         ctx->SetS32(2, 5242880);
         Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU64(29) + 32), ctx->GetVec(16));
@@ -125,7 +125,7 @@ public static partial class RecompiledFunctions
     public static unsafe void sub_00414378(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(4277112u, ctx, ram)) return;
-        ctx->SetS32(29, (int)(ctx->GetU64(29) + -32));
+        ctx->SetS32(29, (int)(ctx->GetS64(29) + -32));
         Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU64(29) + 16), ctx->GetVec(16));
         Ps2Memory.Write64(ctx, ram, (uint)(ctx->GetU64(29)), ctx->GetU64(31));
         ctx->SetU64(31, 4277132u);
@@ -146,7 +146,7 @@ public static partial class RecompiledFunctions
     public static unsafe void sub_004143A8(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(4277160u, ctx, ram)) return;
-        ctx->SetS32(29, (int)(ctx->GetU64(29) + -16));
+        ctx->SetS32(29, (int)(ctx->GetS64(29) + -16));
         ctx->SetS32(4, 1);
         Ps2Memory.Write64(ctx, ram, (uint)(ctx->GetU64(29)), ctx->GetU64(31));
         ctx->SetU64(31, 4277180u);
@@ -162,7 +162,7 @@ public static partial class RecompiledFunctions
     public static unsafe void sub_004143C8(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(4277192u, ctx, ram)) return;
-        ctx->SetS32(29, (int)(ctx->GetU64(29) + -16));
+        ctx->SetS32(29, (int)(ctx->GetS64(29) + -16));
         ctx->SetU64(4, (ctx->GetU64(0) + ctx->GetU64(0)));
         Ps2Memory.Write64(ctx, ram, (uint)(ctx->GetU64(29)), ctx->GetU64(31));
         ctx->SetU64(31, 4277212u);
@@ -178,7 +178,7 @@ public static partial class RecompiledFunctions
         if (RuntimeDispatcher.CheckEntry(4277224u, ctx, ram)) return;
         // s0–s2 are saved as full 128-bit registers in a 48-byte frame. r31 is neither saved nor
         // changed, since nothing is called here.
-        ctx->SetS32(29, (int)(ctx->GetU64(29) + -48));
+        ctx->SetS32(29, (int)(ctx->GetS64(29) + -48));
         ctx->SetS32(2, 4849664);
         Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU64(29) + 32), ctx->GetVec(16));
         ctx->SetU64(11, (ctx->GetU64(4) + ctx->GetU64(0)));
@@ -188,7 +188,7 @@ public static partial class RecompiledFunctions
         ctx->SetU64(13, (ctx->GetU64(0) + ctx->GetU64(0)));
         // The table base is 4849664 - 400 = 4849264, and entries are 4-byte words, so entry k sits
         // at 4849264 + 4k.
-        ctx->SetS32(18, (int)(ctx->GetU64(2) + -400));
+        ctx->SetS32(18, (int)(ctx->GetS64(2) + -400));
         ctx->SetU64(3, (ctx->GetU64(0) + ctx->GetU64(0)));
         // r15 selects one nibble after shifting, and r17 (0xFFFFFFF0) keeps only the high nibble
         // of the combined byte.

@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using Castaway.Core;
 using static Castaway.Core.Ps2Float;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.Ps2ValueOps;
-using static Castaway.Core.Ps2Vu0Ops;
 
 namespace Castaway.Generated;
 

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// 31 return address, 16-23 and 30 callee-saved), and guest memory is reached only through
 /// Ps2Memory.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // Function at 0x004190D0
     public static void sub_004190D0(CpuContext* ctx, byte* ram)

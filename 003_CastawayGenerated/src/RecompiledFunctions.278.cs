@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// ctx: $v0 = 2, $a0 to $a3 = 4 to 7, $s0 = 16, $sp = 29, $ra = 31. A MIPS delay-slot instruction
 /// is emitted before the branch, call or return it belongs to, because it executes first.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Stores $a1 into the word at $a0 + 0x24 + $a2 * 4, but only when $a2 is 0 or 1. For example,

@@ -5,7 +5,7 @@ using Castaway.Core;
 // Auto-generated PS2 function recompilation
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Waits in turn for bit 0x100 at 0x10009000, bits 0x1F000003 at 0x10003C00 and bit 0x100

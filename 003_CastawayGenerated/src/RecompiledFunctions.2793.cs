@@ -6,7 +6,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0041E870(CpuContext* ctx, byte* ram) // 0041e870
     {

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Translated routines that take the register file and guest RAM; every guest load and store goes
 /// through Ps2Memory.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 
     // r[recomp.test.basic] r[recomp.test.control-flow] r[recomp.test.pointers] r[recomp.test.multifunction] r[recomp.func.stack-frame]

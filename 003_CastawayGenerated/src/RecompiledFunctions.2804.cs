@@ -27,7 +27,7 @@ public static unsafe partial class RecompiledFunctions
             Write128(ctx, ram, (uint)ctx->GetS32(29) + 48, ctx->GetVec(17));
             ctx->SetU64(19, (ulong)(ctx->GetU64(5) + ctx->GetU64(0)));
             // An r5 of zero skips straight to the restore and leaves the buffer untouched.
-            bool cond_00420c5c = (ulong)((ulong)(ctx->GetU64(19) == ctx->GetU64(0)) ? 1 : 0) != 0;
+            bool cond_00420c5c = (ulong)((ctx->GetU64(19) == ctx->GetU64(0)) ? 1 : 0) != 0;
             Write64(ctx, ram, (uint)ctx->GetS32(29), ctx->GetU64(31));
             if (!cond_00420c5c)
             {
@@ -43,8 +43,8 @@ public static unsafe partial class RecompiledFunctions
                 ctx->SetS32(2, (int)(ctx->GetS32(2) + ctx->GetS32(3)));
                 // A flush happens unless used plus needed stays below 16337. With 16128 bytes used
                 // and r6=1, the total of 16224 fits; with 16256 used, 16352 forces a flush.
-                ctx->SetU64(2, (ulong)((ulong)(ctx->GetS64(2) < 16337L) ? 1 : 0));
-                bool cond_00420d20 = (ulong)((ulong)(ctx->GetU64(2) == ctx->GetU64(0)) ? 1 : 0) != 0;
+                ctx->SetU64(2, (ulong)((ctx->GetS64(2) < 16337L) ? 1 : 0));
+                bool cond_00420d20 = (ulong)((ctx->GetU64(2) == ctx->GetU64(0)) ? 1 : 0) != 0;
                 if (!cond_00420d20)
                 {
                     ctx->SetS32(5, (int)(Read32(ctx, ram, (uint)ctx->GetS32(16) + 1572)));
@@ -111,7 +111,7 @@ public static unsafe partial class RecompiledFunctions
                 ctx->SetS32(2, (int)(1));
                 // An r6 of exactly 1 selects the word at 0x4A0000+16496. Any other value selects
                 // the word at +16500.
-                bool cond_00420ebc = (ulong)((ulong)(!(ctx->GetU64(18) == ctx->GetU64(2))) ? 1 : 0) != 0;
+                bool cond_00420ebc = (ulong)((!(ctx->GetU64(18) == ctx->GetU64(2))) ? 1 : 0) != 0;
                 ctx->SetS32(5, (int)(Read32(ctx, ram, (uint)ctx->GetS32(16) + 1572)));
                 if (!cond_00420ebc)
                 {
@@ -163,7 +163,7 @@ public static unsafe partial class RecompiledFunctions
             Write128(ctx, ram, (uint)ctx->GetS32(29) + 16, ctx->GetVec(17));
             ctx->SetU64(16, (ulong)(ctx->GetU64(4) + ctx->GetU64(0)));
             ctx->SetU64(17, (ulong)(ctx->GetU64(5) + ctx->GetU64(0)));
-            bool cond_00420dd0 = (ulong)((ulong)(ctx->GetU64(17) == ctx->GetU64(0)) ? 1 : 0) != 0;
+            bool cond_00420dd0 = (ulong)((ctx->GetU64(17) == ctx->GetU64(0)) ? 1 : 0) != 0;
             Write64(ctx, ram, (uint)ctx->GetS32(29), ctx->GetU64(31));
             if (!cond_00420dd0)
             {
@@ -173,8 +173,8 @@ public static unsafe partial class RecompiledFunctions
                 // 128 is 16 for the header, 6*16 for the data and 16 for the trailer. The same
                 // below-16337 rule decides the flush.
                 ctx->SetS32(2, (int)(ctx->GetS32(2) + 128));
-                ctx->SetU64(2, (ulong)((ulong)(ctx->GetS64(2) < 16337L) ? 1 : 0));
-                bool cond_00420e20 = (ulong)((ulong)(ctx->GetU64(2) == ctx->GetU64(0)) ? 1 : 0) != 0;
+                ctx->SetU64(2, (ulong)((ctx->GetS64(2) < 16337L) ? 1 : 0));
+                bool cond_00420e20 = (ulong)((ctx->GetU64(2) == ctx->GetU64(0)) ? 1 : 0) != 0;
                 if (!cond_00420e20)
                 {
                     ctx->SetS32(3, (int)(Read32(ctx, ram, (uint)ctx->GetS32(16) + 1572)));

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// call is the jal's delay slot, so it runs before the callee. A branch condition is captured
     /// in "taken" before any delay-slot write to the register it tests.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Lays out the manager at r4 and returns the same pointer in r2. Layout: three 1000-byte

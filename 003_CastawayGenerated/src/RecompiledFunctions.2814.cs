@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 
 #pragma warning disable CS8981
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Entry takes $4 as the object (kept in $16), $5 as the path bytes (kept in $18) and $6 as a

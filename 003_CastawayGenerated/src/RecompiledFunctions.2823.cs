@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 	/// <summary>
 	/// Returns in register 2: 0 if the first query returns 0 or the word at register 18 + 4 is

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each method works on CPU registers held in ctx and on guest memory in ram. Adding register 0,
 /// which always reads as zero, simply copies a register.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Recompiled PS2 MIPS function: sub_004267C8

@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// and results pass through those registers, and every routine ends by handing register 31 to
     /// RuntimeDispatcher.OnReturn.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Reserves the number of bytes in register 5 from the wrapping buffer kept in the words at

@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// AOT-compiled MIPS functions from section(s): .text
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     #region .text
 

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     public static unsafe void sub_0042A3D8(CpuContext* ctx, byte* ram) {
         // Returning here happens before register 29 is lowered, so this path has nothing to undo.
         if (RuntimeDispatcher.CheckEntry(0x0042A3D8, ctx, ram)) return;

@@ -7,7 +7,7 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     public static unsafe void sub_0042BC98(CpuContext* ctx, byte* ram) {
         if (RuntimeDispatcher.CheckEntry(0x42BC98, ctx, ram)) return;
         ctx->SetZ32(2, (uint)Ps2Memory.Read16(ctx, ram, ((uint)(ctx->GetU32(4)) + 80u)));

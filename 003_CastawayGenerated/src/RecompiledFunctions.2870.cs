@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00430418(CpuContext* ctx, byte* ram)
     {

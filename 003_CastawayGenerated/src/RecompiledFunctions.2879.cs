@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     [MethodImpl(MethodImplOptions.AggressiveOptimization)]
     public static unsafe void sub_004327E0(CpuContext* ctx, byte* ram)

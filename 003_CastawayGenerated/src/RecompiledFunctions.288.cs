@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Static recompiled MIPS functions.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// MIPS function 0x00145D30.

@@ -7,7 +7,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00435490(CpuContext* ctx, byte* ram)
     {

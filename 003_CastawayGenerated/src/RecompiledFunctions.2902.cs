@@ -37,7 +37,7 @@ namespace Castaway.Generated
             if (ctx->GetU64(16) != ctx->GetU64(0))
             {
                 ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, (ctx->GetU32(18) + 28u)));
-                ctx->SetU64(2, ((ulong)((ulong)(ctx->GetU64(16)) < (ulong)(ctx->GetU64(2))) ? 1UL : 0UL));
+                ctx->SetU64(2, (((ulong)(ctx->GetU64(16)) < (ulong)(ctx->GetU64(2))) ? 1UL : 0UL));
                 bool outOfRange = ctx->GetU64(2) == ctx->GetU64(0);
                 ctx->SetS32(2, (int)260);
                 if (!outOfRange)

@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// register 29. Every exit goes through OnReturn with $ra, so any path that changes $ra must
 /// restore it first.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Reads a ring record at $a0: word 0 is a base address, words 4 and 8 are positions, word 0xc

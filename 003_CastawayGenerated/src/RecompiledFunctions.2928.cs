@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public unsafe static void sub_0043E4C0(CpuContext* ctx, byte* ram)
     {

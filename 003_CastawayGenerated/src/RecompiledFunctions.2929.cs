@@ -11,7 +11,7 @@ namespace Castaway.Generated {
 /// active count, +0x54 the active-list head, +0x58 a cursor on the oldest active entry, +0x5C the
 /// free-list head and +0x60 the entry buffer. Each entry is 12 bytes: +0 value, +4 prev, +8 next.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     /// <summary>
     /// Builds the pool from r4 (object) and r5 (entry count). It returns 1 in r2 on success. If any
     /// step fails, it releases what it obtained and returns 0.

@@ -2,8 +2,6 @@
 using System.Runtime.Intrinsics;
 using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.Ps2Intrinsics;
-using static Castaway.Core.Ps2Runtime;
 using static Castaway.Generated.RecompiledFunctions;
 
 namespace Castaway.Generated;

@@ -7,7 +7,7 @@ using static Castaway.Core.RuntimeDispatcher;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0043F1F0(CpuContext* ctx, byte* ram)
     {

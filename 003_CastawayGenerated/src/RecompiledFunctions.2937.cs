@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // FUN_004402b8 - 0x4402b8
     public static unsafe void sub_004402B8(CpuContext* ctx, byte* ram)

@@ -6,7 +6,7 @@ using static Castaway.Core.RuntimeDispatcher;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     public static unsafe void sub_004421A0(CpuContext* ctx, byte* ram)
 {
     if (CheckEntry(4465056, ctx, ram)) return; // 004421a0

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// memory, takes arguments in a0/a1, leaves its result in v0, and ends by passing ra to
     /// OnReturn.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Calls the function at 0x7c of the table held at 0x20. It then returns the low byte of

@@ -4,7 +4,7 @@ namespace Castaway.Generated {
     /// MIPS convention. r0 reads as zero, r29 is the stack pointer and r31 the return address.
     /// r4–r6 carry arguments, r2 carries the result, and r16/r17 survive calls.
     /// </summary>
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Sets up the object whose address arrives in r4 and returns that same address in r2.
         /// Sub-objects at +20, +76, +160, +200, +212, +224 and +236 are built by their own

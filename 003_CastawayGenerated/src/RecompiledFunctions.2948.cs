@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // ---- 0x445050 ----
     public static void sub_00445050(CpuContext* ctx, byte* ram)

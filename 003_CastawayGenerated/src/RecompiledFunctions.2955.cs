@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_004465D8 @ 0x004465d8
     public static unsafe void sub_004465D8(CpuContext* ctx, byte* ram)

@@ -4,7 +4,6 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.CompilerServices;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.R5900Intrinsics;
 
 namespace Castaway.Generated;
 

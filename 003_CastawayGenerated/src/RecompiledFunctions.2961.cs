@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Routines take arguments and return results in ctx registers, with r0 read as zero, r2 as the
 /// result and r31 as the return address. Every exit goes through OnReturn with r31.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // =========================================================================
     // Function: func_004483E0 @ 0x004483E0

@@ -18,7 +18,7 @@ using u8 = System.Byte;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// a0 is the target structure (kept in r19) and a1 the source object whose callbacks supply the

@@ -5,7 +5,7 @@ using System.Runtime.Intrinsics.X86;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Arguments: $4 is the record and $5 a second object. When CheckEntry returns true the

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled PS2 functions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0044E358(CpuContext* ctx, byte* ram)
     {

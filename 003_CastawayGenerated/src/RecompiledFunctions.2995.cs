@@ -1,5 +1,4 @@
 using System;
-using static Castaway.Core.RegisterAbi;
 using Castaway.Core;
 namespace Castaway.Generated;
 

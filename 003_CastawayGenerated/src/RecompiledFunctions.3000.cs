@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Registers 16–23 and 30 are saved as full 128-bit values and restored before return, so callers
 /// may rely on them.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Reads seven arguments from registers 4–10. Returns the second virtual call's result, the

@@ -3,7 +3,6 @@
 using System.Runtime.CompilerServices;
 using System.Numerics;
 using Castaway.Core;
-using static Castaway.Core.XmmAccel;
 using float32x4_t = System.Numerics.Vector4;
 using int32x4_t = System.Numerics.Vector4;
 using uint32x4_t = System.Numerics.Vector4;
@@ -15,7 +14,7 @@ namespace Castaway.Generated {
     /// emitted before the C# call or return, because on the processor it runs before the jump
     /// lands.
     /// </summary>
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Builds a 48-byte frame, saves $16 and $31, and calls three routines. $4 points at the
         /// frame's base for the first and last call, so those routines share the stack area at

@@ -10,7 +10,7 @@ namespace Castaway.Generated
     /// 16 to 18 are saved on the stack before use and restored before returning. Adding register 0
     /// is a plain copy, since it always reads zero.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Returns the object from sub_004127D8 only when sub_00444B50 returns nonzero for it.

@@ -5,10 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-using static Ps2Intrinsics;
-using static Ps2Cop2;
 using static Ps2Float;
-using static Ps2Exceptions;
 
 public static unsafe partial class RecompiledFunctions
 {

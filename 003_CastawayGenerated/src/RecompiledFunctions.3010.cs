@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// move. 2 and 3 carry results, 4 to 6 carry arguments, 16 to 19 are preserved across calls, 29
     /// is the stack pointer and 31 the return address.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Tears down the object in a0. It runs sub_00444C80 once per entry of the byte count at

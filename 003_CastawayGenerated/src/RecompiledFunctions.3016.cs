@@ -1,6 +1,6 @@
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     /// <summary>0x00455E20 sub_00455E20</summary>
     public static unsafe void sub_00455E20(CpuContext* ctx, byte* ram) {
         // When the dispatcher reports this entry as handled, the body and its stack frame are

@@ -1,12 +1,11 @@
 using System.Runtime.CompilerServices;
-using static Castaway.Core.IopKernelBridge;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
 #pragma warning disable CS0164,CS8625
 namespace Castaway.Generated;
 
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0014A118(CpuContext* ctx, byte* ram)
     {

@@ -4,7 +4,7 @@ using Castaway.Core;
 namespace Castaway.Generated
 {
     [SuppressMessage("Style", "IDE1006")]
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Releases what the owner at a0 holds: each non-null entry's array at entry+4 and then the

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each method mirrors one guest routine on the shared CpuContext and guest RAM, so register and
 /// stack effects must match the guest exactly.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Inputs are r4 (object), r5 (index, kept in r17), r6 (kept in r18) and F12 (threshold, kept

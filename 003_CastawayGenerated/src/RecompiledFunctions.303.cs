@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Castaway.Core;
 using V128 = System.Runtime.Intrinsics.Vector128<uint>;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_0014A4D8(CpuContext* ctx, byte* ram)
     {

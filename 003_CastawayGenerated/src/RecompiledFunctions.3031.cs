@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Every routine here takes the emulated register file and the RAM base. Values pass between steps
 /// only through those, never through C# locals.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Builds direction and plane records for the object whose address is in register 4, using a

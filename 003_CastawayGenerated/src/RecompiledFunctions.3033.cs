@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Each method stands for one guest routine. Guest registers live in CpuContext and guest memory in
 /// ram, so every value passes between them through explicit Get/Set and Ps2Memory calls.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Inputs: r4 is the output block (out), r5 a point p of three floats, r6 an array of points

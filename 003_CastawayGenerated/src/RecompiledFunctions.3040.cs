@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Unsafe because every method works on raw pointers to CPU state and emulated RAM.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Unlinks the entry whose index arrives in register 4 and marks it free. A, B and C name the

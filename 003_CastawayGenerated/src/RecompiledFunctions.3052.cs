@@ -7,7 +7,7 @@ namespace Castaway.Generated
     /// Register numbers follow the MIPS convention: 4 and 5 are the first two arguments, 2 is the
     /// result, 29 is the stack pointer and 31 is the return address.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // 0x0045FB10
         public static unsafe void sub_0045FB10(CpuContext* ctx, byte* ram)

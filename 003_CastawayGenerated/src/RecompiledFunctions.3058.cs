@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// results leave in register 2. Register 0 reads as zero, so "x + register 0" is a plain copy.
 /// Registers 16 to 20 and 31 are saved on the stack and restored before return.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Looks up the name in register 6 within the inner list that index register 5 selects in the

@@ -12,7 +12,7 @@ namespace Castaway.Generated;
 /// A handler is called with $4 set to the object plus that offset, and every result comes back in
 /// $2.
 /// </summary>
-public static partial unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // Function: 0x462688
     // Stack frame: 32 bytes

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled PS2 functions.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Recompiled function at 0x004673A8.

@@ -2,7 +2,7 @@ namespace Castaway.Generated;
 
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_00468558 @ 0x468558
     public static unsafe void sub_00468558(CpuContext* ctx, byte* ram)

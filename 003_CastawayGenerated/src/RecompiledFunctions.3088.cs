@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each method mirrors one guest routine: registers live in CpuContext, ram is guest memory, and ra
 /// (r31) is loaded with the guest return address before each call.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // @ 0x0046c208
     // Stack frame: 16 bytes

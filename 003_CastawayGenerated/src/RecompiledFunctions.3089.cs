@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Static recompiled function declarations for direct-call execution.
 /// Each function takes native pointers: ctx (CpuContext*) and ram (byte*).
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0046C488(CpuContext* ctx, byte* ram)
     {

@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// Recompiled functions — this file is REPLACED with generated code by the recompiler.
 /// Each method corresponds to a PS2 function translated to C#.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// PS2 entry 0x0014C2E0 (38 instructions)

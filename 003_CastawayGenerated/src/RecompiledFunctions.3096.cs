@@ -2,7 +2,7 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated;
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Uses the struct at r5: +0 a chunk count, +4 a flag set to 1 on the early exit, +8 a size in

@@ -10,7 +10,7 @@ namespace Castaway.Generated {
             if (RuntimeDispatcher.CheckEntry(0x0047_0998u, ctx, ram)) return;
             // 336-byte frame. Saved registers live at 0xb0 through 0x140, and the same amount is
             // added back before returning.
-            ctx->SetS32(29, unchecked(ctx->GetS32(29) + (new CpuContext.Value32{S = -336}).S)); // addiu sp, sp, 0xfeb0
+            ctx->SetS32(29, unchecked(ctx->GetS32(29) + (new Value32{S = -336}).S)); // addiu sp, sp, 0xfeb0
             // v0 = a3 + t0 is the buffer end. t1 keeps it for the refill loop, which wraps the
             // cursor back to a3 on reaching it.
             ctx->SetS32(2, unchecked(ctx->GetS32(7) + ctx->GetS32(8))); // addu v0, a3, t0
@@ -28,7 +28,7 @@ namespace Castaway.Generated {
             // first sub_0046EBF0 call.
             ctx->SetS32(21, 1); // addiu s5, zero, 0x1
             Ps2Memory.Write64(ctx, ram, unchecked(ctx->GetU32(29) +           0x140u), ctx->GetU64(31)); // sd ra, 0x140(sp)
-            ctx->SetS32(18, unchecked(ctx->GetS32(29) + (new CpuContext.Value32{S = 48}).S)); // addiu s2, sp, 0x30
+            ctx->SetS32(18, unchecked(ctx->GetS32(29) + (new Value32{S = 48}).S)); // addiu s2, sp, 0x30
             Ps2Memory.Write64(ctx, ram, unchecked(ctx->GetU32(29) +           0xe0u), ctx->GetU64(19)); // sd s3, 0xe0(sp)
             ctx->SetU64(6, unchecked(ctx->GetU64(29) + ctx->GetU64(0))); // daddu a2, sp, zero
             Ps2Memory.Write64(ctx, ram, unchecked(ctx->GetU32(29) +            0xc0u), ctx->GetU64(17)); // sd s1, 0xc0(sp)
@@ -44,7 +44,7 @@ namespace Castaway.Generated {
             Ps2Memory.Write32(ctx, ram, unchecked(ctx->GetU32(29) +            0xa4u), ctx->GetU32(3)); // sw v1, 0xa4(sp)
             // 56 is the bit position of the window's top byte. Each byte goes to 56 minus the bits
             // already held.
-            ctx->SetS32(8, unchecked((int)new CpuContext.Value32{U = 0x0u}.S + (int)0x38u)); // addiu t0, zero, 0x38
+            ctx->SetS32(8, unchecked((int)new Value32{U = 0x0u}.S + (int)0x38u)); // addiu t0, zero, 0x38
             Ps2Memory.Write32(ctx, ram, unchecked(ctx->GetU32(29) +            0x14u), ctx->GetU32(5)); // sw a1, 0x14(sp)
             Ps2Memory.Write32(ctx, ram, unchecked(ctx->GetU32(29) +            0x10u), ctx->GetU32(5)); // sw a1, 0x10(sp)
             Ps2Memory.Write32(ctx, ram, unchecked(ctx->GetU32(29) +            0xa0u), ctx->GetU32(0)); // sw zero, 0xa0(sp)
@@ -65,8 +65,8 @@ namespace Castaway.Generated {
             // bits 56, 48, ... 0, so the first byte read ends up most significant.
             ctx->SetS32(2, unchecked(ctx->GetS32(8) - ctx->GetS32(7))); // subu v0, t0, a3
             // Only the low 6 bits of the shift amount count.
-            ctx->SetU64(3, unchecked(ctx->GetU64(3) << ((int)(ctx->GetU32(2) + (new CpuContext.Value32{U = (0x0u) | (0x3fu)}.U << 16)) & (0x3f)))); // dsllv v1, v1, v0
-            ctx->SetS32(5, unchecked(ctx->GetS32(5) + (new CpuContext.Value32{S = 1}).S)); // addiu a1, a1, 0x1
+            ctx->SetU64(3, unchecked(ctx->GetU64(3) << ((int)(ctx->GetU32(2) + (new Value32{U = (0x0u) | (0x3fu)}.U << 16)) & (0x3f)))); // dsllv v1, v1, v0
+            ctx->SetS32(5, unchecked(ctx->GetS32(5) + (new Value32{S = 1}).S)); // addiu a1, a1, 0x1
             ctx->SetU64(4, unchecked(ctx->GetU64(4) | ctx->GetU64(3))); // or a0, a0, v1
             ctx->SetU64(2, (ctx->GetU64(5) < ctx->GetU64(9)) ? 1UL : 0UL); // sltu v0, a1, t1
             Ps2Memory.Write64(ctx, ram, unchecked(ctx->GetU32(6) +           +           0x0u), ctx->GetU64(4)); // sd a0, 0x0(a2)
@@ -78,7 +78,7 @@ namespace Castaway.Generated {
             ctx->SetS32(2, unchecked((int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(6) +            0x1cu))); // lw v0, 0x1c(a2)
             Ps2Memory.Write32(ctx, ram, unchecked(ctx->GetU32(6) +            0x14u), ctx->GetU32(2)); // sw v0, 0x14(a2)
             }
-            ctx->SetS32(2, unchecked(ctx->GetS32(7) + (new CpuContext.Value32{S = 8}).S)); // addiu v0, a3, 0x8
+            ctx->SetS32(2, unchecked(ctx->GetS32(7) + (new Value32{S = 8}).S)); // addiu v0, a3, 0x8
             // Keep reading while the new count is at most 56, so the window ends with 64 bits.
             // Starting from 0 that is exactly 8 bytes, and at least one byte is always read.
             ctx->SetU64(3, (ctx->GetS64(2) < 57L) ? 1UL : 0UL); // slti v1, v0, 0x39
@@ -104,7 +104,7 @@ namespace Castaway.Generated {
             // Marker search: entries are 32 bytes apart (index << 5) from the table base at
             // sp+0xa4. An entry matches when its first doubleword equals 0xBDFF << 24, e.g. index
             // 3 is read at base + 96.
-            ctx->SetU64(4, unchecked(ctx->GetU64(0) | (new CpuContext.Value64{U = (0x0UL) | (0xbdffUL)}.U))); // ori a0, zero, 0xbdff
+            ctx->SetU64(4, unchecked(ctx->GetU64(0) | (new Value64{U = (0x0UL) | (0xbdffUL)}.U))); // ori a0, zero, 0xbdff
             ctx->SetU64(4, unchecked(ctx->GetU64(4) << 24)); // dsll a0, a0, 24
             ctx->SetS32(2, unchecked(ctx->GetS32(2) + ctx->GetS32(3))); // addu v0, v0, v1
             ctx->SetU64(3, Ps2Memory.Read64(ctx, ram, ctx->GetU32(2) +           +           0x0u)); // ld v1, 0x0(v0)
@@ -121,7 +121,7 @@ namespace Castaway.Generated {
             // s8 is tested before the increment. The first match with a nonzero handler ends the
             // search, and a match with a zero handler is passed over.
             var cond_bne55_i = ((ctx->GetU64(30) != ctx->GetU64(0)));
-            ctx->SetS32(19, unchecked(ctx->GetS32(19) + (new CpuContext.Value32{S = 1}).S)); // addiu s3, s3, 0x1
+            ctx->SetS32(19, unchecked(ctx->GetS32(19) + (new Value32{S = 1}).S)); // addiu s3, s3, 0x1
             if (cond_bne55_i) {
             break;
             }
@@ -195,7 +195,7 @@ namespace Castaway.Generated {
             // a0 = s4, a1 = stream state, a2 = s2+0x18 (sp+0x48). The doubleword at sp+0x48 is the
             // one masked against table entries afterwards.
             ctx->SetU64(31, 0x0047_0B3C); // jal sub_0046EBF0
-            ctx->SetS32(6, unchecked(ctx->GetS32(18) + (new CpuContext.Value32{S = 24}).S)); // addiu a2, s2, 0x18
+            ctx->SetS32(6, unchecked(ctx->GetS32(18) + (new Value32{S = 24}).S)); // addiu a2, s2, 0x18
             sub_0046EBF0(ctx, ram);
             ctx->SetS32(4, unchecked((int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(17) +            0x8u))); // lw a0, 0x8(s1)
             ctx->SetU64(2, (ctx->GetS64(22) < ctx->GetS64(4)) ? 1UL : 0UL); // slt v0, s6, a0
@@ -222,7 +222,7 @@ namespace Castaway.Generated {
             ctx->SetU64(3, unchecked(ctx->GetU64(5) & ctx->GetU64(3))); // and v1, a1, v1
             var cond_bne142_i = ((ctx->GetU64(2) != ctx->GetU64(3)));
             if (cond_bne142_i) {
-            ctx->SetS32(19, unchecked(ctx->GetS32(19) + (new CpuContext.Value32{S = 1}).S)); // addiu s3, s3, 0x1
+            ctx->SetS32(19, unchecked(ctx->GetS32(19) + (new Value32{S = 1}).S)); // addiu s3, s3, 0x1
             } else {
             ctx->SetS32(3, unchecked((int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) +            0x40u))); // lw v1, 0x40(s2)
             ctx->SetS32(5, 6); // addiu a1, zero, 0x6
@@ -274,7 +274,7 @@ namespace Castaway.Generated {
             ctx->SetS32(2, unchecked((int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(7) +            0x10u))); // lw v0, 0x10(a3)
             uint t0 = ctx->GetU32(2);
             ctx->SetU64(31, 0x0047_0C18); // jalr v0
-            ctx->SetS32(5, unchecked(ctx->GetS32(29) + (new CpuContext.Value32{S = 128}).S)); // addiu a1, sp, 0x80
+            ctx->SetS32(5, unchecked(ctx->GetS32(29) + (new Value32{S = 128}).S)); // addiu a1, sp, 0x80
             RuntimeDispatcher.CallIndirect(t0, ctx, ram);
             // Take the handler's return value before v0 is reused for gp. A zero here stops
             // further sub_0046EBF0 calls and leaves the returned value unchanged.
@@ -341,7 +341,7 @@ namespace Castaway.Generated {
             ctx->SetU64(4, unchecked(ctx->GetU64(23) + ctx->GetU64(0))); // daddu a0, s7, zero
             uint t0 = ctx->GetU32(30);
             ctx->SetU64(31, 0x0047_0CD4); // jalr s8
-            ctx->SetS32(5, unchecked(ctx->GetS32(29) + (new CpuContext.Value32{S = 128}).S)); // addiu a1, sp, 0x80
+            ctx->SetS32(5, unchecked(ctx->GetS32(29) + (new Value32{S = 128}).S)); // addiu a1, sp, 0x80
             RuntimeDispatcher.CallIndirect(t0, ctx, ram);
             ctx->SetU64(21, unchecked(ctx->GetU64(2) + ctx->GetU64(0))); // daddu s5, v0, zero
             ctx->SetU64(2, unchecked(ctx->GetU64(28) + ctx->GetU64(0))); // daddu v0, gp, zero
@@ -356,18 +356,18 @@ namespace Castaway.Generated {
             ctx->SetU64(2, Ps2Memory.Read64(ctx, ram, ctx->GetU32(17) +            0x8u)); // ld v0, 0x8(s1)
             // (x << 29) >> 32 keeps bits 3..34 of the counter as a signed word, which is the
             // counter divided by 8. A counter of 80 stores 10.
-            ctx->SetU64(2, unchecked(ctx->GetU64(2) << (int)(new CpuContext.Value32{U = 0x0U}.U + (0x1dU)))); // dsll v0, v0, 29
+            ctx->SetU64(2, unchecked(ctx->GetU64(2) << (int)(new Value32{U = 0x0U}.U + (0x1dU)))); // dsll v0, v0, 29
             ctx->SetS64(2, ctx->GetS64(2) >> (int)0x20); // dsra v0, v0, 32
             Ps2Memory.Write32(ctx, ram, unchecked(ctx->GetU32(29) +            0xa8u), ctx->GetU32(2)); // sw v0, 0xa8(sp)
             }
             ctx->SetU64(5, Ps2Memory.Read64(ctx, ram, ctx->GetU32(17) +           +           0x0u)); // ld a1, 0x0(s1)
             }
-            ctx->SetS32(3, unchecked((int)new CpuContext.Value32{U = 0x0u}.S) + (int)0x1u); // addiu v1, zero, 0x1
+            ctx->SetS32(3, unchecked((int)new Value32{U = 0x0u}.S) + (int)0x1u); // addiu v1, zero, 0x1
             // After each handler round, leave the inner loop unless the window still has top 24
             // bits of 1 and a high word other than 442 or 441.
             ctx->SetU64(2, unchecked(ctx->GetU64(5) >> 40)); // dsra v0, a1, 40
             bool cond_bi225_z = (!(ctx->GetU64(2) == ctx->GetU64(3)));
-            ctx->SetS32(2, unchecked((int)new CpuContext.Value32{U = 0x0u}.S) + (int)0x1baU); // addiu v0, zero, 0x1ba
+            ctx->SetS32(2, unchecked((int)new Value32{U = 0x0u}.S) + (int)0x1baU); // addiu v0, zero, 0x1ba
             if (cond_bi225_z) {
             break;
             }
@@ -391,7 +391,7 @@ namespace Castaway.Generated {
             // The outer loop repeats only while the counter has not passed s6 and the window's
             // high word is 442. Each repeat first calls sub_0046E548.
             var cond_bi28_z = (!(ctx->GetU64(2) == ctx->GetU64(0)));
-            ctx->SetS32(2, unchecked((int)new CpuContext.Value32{U = 0x0u}.S) + (int)0x1baU); // addiu v0, zero, 0x1ba
+            ctx->SetS32(2, unchecked((int)new Value32{U = 0x0u}.S) + (int)0x1baU); // addiu v0, zero, 0x1ba
             cond_bi60_z = false;
             if (!cond_bi28_z) {
             ctx->SetS64(3, ctx->GetS64(5) >> (int)0x20); // dsra v1, a1, 32
@@ -412,7 +412,7 @@ namespace Castaway.Generated {
             ctx->SetU64(18, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29) +            0xd0u)); // ld s2, 0xd0(sp)
             ctx->SetU64(17, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29) +            0xc0u)); // ld s1, 0xc0(sp)
             ctx->SetU64(16, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29) +            0xb0u)); // ld s0, 0xb0(sp)
-            ctx->SetS32(29, unchecked(ctx->GetS32(29) + (new CpuContext.Value32{S = 336}).S)); // addiu sp, sp, 0x150
+            ctx->SetS32(29, unchecked(ctx->GetS32(29) + (new Value32{S = 336}).S)); // addiu sp, sp, 0x150
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
         }
     }

@@ -1,7 +1,7 @@
 using Castaway.Core;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public static unsafe void sub_00471248(CpuContext* ctx, byte* ram)
         {

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     // 0x00471BA0
     // Frame size: 176 (0xB0)
     // StoredRegs: s7, s6, s5, s4, s3, s2, s1, s0, fp

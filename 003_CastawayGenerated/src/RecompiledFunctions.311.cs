@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Each routine works on guest registers addressed by number and on guest RAM through Ps2Memory.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0014C7E0(CpuContext* ctx, byte* ram)
     {

@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// used), +8 and +12 row counts, +16 source row step, +20 and +24 source addresses. Samples widen
 /// from bytes to halfwords, so each destination step is twice the source step.
 /// </summary>
-public unsafe static class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Averages each row with the row above, 8 samples at a time, rounding halves up: (3 + 4 + 1)

@@ -8,7 +8,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 /// <summary>Statically recompiled PS2 functions.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_00474270 @ 0x00474270
     public static unsafe void sub_00474270(CpuContext* ctx, byte* ram)

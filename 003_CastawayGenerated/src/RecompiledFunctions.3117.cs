@@ -10,7 +10,7 @@ namespace Castaway.Generated
     /// return address. Every routine ends either by passing register 31 to
     /// RuntimeDispatcher.OnReturn or with a tail call.
     /// </summary>
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>
         /// Fills two word tables inside the record at register 4, at +412 and +424, calling

@@ -5,7 +5,7 @@ namespace Castaway.Generated {
 /// Each method runs one guest routine against the register file in ctx and guest memory in ram. r2
 /// carries the return value and r31 the return address.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
 /// <summary>
 /// Submits request 0xE. It returns -100 if the word at 0x5ABBC0+0x24 is zero, -200 if the lock call
 /// fails, -210 if r6 is null or points to an empty string, -91 if the submit fails, and 0 on
@@ -263,25 +263,25 @@ ctx->SetS32(5, (int)(0x10000000));
 ctx->SetS32(2, (int)(ctx->GetS32(2) + (0x4c20)));
 ctx->SetU64(5, (ulong)(ctx->GetU64(5) | 0x5000));
 {
-Vector128<byte> __v0 = Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(2)));
+Vector128<byte> __v0 = Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(2))).As<uint, byte>();
 ctx->SetVec(6, __v0);
 }
 ctx->SetS32(3, (int)(0x4A0000));
 ctx->SetS32(3, (int)(ctx->GetS32(3) + (0x4c30)));
 ctx->SetS32(4, (int)(0x10000000));
 {
-Vector128<byte> __v0 = ctx->GetVec(6);
+Vector128<byte> __v0 = ctx->GetVec(6).As<uint, byte>();
 // Both quadwords, from 0x4A4C20 and then 0x4A4C30, go to 0x10005000. The order of the two writes
 // is the order they arrive there.
 Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU32(5)), __v0);
 }
 ctx->SetU64(4, (ulong)(ctx->GetU64(4) | 0x3000));
 {
-Vector128<byte> __v0 = Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(3)));
+Vector128<byte> __v0 = Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(3))).As<uint, byte>();
 ctx->SetVec(2, __v0);
 }
 {
-Vector128<byte> __v0 = ctx->GetVec(2);
+Vector128<byte> __v0 = ctx->GetVec(2).As<uint, byte>();
 Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU32(5)), __v0);
 }
 // r7 still holds the 1 set at the start.

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public unsafe static void sub_00479CD4(CpuContext* ctx, byte* ram)
     {

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Register 0 reads as zero throughout, so "| r0" and "+ r0" are plain copies and "== r0" is a zero
 /// test. Each routine leaves its result in register 2 and returns through register 31.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Copies the zero-terminated string at register 5 to register 4, terminator included, and

@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Binary search: $4 key, $5 array base, $6 element count, $7 element size, $8 compare

@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions {
+public static unsafe partial class RecompiledFunctions {
     public static void sub_0047E058(CpuContext* ctx, byte* ram) {
         if (RuntimeDispatcher.CheckEntry(0x47E058, ctx, ram)) return;
         // Both the search byte and every loaded byte are sign-extended, so values above 0x7F still

@@ -1,4 +1,3 @@
-using static Castaway.Core.Vu0Intrinsics;
 using Castaway.Core;
 
 namespace Castaway.Generated;

@@ -8,7 +8,7 @@ using Castaway.Core;
 /// result, and 4 and 5 the first two arguments. Registers 16 to 18 are saved and restored by
 /// whoever uses them.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Moves the heap break, a word at 0x4A0000 + 21452 = 0x4A53CC, by the signed amount in

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
-using static Castaway.Core.IntrinsicHelpers;
 
 namespace Castaway.Generated
 {

@@ -3,11 +3,7 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 using static Castaway.Core.CpuContext;
-using static Castaway.Core.ExecutionStatus;
-using static Castaway.Core.Vu0Executor;
-using static Castaway.Core.Vu1Executor;
 using static Castaway.Core.Ps2Memory;
-using static Castaway.Core.RecompiledBridge;
 using static Castaway.Core.RuntimeDispatcher;
 #pragma warning disable CS0162
 #pragma warning disable CS0219
@@ -18,7 +14,7 @@ namespace Castaway.Generated
     /// Registers follow MIPS numbering: 0 reads zero, 28 is the global pointer, 29 the stack
     /// pointer, 31 the return address. Adding register 0 to a value is a plain copy.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Calls sub_00485040 with 0 in register 5; sub_004851C4 is the same with 1. Arguments move

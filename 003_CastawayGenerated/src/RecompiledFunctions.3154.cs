@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// In these methods r2 carries the result, r4 to r9 the arguments, r29 the stack pointer and r31
 /// the return address. r16 to r18 are saved in the frame and restored before returning.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Advances the ring counter at [r4+36] modulo the count at [r4+24] and returns in r2 the

@@ -2,7 +2,6 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.Helpers;
 
 namespace Castaway.Generated;
 

@@ -8,7 +8,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 /// <summary>Recompiled R5900 functions. Auto-generated — do not edit.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>R5900 @ 0x0014EC50</summary>
     public static unsafe void sub_0014EC50(CpuContext* ctx, byte* ram)

@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// <summary>
     /// Statically recompiled PS2 functions converted to C#.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// func_0014F4C0 @ 0x0014F4C0

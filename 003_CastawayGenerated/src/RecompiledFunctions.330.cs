@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         public static void sub_001513B0(CpuContext* ctx, byte* ram)
         {

@@ -1,7 +1,6 @@
 namespace Castaway.Generated;
 
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
 
 public static partial class RecompiledFunctions
 {

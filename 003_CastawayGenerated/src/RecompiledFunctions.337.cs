@@ -3,11 +3,10 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.VuInstructions;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// a0 is the position pointer, kept in s1. a1 points to a two-float step that may be

@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated -- do not edit manually.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00153680(CpuContext* ctx, byte* ram)
     {

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// Each routine takes the CPU context and guest RAM and works only through emulated registers
     /// and memory.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// 0x00153DF0: sub_00153DF0

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Each routine works only through the emulated registers and memory: arguments arrive in registers
 /// 4 to 7, the result leaves in register 2, and register 29 is the stack pointer.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Function: 0x001559B0

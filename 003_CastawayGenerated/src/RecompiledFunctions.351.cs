@@ -1,7 +1,7 @@
 namespace Castaway.Generated;
 
 using Castaway.Core;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>Recompiled from sub_00156030 at 0x00156030.</summary>
     public static unsafe void sub_00156030(CpuContext* ctx, byte* ram)

@@ -9,7 +9,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00158DE0(CpuContext* ctx, byte* ram)
     {

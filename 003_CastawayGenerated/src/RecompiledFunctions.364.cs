@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
 using static Castaway.Core.Ps2Float;
-using static Castaway.Core.Ps2VuFloat;
-using static Castaway.Core.Ps2Syscalls;
 
 namespace Castaway.Generated;
 

@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     
     public static void sub_0015BB18(CpuContext* ctx, byte* ram)

@@ -53,7 +53,7 @@ namespace Castaway.Generated
                     ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, (ctx->GetU32(17) + 28u)));
                     // Index 0, or any index not below the count at table+28 (unsigned), gives no
                     // entry.
-                    ctx->SetU64(2, ((ulong)((ulong)(ctx->GetU64(16)) < (ulong)(ctx->GetU64(2))) ? 1UL : 0UL));
+                    ctx->SetU64(2, (((ulong)(ctx->GetU64(16)) < (ulong)(ctx->GetU64(2))) ? 1UL : 0UL));
                     bool inRange = ctx->GetU64(2) != ctx->GetU64(0);
                     ctx->SetS32(2, (int)260);
                     if (!inRange)

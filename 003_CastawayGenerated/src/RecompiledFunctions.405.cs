@@ -114,9 +114,9 @@ namespace Castaway.Generated {
                         (*ctx).SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (*ctx).GetU32(5) + (uint)4));
                         {
                             // There is room only while the list end is unsigned-below its limit.
-                            bool bcond = (*ctx).GetU64(3) == (*ctx).GetU64(0);
+                            bool bcondInner = (*ctx).GetU64(3) == (*ctx).GetU64(0);
                             Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)84, (*ctx).GetU32(2));
-                            if (!bcond) {
+                            if (!bcondInner) {
                                 (*ctx).SetS32(2, (*ctx).GetS32(6) + 8);
                                 Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)28, (*ctx).GetU32(2));
                                 // Left/right pairs copy the 8 staged bytes without assuming the
@@ -210,9 +210,9 @@ namespace Castaway.Generated {
                         Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)80, (*ctx).GetU32(4));
                         (*ctx).SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (*ctx).GetU32(5) + (uint)4));
                         {
-                            bool bcond = (*ctx).GetU64(3) == (*ctx).GetU64(0);
+                            bool bcondInner = (*ctx).GetU64(3) == (*ctx).GetU64(0);
                             Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)84, (*ctx).GetU32(2));
-                            if (!bcond) {
+                            if (!bcondInner) {
                                 (*ctx).SetS32(2, (*ctx).GetS32(6) + 8);
                                 Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)44, (*ctx).GetU32(2));
                                 Castaway.Core.Ps2Memory.LoadDoubleLeft(ctx, ram, 2, (*ctx).GetU32(29) + (uint)87);
@@ -295,9 +295,9 @@ namespace Castaway.Generated {
                         Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)80, (*ctx).GetU32(4));
                         (*ctx).SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (*ctx).GetU32(5) + (uint)4));
                         {
-                            bool bcond = (*ctx).GetU64(3) == (*ctx).GetU64(0);
+                            bool bcondInner = (*ctx).GetU64(3) == (*ctx).GetU64(0);
                             Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)84, (*ctx).GetU32(2));
-                            if (!bcond) {
+                            if (!bcondInner) {
                                 (*ctx).SetS32(2, (*ctx).GetS32(6) + 8);
                                 Castaway.Core.Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + (uint)60, (*ctx).GetU32(2));
                                 Castaway.Core.Ps2Memory.LoadDoubleLeft(ctx, ram, 2, (*ctx).GetU32(29) + (uint)87);

@@ -7,7 +7,7 @@ namespace Castaway.Generated
     /// Each method stands for one guest routine. It works on the register file in ctx and on
     /// emulated memory through Ps2Memory.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Runs the command in register 5 on the object in register 4, which is kept in register 20

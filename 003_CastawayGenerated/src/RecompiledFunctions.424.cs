@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// Each routine reaches guest state only through ctx registers and the ram image. Registers follow
 /// MIPS numbering: $0 reads as zero, $29 is the stack and $31 the return address.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // 0x0016C450
     public static unsafe void sub_0016C450(CpuContext* ctx, byte* ram)

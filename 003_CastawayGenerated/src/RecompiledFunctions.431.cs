@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Statically recompiled PS2 MIPS code.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Sets up the object whose address arrives in register 4 and returns that same address in

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // Function: 0x0016E760
     public static void sub_0016E760(CpuContext* ctx, byte* ram)

@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// register 29 is the stack pointer and register 31 holds the return address. Callee-saved
     /// registers 16 to 21 are spilled on entry and reloaded before returning.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Inserts register 6 copies of the 8-byte value at register 7 before the element at

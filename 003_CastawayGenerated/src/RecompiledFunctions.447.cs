@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// Each routine takes the emulated register file and memory, reads its arguments from registers
     /// 4 and 5, and leaves through RuntimeDispatcher.OnReturn.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Auto-generated from MIPS function at 0x001718F0.

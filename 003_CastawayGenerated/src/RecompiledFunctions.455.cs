@@ -10,7 +10,7 @@ namespace Castaway.Generated
     /// Each function operates on CpuContext + byte* ram.
     /// Load/store goes through Ps2Memory.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
 /// <summary>Recompiled from sub_001734D8.</summary>
 public static unsafe void sub_001734D8(CpuContext* ctx, byte* ram)

@@ -7,7 +7,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static void sub_001756A0(CpuContext* ctx, byte* ram)
     {

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// is a move and "r0 + r0" yields 0. A routine that calls another saves r31, and any s-register or
 /// F20 it reuses, in its own frame and restores them before OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// r3 is read from 0x00510000 + 0xFFFFA680, which wraps to 0x0050A680. The result is 1 when the

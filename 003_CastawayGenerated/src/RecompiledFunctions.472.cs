@@ -6,7 +6,7 @@ using static Castaway.Core.Ps2Float;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Fills the three floats at r4 from queries made through the pointer stored at r5+1520. It

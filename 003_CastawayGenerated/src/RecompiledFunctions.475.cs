@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// address. Registers 16 and 17 are saved in the frame and restored before the routine returns
 /// through RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Initialises a record at a0 with [0]=3 and [16]=0x4B1140, and zeroes the words at offsets 20

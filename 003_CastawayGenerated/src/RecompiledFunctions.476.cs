@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// pointer, r31 the return address, r4 to r7 carry arguments and r2 the result. r31 is loaded with
 /// the console address following each call.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// The object comes in r5, and r2 returns 1 or 0. When r5 is 0, the result is 0 and nothing is

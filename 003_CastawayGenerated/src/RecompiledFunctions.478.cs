@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Keeps a0, a1, a2 in registers 17, 18, 19 across calls. Returns 0 in register 2 when the word

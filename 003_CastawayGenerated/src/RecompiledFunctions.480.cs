@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Each method mirrors the guest routine at the address in its name. CheckEntry lets the dispatcher
 /// resume it, and OnReturn hands control to the address in r31.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_0017A1B0(CpuContext* ctx, byte* ram)
     {

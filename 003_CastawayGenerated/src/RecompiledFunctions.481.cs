@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// $zero, 2 $v0, 4-7 $a0-$a3, 16-21 $s0-$s5, 29 $sp, 31 $ra. Adding register 0 expresses move,
 /// since $zero always reads as 0.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Uses a 48-byte frame. sq saves all 128 bits of $s0 at sp+32, so its upper half survives the

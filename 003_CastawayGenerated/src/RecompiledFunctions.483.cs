@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// <summary>
     /// Recompiled MIPS functions.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // sub_0017ADA8 @ 0x0017ADA8-0x0017AE18
         public static unsafe void sub_0017ADA8(CpuContext* ctx, byte* ram)

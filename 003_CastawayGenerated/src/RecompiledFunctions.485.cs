@@ -3,7 +3,7 @@ namespace Castaway.Generated;
 using System.Runtime.CompilerServices;
 using Castaway.Core;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// sub_0017B610

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Ps2Memory. r29 is the stack pointer, r31 the return address, r4 to r6 the arguments and r2 the
 /// result.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>Address 0x0017ca18.</summary>
     public static unsafe void sub_0017CA18(CpuContext* ctx, byte* ram)

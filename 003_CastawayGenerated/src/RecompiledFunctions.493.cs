@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Holds recompiled MIPS routines. Each method runs one guest function against the shared
 /// CpuContext and guest RAM, and the instruction each statement implements is noted above it.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Inputs: $4 points to an object whose word at +28 gives a base address, $5 to an x,y,z float

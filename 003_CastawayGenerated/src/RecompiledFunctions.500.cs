@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// Holds recompiled routines. Each one works on the emulated registers in ctx and the guest memory
 /// at ram, and passes arguments and results in guest registers.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // sub_0017E208 @ 0x0017e208
     public static unsafe void sub_0017E208(CpuContext* ctx, byte* ram) {

@@ -6,7 +6,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     /// <summary>
     /// Replays one routine. $a0 is the object and is kept in $s0. $a1 is the receiver and is kept
     /// in $s1. Register 0 always reads as zero, so comparisons against it are zero tests.

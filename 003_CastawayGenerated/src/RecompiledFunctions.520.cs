@@ -12,7 +12,7 @@ using global::Castaway.Core;
 /// register 29 as the stack pointer and register 31 as the return address, which is always set just
 /// before a call.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Builds a table of 16-byte records at the object in register 4, one record per element of

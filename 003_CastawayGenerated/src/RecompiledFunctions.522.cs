@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// in them across calls. A delay-slot instruction is placed before the branch test it belongs to,
 /// so it runs whether or not the branch is taken.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // sub_00182AB8 @ 0x182AB8
     public static void sub_00182AB8(CpuContext* ctx, byte* ram)

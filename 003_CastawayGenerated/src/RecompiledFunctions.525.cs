@@ -1,6 +1,5 @@
 namespace Castaway.Generated;
 
-using static Castaway.Core.GeneratedInstructionHelpers;
 
 public static partial class RecompiledFunctions
 {

@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// numbering: 29 stack pointer, 31 return address, 0 always zero, 4 to 7 arguments, 2 return
     /// value, 16 to 20 preserved across calls.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Takes the base in register 4. Runs every pointer in the active list through one helper

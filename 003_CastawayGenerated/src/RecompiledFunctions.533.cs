@@ -1,6 +1,6 @@
 using Castaway.Core;
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>Function at 0x00186d88</summary>
     public static unsafe void sub_00186D88(CpuContext* ctx, byte* ram)

@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Recompiled MIPS functions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>Function at 0x188BC0</summary>
     public static unsafe void sub_00188BC0(CpuContext* ctx, byte* ram)

@@ -6,7 +6,7 @@ using System.Runtime.Intrinsics.Wasm;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     public static unsafe void sub_0018A280(CpuContext* ctx, byte* ram) {
         // If the dispatcher handles this address (0x18A280 = 1614464), return before any frame is
         // built.

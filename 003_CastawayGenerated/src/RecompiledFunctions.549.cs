@@ -15,7 +15,7 @@ namespace Castaway.Generated;
 // Memory: Ps2Memory.Read8/Read16/Read32/Read64/Read128, Write32/Write64/Write128
 // Calls: call sub_XXXXXXXX(ctx, ram) or RuntimeDispatcher.CallIndirect(addr, ctx, ram)
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // func_sub_0018B860 [0x0018b860 - 0x0018b9e4]
     public static unsafe void sub_0018B860(CpuContext* ctx, byte* ram)

@@ -6,7 +6,7 @@ using Unsafe = System.Runtime.CompilerServices.Unsafe;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Initializes the structure whose address arrives in register 4, and returns that same address

@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// Statically recompiled PS2 functions.
     /// Each function is a 1:1 translation of the MIPS code.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Recompiled from PS2 address 0x0018F048
         public static unsafe void sub_0018F048(CpuContext* ctx, byte* ram)

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// is the stack pointer and 31 the return address. Register 0 always reads as zero, so "x +
 /// register 0" is a plain copy.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function sub_00194CF8 at 0x00194CF8
     public static unsafe void sub_00194CF8(CpuContext* ctx, byte* ram)

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// numbering: 2 is v0, 3 is v1, 4 to 7 are a0 to a3, 16 to 18 are s0 to s2, 29 is sp and 31 is ra.
 /// Stack offsets and the registers left on return must match exactly, because callers read them.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// a2 points at three floats x, y, z at offsets 0, 4 and 8, and a1 is an object whose position

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// and 31 the return address. Registers 16 to 18 are saved and restored at full 128-bit width, so
 /// any change to the registers a method uses must keep its save and restore slots matching.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Walks the list whose header is in register 4. The header holds a 16-bit count at +4 and an

@@ -4,7 +4,7 @@ namespace Castaway.Generated {
     /// arguments, 2 and 3 the results, 16 to 23 and 30 callee-saved. Register 0 reads as zero, so
     /// "x + GetU64(0)" is a plain copy.
     /// </summary>
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         /// <summary>
         /// Per-object update. a0 is the object and a1 a kind. The routine clears the word at +4,
         /// runs the +32 step and a kind step for kinds 2 and 3 only, then runs a fixed chain of

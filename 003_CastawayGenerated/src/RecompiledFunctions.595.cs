@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Static methods for recompiled MIPS functions.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
 
     // Function: sub_00198400 @ 0x00198400

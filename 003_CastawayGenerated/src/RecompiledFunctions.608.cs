@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Inserts one 4-byte value into a list. The list header is at r4, with begin at +0, end at

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 /// <summary>
 /// Adds a1 to the word list at a0+144 (begin) and a0+148 (end) unless sub_0019CE60 finds it. a0+152

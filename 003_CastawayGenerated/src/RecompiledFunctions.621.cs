@@ -1,5 +1,4 @@
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
 
 namespace Castaway.Generated;
 

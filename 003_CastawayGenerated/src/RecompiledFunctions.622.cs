@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
 
 namespace Castaway.Generated;
 

@@ -4,7 +4,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 /// <summary>Lifted PS2 functions.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Scans four doubly linked lists in the object passed in a0, whose sentinels sit at +0, +12,

@@ -2,7 +2,7 @@ using Castaway.Core;
 using System.Runtime.Intrinsics;
 namespace Castaway.Generated
 {
-    public static unsafe class RecompiledFunctions
+    public static unsafe partial class RecompiledFunctions
     {
         /// <summary>Function sub_001A6F90 — 0x001A6F90</summary>
         public static void sub_001A6F90(CpuContext* ctx, byte* ram)

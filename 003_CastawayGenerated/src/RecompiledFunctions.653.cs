@@ -1,7 +1,7 @@
 #pragma warning disable CS8500, CS9123, CA1051
 namespace Castaway.Generated;
 using Castaway.Core;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Entry: r4 = object, r5 = a record with a flag word at +8 and a halfword at +4, r6 = pointer

@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// the stack pointer, 31 the return address, 4 to 8 carry arguments, 2 carries the result, 16 to 19
 /// must survive calls, and 0 always reads zero.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: 0x001A8CA8
     public static unsafe void sub_001A8CA8(CpuContext* ctx, byte* ram)

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // ========== FUNCTION 001AF460 (361 blocks) ==========
         public static unsafe void sub_001AF460(CpuContext* ctx, byte* ram)

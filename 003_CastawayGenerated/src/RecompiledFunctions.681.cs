@@ -3,7 +3,7 @@ using System.Runtime.Intrinsics;
 using Castaway.Core;
 
 namespace Castaway.Generated {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
 public static unsafe void sub_001B0BF0(CpuContext* ctx, byte* ram) {
     if (RuntimeDispatcher.CheckEntry(0x001B0BF0u, ctx, ram)) return;
     // 112-byte frame. s0 and s1 go at 96 and 80 as 128-bit values and ra at 64. The epilogue must

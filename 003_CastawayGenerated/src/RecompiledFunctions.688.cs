@@ -5,7 +5,7 @@ using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         ///   Function: sub_001B2B20

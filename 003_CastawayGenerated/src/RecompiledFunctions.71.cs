@@ -5,7 +5,7 @@ using System.Runtime.Intrinsics.X86;
 using Castaway.Core;
 
 namespace Castaway.Generated;
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00110F20(CpuContext* ctx, byte* ram)
     {

@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_001B9C40
     public static unsafe void sub_001B9C40(CpuContext* ctx, byte* ram)

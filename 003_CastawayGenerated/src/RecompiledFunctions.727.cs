@@ -4,7 +4,7 @@ using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Empties five buffers of the structure whose address arrives in register 4. Each buffer is a

@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Routines that work only through the emulated register file and RAM. Each one saves the
 /// callee-saved registers it uses and $ra on the emulated stack, and restores them before OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Takes an object pointer in $a0 and keeps it in $s2. It may pick an effect code from a

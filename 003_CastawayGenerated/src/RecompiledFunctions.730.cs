@@ -1,7 +1,7 @@
 using Castaway.Core;
 
 namespace Castaway.Generated {
-    public static class RecompiledFunctions {
+    public static partial class RecompiledFunctions {
         // sub_001BC8A0 @ 0x001BC8A0, frameSize=224
         public static unsafe void sub_001BC8A0(CpuContext* ctx, byte* ram) {
             // Takes the object pointer in r4 and keeps it in r17. When the dispatcher's check

@@ -105,9 +105,9 @@ public static partial class RecompiledFunctions
             {
             ctx->SetS32(2, (int)(int)((int)((int)(7))));
             }
-            ctx->SetVec(16, (Vector128<byte>) Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)48)));
-            ctx->SetVec(17, (Vector128<byte>) Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)32)));
-            ctx->SetVec(18, (Vector128<byte>) Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)16)));
+            ctx->SetVec(16, Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)48)));
+            ctx->SetVec(17, Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)32)));
+            ctx->SetVec(18, Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)16)));
             ctx->SetU64(31, (ulong)Ps2Memory.Read64(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)0)));
             ctx->SetS32(29, (int)(ctx->GetS32(29)) + (int)64);
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
@@ -205,8 +205,8 @@ public static partial class RecompiledFunctions
             Ps2Memory.Write32(ctx, ram,(uint)((ctx->GetU32(17)) + (uint)40), unchecked((uint)ctx->GetU32(0)));
             Ps2Memory.Write32(ctx, ram,(uint)((ctx->GetU32(17)) + (uint)44), unchecked((uint)ctx->GetU32(0)));
             Ps2Memory.Write32(ctx, ram,(uint)((ctx->GetU32(17)) + (uint)48), unchecked((uint)ctx->GetU32(0)));
-            ctx->SetVec(16, (Vector128<byte>) Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)32)));
-            ctx->SetVec(17, (Vector128<byte>) Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)16)));
+            ctx->SetVec(16, Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)32)));
+            ctx->SetVec(17, Ps2Memory.Read128(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)16)));
             ctx->SetU64(31, (ulong)Ps2Memory.Read64(ctx, ram,(uint)((ctx->GetU32(29)) + (uint)0)));
             // r2 and r3 are not among the restored registers, so halfword 0x4928A8 can still
             // receive 4 after the restores.

@@ -14,7 +14,7 @@ using r32 = float;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// This routine writes the lookup slot at a0+28, which holds -1 until a lookup succeeds. It

@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// Statically recompiled C# versions of PS2 functions.
     /// Each method takes CpuContext* and byte* ram as parameters.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // sub_001c0df0: 0 calls
         public static unsafe void sub_001C0DF0(CpuContext* ctx, byte* ram)

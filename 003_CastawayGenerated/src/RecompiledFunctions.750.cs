@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Numerics;
 #pragma warning disable CS0162
-using static Castaway.Core.CpuIntrinsics;
 using static Castaway.Core.Ps2Vu0;
 namespace Castaway.Generated;
 

@@ -1,3 +1,4 @@
+using Castaway.Core;
 using static Castaway.Core.Ps2Memory;
 using static Castaway.Core.RuntimeDispatcher;
 
@@ -8,7 +9,7 @@ namespace Castaway.Generated;
 /// statement following a jump or branch mnemonic is its delay slot and must stay ahead of the call
 /// or branch.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // Function: 001c2fb8
     // CPU range: 001c2fb8 - 001c30b0

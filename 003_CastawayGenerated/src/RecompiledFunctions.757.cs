@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x1c3768
     public static unsafe void sub_001C3768(CpuContext* ctx, byte* ram)

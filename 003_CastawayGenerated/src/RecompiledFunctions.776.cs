@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Auto-generated recompiled MIPS functions. Do not edit.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_001CD6A8(CpuContext* ctx, byte* ram)
     {

@@ -6,7 +6,7 @@ namespace Castaway.Generated
     /// r31 the return address, r0 reads as zero and arguments arrive in r4–r7. When CheckEntry
     /// returns true, the routine does no further work, not even the stack adjustment.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Empties the three-word record at 0x00510000 + 1408 = 0x00510580 (words 0, 4 and 8). The

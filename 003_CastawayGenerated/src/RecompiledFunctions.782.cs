@@ -5,7 +5,7 @@ using static Castaway.Core.Ps2Memory;
 
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     /// <summary>
     /// Removes the nodes from *register 6 up to *register 7 from the container in register 5. It

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// r7 and the result leaves in r2. r29 is the stack pointer and r31 the return address.
     /// Routines save r16 to r22 and restore them before OnReturn.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Inserts the key at r7 into the tree container at r5, using the node in the word at r6 as

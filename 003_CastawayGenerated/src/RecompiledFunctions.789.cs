@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// Each method here takes the emulated register file and the guest RAM base, and reads and writes
 /// guest memory only through Ps2Memory using 32-bit guest addresses.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Inserts one 168-byte record into a growable array. a0 points to the array header: begin at

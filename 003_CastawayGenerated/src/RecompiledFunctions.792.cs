@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // 001d2cb0
     public static unsafe void sub_001D2CB0(CpuContext* ctx, byte* ram)

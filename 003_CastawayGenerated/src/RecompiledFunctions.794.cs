@@ -10,7 +10,7 @@ namespace Castaway.Generated;
 /// Each method is one guest routine. It works only through ctx registers and ram, and returns by
 /// passing r31 to RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Resizes the list of 12-byte records whose begin and end pointers sit at +0 and +4 of the

@@ -1,4 +1,3 @@
-using static Castaway.Core.RecompilerRuntime;
 #pragma warning disable CS0105
 using Castaway.Core;
 
@@ -8,7 +7,7 @@ namespace Castaway.Generated
     /// Each routine here takes its arguments in A0 to A3, keeps S0 to S4 and Ra in a stack frame,
     /// and hands the guest return address in Ra to the dispatcher on exit.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // sub_001D7DF0 @ 0x001D7DF0
         public static unsafe void sub_001D7DF0(CpuContext* ctx, byte* ram) {

@@ -12,7 +12,7 @@ namespace Castaway.Generated;
 /// e.g. 1938760 is 0x1D9548. When it returns true, the body is skipped. Every exit goes through
 /// OnReturn with register 31.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Writes bit 3 (value 8) of the 16-bit status word at offset 272. The bit is set when register

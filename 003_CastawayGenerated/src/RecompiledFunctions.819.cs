@@ -9,7 +9,7 @@ using Castaway.Core;
 /// result, 29 is the stack pointer, 31 the return address, and 16 and 17 keep their values across
 /// calls.
 /// </summary>
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     // sub_001D98D0 @ ressytem_001D98D0 (2 instructions)
     [MethodImpl(MethodImplOptions.AggressiveOptimization | MethodImplOptions.NoInlining)]

@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// pointer and $31 the return address, so any change must leave these registers as callers expect
 /// them.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Returns 1 in $2 when the record from sub_002537D0 has a non-zero halfword at +4 and the

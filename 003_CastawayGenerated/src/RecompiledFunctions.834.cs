@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// the result leaves in register 2. Every routine first asks CheckEntry and returns at once when it
 /// reports true.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_001DDC30(CpuContext* ctx, byte* ram)
     {

@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_001E3878 (0x001E3878-0x001E389F)
     public static unsafe void sub_001E3878(CpuContext* ctx, byte* ram)

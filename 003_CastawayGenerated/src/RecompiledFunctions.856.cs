@@ -27,7 +27,7 @@ namespace Castaway.Generated
             {
                 // With a zero base v0 becomes 0, so the index comparison below yields 0 for a
                 // non-negative a1 and the routine falls through to -1.
-                ctx->v0 = (ctx->GetU64(0) + ctx->GetU64(0));
+                ctx->v0.UD = (ctx->GetU64(0) + ctx->GetU64(0));
             }
             else
             {
@@ -90,9 +90,9 @@ namespace Castaway.Generated
             ctx->SetS32(2, ctx->GetS32(2) + 29904);
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 16u) & 0xFFFFFFFFu, ctx->GetVec(17));
             // s0 must hold a0 before the store below, which addresses through s0.
-            ctx->s0 = (ctx->GetU64(4) + ctx->GetU64(0));
+            ctx->s0.UD = (ctx->GetU64(4) + ctx->GetU64(0));
             Ps2Memory.Write64(ctx, ram, (ctx->GetU32(29) + 0u) & 0xFFFFFFFFu, (ctx->GetU64(31) >> 0));
-            ctx->s1 = (ctx->GetU64(5) + ctx->GetU64(0));
+            ctx->s1.UD = (ctx->GetU64(5) + ctx->GetU64(0));
             // ra is set before each call because the routines shown hand ra to OnReturn when they
             // finish.
             ctx->SetU64(31, 0x001E4188u);
@@ -127,9 +127,9 @@ namespace Castaway.Generated
             // are ORed in.
             ctx->SetS32(6, 1097990144);
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 16u) & 0xFFFFFFFFu, ctx->GetVec(17));
-            ctx->s0 = (ctx->GetU64(4) + ctx->GetU64(0));
+            ctx->s0.UD = (ctx->GetU64(4) + ctx->GetU64(0));
             Ps2Memory.Write64(ctx, ram, (ctx->GetU32(29) + 0u) & 0xFFFFFFFFu, (ctx->GetU64(31) >> 0));
-            ctx->s1 = (ctx->GetU64(5) + ctx->GetU64(0));
+            ctx->s1.UD = (ctx->GetU64(5) + ctx->GetU64(0));
             // Signed 16-bit read, so values from 0x8000 up become negative before being passed on.
             ctx->SetS32(7, (int)(short)Ps2Memory.Read16(ctx, ram, ((ctx->GetU32(2) + 9294u)) & 0xFFFFFFFFu));
             ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ((ctx->GetU32(16) + 24u)) & 0xFFFFFFFFu));
@@ -181,7 +181,7 @@ namespace Castaway.Generated
             if (RuntimeDispatcher.CheckEntry(0x001E4238u, ctx, ram)) return;
 
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(5), (uint)((ctx->GetU64(0) & 0xFFFFFFFF)));
-            ctx->v0 = (ctx->GetU64(0) + ctx->GetU64(0));
+            ctx->v0.UD = (ctx->GetU64(0) + ctx->GetU64(0));
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
             return;
         }
@@ -203,7 +203,7 @@ namespace Castaway.Generated
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 48u) & 0xFFFFFFFFu, ctx->GetVec(16));
             ctx->SetS32(5, (int)(ctx->GetS32(5) >> 16));
             Ps2Memory.Write64(ctx, ram, (ctx->GetU32(29) + 32u) & 0xFFFFFFFFu, (ctx->GetU64(31) >> 0));
-            ctx->s0 = (ctx->GetU64(4) + ctx->GetU64(0));
+            ctx->s0.UD = (ctx->GetU64(4) + ctx->GetU64(0));
             ctx->SetS32(2, 134);
             var test_1e4264 = ctx->GetU64(5) == ctx->GetU64(2);
             // a2 is kept on the stack so its two 16-bit halves can be read back separately for
@@ -222,7 +222,7 @@ namespace Castaway.Generated
                 ctx->SetS32(2, 152);
                 var test_1e4270 = ctx->GetU64(5) == ctx->GetU64(2);
                 // Default result for codes other than 134 and 152.
-                ctx->v0 = (ctx->GetU64(0) + ctx->GetU64(0));
+                ctx->v0.UD = (ctx->GetU64(0) + ctx->GetU64(0));
                 if (test_1e4270)
                 {
                     // The halfword at +18 goes to a1 and the one at +16 goes to a2, both
@@ -283,7 +283,7 @@ namespace Castaway.Generated
                     // upper-limit test, both must hold for a result of 0.
                     if (test_1e4308 && !(((ctx->GetU64(2) == (ctx->GetU64(0))))))
                     {
-                        ctx->v0 = (ctx->GetU64(0) + ctx->GetU64(0));
+                        ctx->v0.UD = (ctx->GetU64(0) + ctx->GetU64(0));
                         RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
                         return;
                     }
@@ -317,7 +317,7 @@ namespace Castaway.Generated
                         ctx->SetU64(2, (ctx->GetS64(5) < (long)ctx->GetS64(2) ? 1UL : 0UL));
                         if (!(ctx->GetU64(2) == ctx->GetU64(0)))
                         {
-                            ctx->v0 = (ctx->GetU64(0) + ctx->GetU64(0));
+                            ctx->v0.UD = (ctx->GetU64(0) + ctx->GetU64(0));
                             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
                             return;
                         }
@@ -370,11 +370,11 @@ namespace Castaway.Generated
 
             ctx->SetS32(29, ctx->GetS32(29) + -64);
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 32u) & 0xFFFFFFFFu, ctx->GetVec(17));
-            ctx->s1 = (ctx->GetU64(4) + ctx->GetU64(0));
+            ctx->s1.UD = (ctx->GetU64(4) + ctx->GetU64(0));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 48u) & 0xFFFFFFFFu, ctx->GetVec(16));
             Ps2Memory.Write64(ctx, ram, (ctx->GetU32(29) + 16u) & 0xFFFFFFFFu, (ctx->GetU64(31) >> 0));
             ctx->SetU64(31, 0x001E43ACu);
-            ctx->a0 = (ctx->GetU64(29) + ctx->GetU64(0));
+            ctx->a0.UD = (ctx->GetU64(29) + ctx->GetU64(0));
             sub_00248AD0(ctx, ram);
             ctx->SetS32(2, (int)(sbyte)Ps2Memory.Read8(ctx, ram, ((ctx->GetU32(29) + 0u)) & 0xFFFFFFFFu));
             var test_1e43bc = ctx->GetS64(2) < 0;
@@ -479,13 +479,13 @@ namespace Castaway.Generated
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 64u) & 0xFFFFFFFFu, ctx->GetVec(18));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 48u) & 0xFFFFFFFFu, ctx->GetVec(19));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 32u) & 0xFFFFFFFFu, ctx->GetVec(20));
-            ctx->s3 = (ctx->GetU64(5) + ctx->GetU64(0));
+            ctx->s3.UD = (ctx->GetU64(5) + ctx->GetU64(0));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 16u) & 0xFFFFFFFFu, ctx->GetVec(21));
-            ctx->s4 = (ctx->GetU64(4) + ctx->GetU64(0));
+            ctx->s4.UD = (ctx->GetU64(4) + ctx->GetU64(0));
             Ps2Memory.Write64(ctx, ram, (ctx->GetU32(29) + 0u) & 0xFFFFFFFFu, (ctx->GetU64(31) >> 0));
-            ctx->s5 = (ctx->GetU64(6) + ctx->GetU64(0));
+            ctx->s5.UD = (ctx->GetU64(6) + ctx->GetU64(0));
             Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 80u) & 0xFFFFFFFFu, ctx->GetVec(17));
-            ctx->a0 = (ctx->GetU64(19) + ctx->GetU64(0));
+            ctx->a0.UD = (ctx->GetU64(19) + ctx->GetU64(0));
             ctx->SetU64(31, 0x001E44B8u);
             ctx->SetS32(17, (int)Ps2Memory.Read32(ctx, ram, ((ctx->GetU32(20) + 24u)) & 0xFFFFFFFFu));
             sub_00248DB8(ctx, ram);
@@ -521,7 +521,7 @@ namespace Castaway.Generated
                 ctx->SetS32(3, ctx->GetS32(3) + ctx->GetS32(2));
                 Ps2Memory.Write8(ctx, ram, (ctx->GetU32(3) + 0u) & 0xFFFFFFFFu, (byte)ctx->GetU32(21));
                 // v0 is reloaded because the calls above overwrote it.
-                ctx->v0 = (ctx->GetU64(18) + ctx->GetU64(0));
+                ctx->v0.UD = (ctx->GetU64(18) + ctx->GetU64(0));
             }
             ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, ((ctx->GetU32(29) + 96u)) & 0xFFFFFFFFu));
             ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, ((ctx->GetU32(29) + 80u)) & 0xFFFFFFFFu));

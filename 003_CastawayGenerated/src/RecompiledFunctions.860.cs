@@ -8,7 +8,7 @@ namespace Castaway.Generated
     /// ends by handing r31 to RuntimeDispatcher.OnReturn. When CheckEntry returns true, the body is
     /// skipped and no register or memory is touched.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // ---- Recompiled function implementations ----
 
@@ -271,7 +271,7 @@ namespace Castaway.Generated
             // addu r8, r0, r0
             ctx->SetU64(8, unchecked((ulong)(ctx->GetU64(0) + ctx->GetU64(0))));
             // sq r16, 0x20(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked((UInt128)ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked(ctx->GetVec(16)));
             // sd r31, 0x10(r29)
             Ps2Memory.Write64(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked((ulong)ctx->GetU64(31)));
             // addu r16, r4, r0
@@ -311,13 +311,13 @@ namespace Castaway.Generated
             // addiu r29, r29, -64
             ctx->SetS32(29, unchecked((int)(ctx->GetS32(29) + unchecked((int)((short)-64)))));
             // sq r16, 0x30(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)48)))), unchecked((UInt128)ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)48)))), unchecked(ctx->GetVec(16)));
             // sq r18, 0x10(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked((UInt128)ctx->GetVec(18)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked(ctx->GetVec(18)));
             // addu r16, r5, r0
             ctx->SetU64(16, unchecked((ulong)(ctx->GetU64(5) + ctx->GetU64(0))));
             // sq r17, 0x20(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked((UInt128)ctx->GetVec(17)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked(ctx->GetVec(17)));
             // addu r18, r4, r0
             ctx->SetU64(18, unchecked((ulong)(ctx->GetU64(4) + ctx->GetU64(0))));
             // beq r16, r0, 0x1E534C
@@ -394,13 +394,13 @@ namespace Castaway.Generated
             // addiu r29, r29, -64
             ctx->SetS32(29, unchecked((int)(ctx->GetS32(29) + unchecked((int)((short)-64)))));
             // sq r16, 0x30(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)48)))), unchecked((UInt128)ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)48)))), unchecked(ctx->GetVec(16)));
             // sq r18, 0x10(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked((UInt128)ctx->GetVec(18)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked(ctx->GetVec(18)));
             // addu r16, r5, r0
             ctx->SetU64(16, unchecked((ulong)(ctx->GetU64(5) + ctx->GetU64(0))));
             // sq r17, 0x20(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked((UInt128)ctx->GetVec(17)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked(ctx->GetVec(17)));
             // addu r18, r4, r0
             ctx->SetU64(18, unchecked((ulong)(ctx->GetU64(4) + ctx->GetU64(0))));
             // beq r16, r0, 0x1E538C
@@ -465,9 +465,9 @@ namespace Castaway.Generated
             // addiu r29, r29, -64
             ctx->SetS32(29, unchecked((int)(ctx->GetS32(29) + unchecked((int)((short)-64)))));
             // sq r16, 0x30(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)48)))), unchecked((UInt128)ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)48)))), unchecked(ctx->GetVec(16)));
             // sq r17, 0x20(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked((UInt128)ctx->GetVec(17)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked(ctx->GetVec(17)));
             // addu r16, r5, r0
             ctx->SetU64(16, unchecked((ulong)(ctx->GetU64(5) + ctx->GetU64(0))));
             // sd r31, 0x10(r29)
@@ -617,7 +617,7 @@ namespace Castaway.Generated
             // addiu r29, r29, -32
             ctx->SetS32(29, unchecked((int)(ctx->GetS32(29) + unchecked((int)((short)-32)))));
             // sq r16, 0x10(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked((UInt128)ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked(ctx->GetVec(16)));
             // sd r31, 0x0(r29)
             Ps2Memory.Write64(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)0)))), unchecked((ulong)ctx->GetU64(31)));
             // addu r16, r4, r0
@@ -654,7 +654,7 @@ namespace Castaway.Generated
             // addu r8, r0, r0
             ctx->SetU64(8, unchecked((ulong)(ctx->GetU64(0) + ctx->GetU64(0))));
             // sq r16, 0x20(r29)
-            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked((UInt128)ctx->GetVec(16)));
+            Ps2Memory.Write128(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)32)))), unchecked(ctx->GetVec(16)));
             // sd r31, 0x10(r29)
             Ps2Memory.Write64(ctx, ram, unchecked((uint)((uint)ctx->GetU32(29) + unchecked((uint)((int)16)))), unchecked((ulong)ctx->GetU64(31)));
             // addu r16, r4, r0

@@ -11,7 +11,7 @@ namespace Castaway.Generated
     /// r7, results leave in r2, r29 is the stack pointer, r31 holds the return address, and r0 is
     /// used as the constant zero.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Passes the word at offset 4 of the object in r4 to sub_0019F188 and returns whatever

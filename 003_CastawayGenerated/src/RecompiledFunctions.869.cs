@@ -3,7 +3,7 @@ namespace Castaway.Generated;
 using System.Runtime.CompilerServices;
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// sub_001E6DE8 @ 0x001E6DE8 (2432 bytes)

@@ -3,7 +3,7 @@
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Recompiled from PS2 function <c>FUN_001e7a68</c> at 0x001E7A68.

@@ -11,7 +11,7 @@ namespace Castaway.Generated
     /// zero, so adding it makes a copy. Register 31 is set before each call so the dispatcher knows
     /// where to resume.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function at 0x1E8D28
         public unsafe static void sub_001E8D28(CpuContext* ctx, byte* ram)

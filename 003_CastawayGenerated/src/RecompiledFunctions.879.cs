@@ -3,7 +3,7 @@
 namespace Castaway.Generated;
 using Castaway.Core;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // -----------------------------------------------------------------------
     // func sub_001E97A0

@@ -4,7 +4,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>Address: 0x001E9C68</summary>
         public static unsafe void sub_001E9C68(CpuContext* ctx, byte* ram)

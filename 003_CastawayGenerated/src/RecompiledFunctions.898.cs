@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public unsafe static void sub_001EEBB0(CpuContext* ctx, byte* ram)
         {

@@ -56,7 +56,7 @@ label_0x2bc0a0:
         ctx->SetS32(29, (int)(ctx->GetS32(29) + -32));
         // Register 16 holds the record pointer across the call below, so all 128 bits are saved
         // here and restored before return. The return address sits at frame offset 0.
-        Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU32(29) + 16), (Vector128<ulong>)ctx->GetVec(16));
+        Ps2Memory.Write128(ctx, ram, (uint)(ctx->GetU32(29) + 16), ctx->GetVec(16));
         Ps2Memory.Write64(ctx, ram, (uint)(ctx->GetU32(29) + 0), (ulong)ctx->GetU64(31));
         ctx->SetU64(16, (ulong)(ctx->GetU64(4) + ctx->GetU64(0)));
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, (uint)(ctx->GetU32(16) + 0)));
@@ -96,7 +96,7 @@ label_0x2bc0a0:
             }
         }
         label_0x2bc160:
-        ctx->SetVec(16, (Vector128<ulong>)Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(29) + 16)));
+        ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, (uint)(ctx->GetU32(29) + 16)));
         ctx->SetU64(31, (ulong)Ps2Memory.Read64(ctx, ram, (uint)(ctx->GetU32(29) + 0)));
         ctx->SetS32(29, (int)(ctx->GetS32(29) + 32));
         RuntimeDispatcher.OnReturn(ctx, (uint)ctx->GetU32(31));

@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// PS2 MIPS function implementations — machine generated from guest binary.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Walks a row of signed byte slots that starts 4 bytes past the pointer passed in $a0. The row

@@ -4,7 +4,7 @@ using System.Runtime.Intrinsics;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Walks byte-sized progress slots stored from R30+4 onward, where R30 is the object passed

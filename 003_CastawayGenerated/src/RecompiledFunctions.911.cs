@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Each routine here takes the register block and the memory base and works only through them, so
 /// values move between calls in numbered registers and stack slots.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Walks a row of signed byte flags that starts one word past the pointer passed in r4. Flags

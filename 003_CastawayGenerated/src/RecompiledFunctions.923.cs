@@ -5,7 +5,7 @@ namespace Castaway.Generated;
 /// arguments, 2 as the result and 0 as a zero source. Each frame is freed by the same amount it was
 /// taken, before OnReturn runs.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function at 0x001F6AD8
     // Basic block 0x001F6AD8

@@ -6,7 +6,7 @@ using Castaway.Core;
 // ReSharper disable RedundantAssignment
 namespace Castaway.Generated;
 
-public static unsafe class RecompiledFunctions
+public static unsafe partial class RecompiledFunctions
 {
     public static unsafe void sub_001F9470(CpuContext* ctx, byte* ram)
     {

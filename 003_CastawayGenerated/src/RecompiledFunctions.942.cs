@@ -11,7 +11,7 @@ namespace Castaway.Generated;
 /// r6, results leave in r2, r29 is the stack pointer and r31 the return address. Registers r16 to
 /// r20 are saved in the frame on entry and reloaded before return.
 /// </summary>
-public static class RecompiledFunctions {
+public static partial class RecompiledFunctions {
     /// <summary>
     /// Takes a record in r4, kept in r17. If the halfword at +12 is zero, it builds an object
     /// through sub_001371F8 and sub_00137118 and drives it through its table of indirect calls.

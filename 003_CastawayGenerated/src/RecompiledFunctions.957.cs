@@ -7,7 +7,7 @@ namespace Castaway.Generated;
 /// Each method stands for one guest routine. Guest registers live in ctx and guest memory in ram,
 /// arguments arrive from $4 onward, and results leave in $2 or $f0.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>sub_001FF7F8 — 100 MIPS instructions</summary>
     public static unsafe void sub_001FF7F8(CpuContext* ctx, byte* ram)

@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
 
     /// <summary>MIPS: 0x002004D8 - 0x00200618</summary>

@@ -5,7 +5,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Walks the index ranges 0–2, 4–6, 8–17, 32–35, 37 and 48 for the object in a0 (kept in

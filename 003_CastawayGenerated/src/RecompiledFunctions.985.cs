@@ -1,8 +1,4 @@
 using Castaway.Core;
-using static Castaway.Core.Ps2Cop0;
-using static Castaway.Core.Ps2Intrinsics;
-using static Castaway.Core.Ps2Kernel;
-using static Castaway.Core.Ps2Stubs;
 namespace Castaway.Generated {
 public static partial class RecompiledFunctions {
     /// <summary>

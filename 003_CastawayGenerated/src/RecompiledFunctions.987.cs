@@ -4,7 +4,7 @@ using Castaway.Core;
 namespace Castaway.Generated;
 
 /// <summary>Recompiled PS2 functions.</summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     public static unsafe void sub_00207400(CpuContext* ctx, byte* ram)
     {

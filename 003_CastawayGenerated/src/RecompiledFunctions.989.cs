@@ -1,6 +1,6 @@
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         public unsafe static void sub_00207BE0(Castaway.Core.CpuContext* ctx, byte* ram)
         {

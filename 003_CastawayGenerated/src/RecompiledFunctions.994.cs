@@ -5,7 +5,7 @@ namespace Castaway.Generated
     /// pointer, 31 the return address, 2 the result and 4 onward the arguments. Register 0 reads as
     /// zero, so "x + reg 0" is a plain copy.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function: sub_00208E08 at 0x00208E08
         public static unsafe void sub_00208E08(Castaway.Core.CpuContext* ctx, byte* ram)

@@ -12,7 +12,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>sub_00209438 @ 0x00209438</summary>
     public static unsafe void sub_00209438(CpuContext* ctx, byte* ram)

@@ -5,7 +5,7 @@ namespace Castaway.Generated
     /// its stack frame in guest memory at register 29, and leaves through OnReturn with the guest
     /// return address from register 31.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Guest routine at 0x2098B8. The object is in register 4 and two more values are in

@@ -9,7 +9,7 @@ namespace Castaway.Generated;
 /// as return address, $4..$8 as arguments and $2 as the result, and leaves through
 /// RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Fills the object at $4 and returns it in $2. Words +0..+16, +28..+40 and +64..+132 become

@@ -2,8 +2,6 @@ using System.Buffers.Binary;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.Ps2Intrinsics;
-using static Castaway.Core.MmiHelpers;
 
 namespace Castaway.Generated;
 

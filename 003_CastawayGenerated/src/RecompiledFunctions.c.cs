@@ -8,7 +8,7 @@ namespace Castaway.Generated;
 /// bits of a register. Every call site loads the guest return address into ra first, because
 /// callees save it and hand it to RuntimeDispatcher.OnReturn.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// 0x0035CA08

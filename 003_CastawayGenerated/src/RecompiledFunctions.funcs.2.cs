@@ -6,7 +6,7 @@ namespace Castaway.Generated;
 /// <summary>
 /// Statically recompiled PS2 functions.
 /// </summary>
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     /// <summary>
     /// Saves registers 16, 17 and 31, marks the state word at 0x4A0000+18780 with 32 if it is still

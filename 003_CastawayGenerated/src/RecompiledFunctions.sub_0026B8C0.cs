@@ -1,7 +1,6 @@
 #pragma warning disable CS8981
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
-using static Castaway.Core.Ps2Bits;
 using Castaway.Core;
 namespace Castaway.Generated;
 public static unsafe partial class RecompiledFunctions

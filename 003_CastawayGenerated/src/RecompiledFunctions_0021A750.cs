@@ -45,7 +45,7 @@ public static partial class RecompiledFunctions
             bool branchTaken1 = (ctx->GetU64(2) != ctx->GetU64(0));
             // Register 16 is reloaded here on both outcomes. The flag below stops the epilogue
             // from loading it again when the routine leaves straight away.
-            Vector128<byte> vecTemp5 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 128U);
+            Vector128<byte> vecTemp5 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 128U).As<uint, byte>();
             ctx->SetVec(16, vecTemp5);
             vec16Restored = branchTaken1;
             if (!branchTaken1)
@@ -230,23 +230,23 @@ public static partial class RecompiledFunctions
         if (!vec16Restored)
         {
             // Icount: 3
-            Vector128<byte> vecTemp6 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 128U);
+            Vector128<byte> vecTemp6 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 128U).As<uint, byte>();
             ctx->SetVec(16, vecTemp6);
         }
         // Icount: 8
-        Vector128<byte> vecTemp7 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 112U);
+        Vector128<byte> vecTemp7 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 112U).As<uint, byte>();
         ctx->SetVec(17, vecTemp7);
-        Vector128<byte> vecTemp8 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 96U);
+        Vector128<byte> vecTemp8 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 96U).As<uint, byte>();
         ctx->SetVec(18, vecTemp8);
-        Vector128<byte> vecTemp9 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80U);
+        Vector128<byte> vecTemp9 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80U).As<uint, byte>();
         ctx->SetVec(19, vecTemp9);
-        Vector128<byte> vecTemp10 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64U);
+        Vector128<byte> vecTemp10 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64U).As<uint, byte>();
         ctx->SetVec(20, vecTemp10);
-        Vector128<byte> vecTemp11 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 48U);
+        Vector128<byte> vecTemp11 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 48U).As<uint, byte>();
         ctx->SetVec(21, vecTemp11);
-        Vector128<byte> vecTemp12 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 32U);
+        Vector128<byte> vecTemp12 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 32U).As<uint, byte>();
         ctx->SetVec(22, vecTemp12);
-        Vector128<byte> vecTemp13 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 16U);
+        Vector128<byte> vecTemp13 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 16U).As<uint, byte>();
         ctx->SetVec(23, vecTemp13);
         // The return address is read back first, then the frame is released, and control passes to
         // the address in register 31.

@@ -93,17 +93,17 @@ public static partial class RecompiledFunctions
         // Icount: 2
         ctx->SetS32(2, (int)(Ps2Memory.Read32(ctx, ram, (uint)(ctx->GetU32(20) + 312U))));
         // Icount: 8
-        Vector128<byte> vecTemp4 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 96U);
+        Vector128<byte> vecTemp4 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 96U).As<uint, byte>();
         ctx->SetVec(16, vecTemp4);
-        Vector128<byte> vecTemp5 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80U);
+        Vector128<byte> vecTemp5 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80U).As<uint, byte>();
         ctx->SetVec(17, vecTemp5);
-        Vector128<byte> vecTemp6 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64U);
+        Vector128<byte> vecTemp6 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64U).As<uint, byte>();
         ctx->SetVec(18, vecTemp6);
-        Vector128<byte> vecTemp7 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 48U);
+        Vector128<byte> vecTemp7 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 48U).As<uint, byte>();
         ctx->SetVec(19, vecTemp7);
-        Vector128<byte> vecTemp8 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 32U);
+        Vector128<byte> vecTemp8 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 32U).As<uint, byte>();
         ctx->SetVec(20, vecTemp8);
-        Vector128<byte> vecTemp9 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 16U);
+        Vector128<byte> vecTemp9 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 16U).As<uint, byte>();
         ctx->SetVec(21, vecTemp9);
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29)));
         ctx->SetS32(29, ctx->GetS32(29) + 112);

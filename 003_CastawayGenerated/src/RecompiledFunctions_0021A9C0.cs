@@ -160,12 +160,12 @@ public static partial class RecompiledFunctions
             }
         }
         // Icount: 2
-        Vector128<byte> vecTemp5 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80U);
+        Vector128<byte> vecTemp5 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80U).As<uint, byte>();
         ctx->SetVec(16, vecTemp5);
-        Vector128<byte> vecTemp6 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64U);
+        Vector128<byte> vecTemp6 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64U).As<uint, byte>();
         ctx->SetVec(17, vecTemp6);
         // Icount: 5
-        Vector128<byte> vecTemp7 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 48U);
+        Vector128<byte> vecTemp7 = Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 48U).As<uint, byte>();
         ctx->SetVec(18, vecTemp7);
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29) + 32U));
         ctx->SetS32(29, ctx->GetS32(29) + 96);

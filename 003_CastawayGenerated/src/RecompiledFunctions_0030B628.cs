@@ -5,7 +5,6 @@ namespace Castaway.Generated;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using Castaway.Core;
-using static Castaway.Core.Ps2MathOps;
 
 public static partial class RecompiledFunctions
 {

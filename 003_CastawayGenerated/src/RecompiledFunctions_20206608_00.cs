@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
-using static Castaway.Core.TypeExtensions;
 namespace Castaway.Generated;
 /// <summary>Auto-generated R5900 → C# recompilation. Do not edit manually.</summary>
 public static unsafe partial class RecompiledFunctions

@@ -447,10 +447,10 @@ Castaway.Core.Ps2Memory.Write16(ctx,ram,(uint)((*ctx).GetU32(16)+72),(ushort)((*
 (*ctx).SetS32(2,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(16)+80)));
 (*ctx).SetS32(4,(int)(short)Castaway.Core.Ps2Memory.Read16(ctx,ram,(uint)((*ctx).GetU32(2)+56)));
 (*ctx).SetS32(3,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(2)+60)));
-uint nextFunction=(*ctx).GetU32(3);
+uint nextFunctionElse=(*ctx).GetU32(3);
 (*ctx).SetU64(31,0x226da8u);
 (*ctx).SetS32(4,((*ctx).GetS32(16)+(*ctx).GetS32(4)));
-Castaway.Core.RuntimeDispatcher.CallIndirect(nextFunction,ctx,ram);
+Castaway.Core.RuntimeDispatcher.CallIndirect(nextFunctionElse,ctx,ram);
 (*ctx).SetS32(5,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(*ctx).GetU32(29)));
 bool b22=(*ctx).GetU64(5)==(*ctx).GetU64(0);
 (*ctx).SetS32(2,(-1));

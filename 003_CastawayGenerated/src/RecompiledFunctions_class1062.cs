@@ -1,5 +1,4 @@
 using Castaway.Core;
-using static Castaway.Core.Ps2Vu0Vectors;
 
 namespace Castaway.Generated;
 

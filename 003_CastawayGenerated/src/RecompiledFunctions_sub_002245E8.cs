@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Castaway.Core;
-using static Castaway.Core.R5900Intrinsics;
 namespace Castaway.Generated;
 
 public static partial class RecompiledFunctions

@@ -9,7 +9,7 @@ namespace Castaway.Generated
     /// register 31 to OnReturn. Vector 0 reads as all zeros. Vector 25 is built as 1 in every
     /// 16-bit lane to serve as the rounding constant.
     /// </summary>
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         /// <summary>
         /// Vertical half-pixel step over 8-pixel-wide columns. Parameters come from the block at

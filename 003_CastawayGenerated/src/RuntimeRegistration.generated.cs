@@ -3,7 +3,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated;
 
-public static class RecompiledFunctions
+public static partial class RecompiledFunctions
 {
     // Function: sub_002B9338 @ 0x002B9338
     public static unsafe void sub_002B9338(CpuContext* ctx, byte* ram)

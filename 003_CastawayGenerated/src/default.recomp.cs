@@ -2,7 +2,7 @@ using Castaway.Core;
 
 namespace Castaway.Generated
 {
-    public static class RecompiledFunctions
+    public static partial class RecompiledFunctions
     {
         // Function: 0x0041b378 -> 0x0041b378
         public static unsafe void sub_0041B378(CpuContext* ctx, byte* ram)
