@@ -93,7 +93,7 @@ internal sealed class DesktopActions
         int step = _switchStep++;
         if (step == 10) _switchStep = 0;
         return step is >= 0 and <= 3 or >= 8 and <= 9
-            ? Ps2PadButtons.LeftShoulder1 : step is >= 4 and <= 7
-                ? Ps2PadButtons.RightShoulder1 : 0;
+            ? Ps2PadButtons.L1 : step is >= 4 and <= 7
+                ? Ps2PadButtons.R1 : 0;
     }
 }

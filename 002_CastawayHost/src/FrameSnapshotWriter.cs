@@ -122,7 +122,7 @@ public static class FrameSnapshotWriter {
                 swRef.Vram,
                 zBufFb,
                 f1Fbw,
-                GsPsm.Z32,
+                GsPsm.Psmz32,
                 W,
                 H);
 
@@ -588,10 +588,10 @@ public static class FrameSnapshotWriter {
             for (int x = 0; x < width; x++) {
                 // CT16, CT16S, Z16 and Z16S are read as 16-bit and expanded; every other format is
                 // read as 32-bit.
-                if (psm is GsPsm.CT16 or GsPsm.CT16S or GsPsm.Z16 or GsPsm.Z16S) {
+                if (psm is GsPsm.Psmct16 or GsPsm.Psmct16S or GsPsm.Psmz16 or GsPsm.Psmz16S) {
                     // 16-bit: 5-bit RGB, 1-bit alpha
                     ushort pixel = GsSwizzle.ReadPixel16(vram, fbpBlock, fbwPixels, x, y,
-                        psm is GsPsm.CT16S or GsPsm.Z16S, psm is GsPsm.Z16 or GsPsm.Z16S);
+                        psm is GsPsm.Psmct16S or GsPsm.Psmz16S, psm is GsPsm.Psmz16 or GsPsm.Psmz16S);
                     rgba[y * width + x] = GsSwizzle.Expand16To32(pixel, 0, 0x80, false);
                 }
                 else {

@@ -200,7 +200,7 @@ internal static partial class IslandMenus
             // hovered tab, and 0 means it is already selected.
             return column < 0 || columnInk < 3 || hovered < 0
                 ? default
-                : new(true, column == hovered ? 0 : column > hovered ? Ps2PadButtons.L1 : Ps2PadButtons.R1);
+                : new(true, column == hovered ? 0 : column > hovered ? Ps2PadButtons.L1 : Ps2PadButtons.R1, 0);
         }
 
         if (x > panel.X(0.64) && x < panel.X(0.97) && y > panel.Y(0.87) && y < panel.Y(0.97))

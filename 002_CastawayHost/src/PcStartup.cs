@@ -64,7 +64,7 @@ internal sealed class PcStartup
             (frame & 7) >= 3 ? 0 : Ps2PadButtons.Cross;
     }
 
-    private static unsafe bool IsMovieActive(CpuContext* ctx, byte* ram)
+    internal static unsafe bool IsMovieActive(CpuContext* ctx, byte* ram)
     {
         var controller = Ps2Memory.Read32(ctx, ram, MovieController);
         if (!ValidRam(controller, 0x88))

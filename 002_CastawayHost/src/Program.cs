@@ -148,7 +148,7 @@ public static partial class Program
             ?? (!headless && string.IsNullOrEmpty(traceBinaryPath));
 
         // A null default path also fails File.Exists, so a missing ELF always exits with 1.
-        elfPath ??= Ps2ElfReader.FindDefaultElfPath();
+        try { elfPath ??= Ps2ElfReader.FindDefaultElfPath(); } catch (FileNotFoundException) { }
         if (!File.Exists(elfPath))
         {
             Console.Error.WriteLine($"[{Tag}] ELF not found: {elfPath}");

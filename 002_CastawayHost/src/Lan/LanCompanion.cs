@@ -152,6 +152,59 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
             Place(peer.Mesh, peer.IsChimp ? p : origin + p - At(_own.Position), peer.IsChimp ? peer.Yaw + MathF.PI : peer.Yaw, pose);
         }
         _addedEnd = batch.VertexCount;
+
+        // Draws a mesh turned by yaw about Z at a world place, through the camera rows accepted
+        // above and the accepted call's context; a chimp pose replaces the rest positions.
+        void Place(IslandMesh mesh, Vector3 at, float yaw, ChimpPose? pose)
+        {
+            var turn = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, yaw);
+            float depth = dc.Zpsm == GsPsm.Psmz24 ? 16777215f : uint.MaxValue;
+            // A texture with a local image draws that; otherwise its 64×64 sampled skin.
+            var textures = new (int Index, int Side)[mesh.Textures.Length];
+            for (int m = 0; m < textures.Length; m++)
+            {
+                var atlas = mesh.Textures[m];
+                textures[m] = atlas.LocalPixels is { } local
+                    ? (batch.RegisterTexture(atlas.DisplaySide, atlas.DisplaySide, atlas.LocalHash, local), atlas.DisplaySide)
+                    : (batch.RegisterTexture(SkinAtlas.Side, SkinAtlas.Side, atlas.Hash, atlas.Pixels), SkinAtlas.Side);
+            }
+            Vector4 Clip(int index) => Project(at + Vector3.Transform(pose is { } posed ? posed.At(index) : mesh.Points[index].Position, turn));
+            GsGlVertex Vertex(int index)
+            {
+                var point = mesh.Points[index];
+                var clip = Clip(index);
+                float w = 1 / clip.W;
+                // Untextured points carry their RGB565 tint; textured ones modulate by one (128).
+                bool tinted = point.Material == 255;
+                return new GsGlVertex
+                {
+                    X = clip.X * w - call.Ofx / 16f, Y = clip.Y * w - call.Ofy / 16f, Z = Math.Clamp(clip.Z * w / depth, 0, 1), W = 1,
+                    R = tinted ? ((point.Tint >> 11) << 3) / 128f : 1f,
+                    G = tinted ? (((point.Tint >> 5) & 63) << 2) / 128f : 1f,
+                    B = tinted ? ((point.Tint & 31) << 3) / 128f : 1f,
+                    A = 1, S = point.U / 4096f * w, T = point.V / 4096f * w, Q = w,
+                };
+            }
+            var context = dc;
+            for (int i = 0; i + 2 < mesh.Indices.Length; i += 3)
+            {
+                int i0 = mesh.Indices[i], i1 = mesh.Indices[i + 1], i2 = mesh.Indices[i + 2];
+                // Triangles reaching behind the camera are left out.
+                if (Clip(i0).W <= .1f || Clip(i1).W <= .1f || Clip(i2).W <= .1f) continue;
+                var first = mesh.Points[i0];
+                context.Tme = first.Material != 255 && first.TextureIndex < textures.Length;
+                if (context.Tme)
+                {
+                    (context.TexIndex, int side) = textures[first.TextureIndex];
+                    context.Tw = context.Th = side;
+                    context.Fst = false;
+                    context.Tfx = 0;
+                    context.Tcc = first.UsesTextureAlpha ? 1 : 0;
+                    context.Wms = context.Wmt = 0;
+                }
+                batch.AddTriangle(context, call.Scx0, call.Scy0, call.Scx1, call.Scy1, call.Ofx, call.Ofy, Vertex(i0), Vertex(i1), Vertex(i2));
+            }
+        }
     }
 
     /// <summary>
@@ -231,7 +284,7 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
         {
             var draw = batch.DrawCalls[day];
             var dc = draw.DrawContext;
-            if (draw.PrimType != GsPrimitiveType.Triangles || !dc.Tme || dc.Fst || !dc.Zte
+            if (draw.PrimType != GsPrimitiveType.Triangle || !dc.Tme || dc.Fst || !dc.Zte
                 || dc.FbpBlock != _ref.DrawContext.FbpBlock || dc.ZbpBlock != _ref.DrawContext.ZbpBlock
                 || draw.Ofx != _ref.Ofx || draw.Ofy != _ref.Ofy
                 || (uint)dc.TexIndex >= (uint)batch.Textures.Count) continue;

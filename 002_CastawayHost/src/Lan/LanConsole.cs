@@ -68,16 +68,16 @@ internal static class LanConsole
             string address = Ask("IP da sala (exemplo 192.168.42.10):");
             if (!IPAddress.TryParse(address, out IPAddress? roomAddress)) throw new InvalidDataException(Text("IP inválido."));
             string code = Ask("Código da sala de 6 dígitos exibido pelo anfitrião:");
-            await using var peer = new LanPeer(roomAddress, LanWire.DefaultPort);
+            using var peer = new LanPeer();
             // 12 s matches the server's handshake limit.
             using var handshakeTimeout = new CancellationTokenSource(TimeSpan.FromSeconds(12));
-            Reply welcome = await peer.ConnectAsync(new Hello(LanWire.Version, code, profile), handshakeTimeout.Token);
-            if (!welcome.Ok) { Console.WriteLine(welcome.Message); return 1; }
-            await Interact(welcome, peer.SendAsync, profile, file, catalog, saveRoot!, false);
+            Reply welcome = await peer.Join(roomAddress, LanWire.DefaultPort, code, profile, handshakeTimeout.Token);
+            if (!welcome.Ok) { Console.WriteLine(Text(welcome.Message)); return 1; }
+            await Interact(welcome, peer.Send, profile, file, catalog, saveRoot!, false);
         }
         else
         {
-            using var world = new LanWorld(profile, ChimpSeedCatalog.Load(), file, saveRoot, catalog);
+            var world = new LanWorld(profile, ChimpSeedCatalog.Load(), Path.Combine(startup.GameDirectory!, "world.json"));
             await using var server = new LanServer(world, IPAddress.Any, LanWire.DefaultPort);
             Console.WriteLine(Text("Login: mesma conta deste jogo. Código da sala: ") +
                 server.Code + Text(". Porta deste jogo: ") + server.Port + ".");
@@ -116,7 +116,7 @@ internal static class LanConsole
         // time.
         if (File.Exists(file))
             return (file, LanJson.Load<Profile>(file)!);
-        AvatarKind kind = Ask("Jogar como 1 Sim ou 2 Macaco [Enter = Sim]").Equals("2") ? AvatarKind.Chimp : AvatarKind.Sim;
+        AvatarKind kind = Ask("Jogar como 1 Sim ou 2 Macaco [Enter = Sim]").Equals("2") ? AvatarKind.Macaco : AvatarKind.Sim;
         Avatar avatar = new(Guid.NewGuid(), name, kind, sim?.Record ?? string.Empty,
             new Dictionary<string, int> { ["coco"] = 1, ["banana"] = 1 }, 0);
         // 32 random bytes give a 64-character hex secret that is kept in the profile file.
@@ -127,11 +127,8 @@ internal static class LanConsole
 
     private static async Task Interact(Reply? initial, Func<Request, CancellationToken, Task<Reply>> send, Profile profile, string file, List<SavedSim> catalog, string saveRoot, bool host)
     {
-        if (initial?.State != null)
-        {
-            var view = initial.State;
-            Show(view);
-        }
+        View? view = initial?.State;
+        if (view != null) Show(view);
         Help();
         using var session = new CancellationTokenSource();
         LocalGameFeed? feed = null;
@@ -148,8 +145,8 @@ internal static class LanConsole
                     // Each status call gets its own 8 s limit, so one stalled reply ends the
                     // heartbeat instead of hanging it.
                     abort.CancelAfter(TimeSpan.FromSeconds(8));
-                    Reply status = await send(new Request { Action = "status" }, abort.Token);
-                    if (status.State != null) feed?.TargetArea(status.State.HostArea);
+                    Reply status = await send(new Request("status"), abort.Token);
+                    if (status.State != null) { view = status.State; feed?.TargetArea(status.State.HostArea); }
                 }
             }
             catch (Exception exception) when (exception is OperationCanceledException or SocketException or IOException or ObjectDisposedException)
@@ -167,11 +164,11 @@ internal static class LanConsole
             profile = profile with { Avatar = avatar };
             LanJson.Save(file, profile);
         };
-        Func<GameReading, CancellationToken, Task> shareGame = async (screen, cancel) =>
+        Func<GameReading?, CancellationToken, Task> shareGame = async (screen, cancel) =>
         {
             using CancellationTokenSource abort = CancellationTokenSource.CreateLinkedTokenSource(cancel);
             abort.CancelAfter(TimeSpan.FromSeconds(10));
-            Reply reply = await send(new Request { Action = "game", Game = screen }, abort.Token);
+            Reply reply = await send(new Request("game", Game: screen), abort.Token);
             if (reply.State != null) feed?.TargetArea(reply.State.HostArea);
         };
         while (!session.IsCancellationRequested && Console.ReadLine() is { } line)
@@ -181,17 +178,67 @@ internal static class LanConsole
             if (line is "sair" or "quit") break;
             if (line is "jogo" or "game")
             {
-                feed ??= new LocalGameFeed(catalog, saveRoot, keepAvatar, shareGame);
+                feed ??= new LocalGameFeed(shareGame);
+                try { feed.OpenLauncher(profile.Avatar.Id, !host, profile.Avatar.Kind); }
+                catch (Exception exception) when (exception is InvalidOperationException or IOException) { Console.WriteLine(Text(exception.Message)); }
                 continue;
             }
-            try { Reply reply = await send(new Request { Action = line.ToLowerInvariant() }, session.Token); if (reply.State != null) Show(reply.State); else Console.WriteLine(reply.Message); }
+            try
+            {
+                Request request = Command(line, view, catalog);
+                Reply reply = await send(request, session.Token);
+                if (!reply.Ok) Console.WriteLine(Text(reply.Message));
+                if (reply.State != null) { view = reply.State; keepAvatar(view.Self); Show(view); }
+            }
             catch (Exception exception) when (exception is OperationCanceledException or SocketException or IOException or ObjectDisposedException) { Console.WriteLine(Text("A conexão caiu. Pressione Enter para sair.")); break; }
         }
         // Cancel and await the heartbeat before disposing the feed, because the heartbeat loop
         // still calls feed.TargetArea.
         await session.CancelAsync();
         await heartbeat;
-        feed?.Dispose();
+        if (feed != null) await feed.DisposeAsync();
+    }
+
+    private static long _moves;
+
+    /// <summary>
+    /// Turns a command that Help offers, typed in either language, into the world action it names,
+    /// carrying the epoch, loading ticket and avatar revision of the last view. Anything else is
+    /// sent lowercased as typed, and the world refuses it.
+    /// </summary>
+    private static Request Command(string line, View? view, List<SavedSim> catalog)
+    {
+        string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+        string verb = words.Length > 0 ? words[0].ToLowerInvariant() : "";
+        string rest = words.Length > 1 ? words[1] : "";
+        string option = rest.ToLowerInvariant();
+        long epoch = view?.Epoch ?? 0;
+        // Avatar changes name the revision they act on and carry a fresh operation id.
+        Request Change(string action) => new(action, epoch, ExpectedRevision: view?.Self.Revision ?? 0, Operation: Guid.NewGuid());
+        Request Menu(LocalMenu menu) => new("menu", epoch, Menu: menu);
+        return verb switch
+        {
+            "estado" or "status" => new("status"),
+            // One step along X from where the world last placed this player.
+            "andar" or "walk" => new("move", epoch, Position: (view?.Position ?? default) with { X = (view?.Position.X ?? 0) + 1 }, Sequence: ++_moves),
+            "ir" or "go" when int.TryParse(rest, NumberStyles.None, CultureInfo.InvariantCulture, out int area) => new("travel", epoch, area),
+            "pronto" or "ready" => new("ready", Area: view?.Loading?.Area ?? view?.Area ?? 0, Ticket: view?.Loading?.Ticket ?? epoch),
+            "cancelar" or "cancel" => new("cancel", Ticket: view?.Loading?.Ticket ?? 0),
+            "pausar" or "pause" => Menu(LocalMenu.Pausa),
+            "voltar" or "back" => Menu(LocalMenu.Jogando),
+            "visual" or "look" => Menu(LocalMenu.Visual),
+            "nome" or "name" => Menu(LocalMenu.Nome),
+            "cozinha" or "kitchen" => Menu(LocalMenu.Cozinhar),
+            "usar" or "use" when option is "sim" or "macaco" or "chimp" =>
+                Change("appearance") with { Kind = option == "sim" ? AvatarKind.Sim : AvatarKind.Macaco, Appearance = view?.Self.Appearance ?? "" },
+            // Card N is the Nth Sim of the save's catalog, as listed when choosing a Sim.
+            "ficha" or "card" when int.TryParse(rest, NumberStyles.None, CultureInfo.InvariantCulture, out int card) && card >= 1 && card <= catalog.Count =>
+                Change("appearance") with { Kind = AvatarKind.Sim, Appearance = catalog[card - 1].Record },
+            "chamar" or "call" when rest.Length > 0 => Change("rename") with { Item = "chimp-1", Text = rest },
+            "pegar" or "take" when option is "coco" or "coconut" or "banana" => Change("collect") with { Item = option == "banana" ? "banana-1" : "coco-1" },
+            "cozinhar" or "cook" => Change("cook"),
+            _ => new(line.ToLowerInvariant()),
+        };
     }
 
     private static void Help()

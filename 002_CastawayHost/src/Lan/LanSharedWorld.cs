@@ -152,7 +152,7 @@ internal sealed class LanWorld
     /// </summary>
     private void RecountPause()
         => _paused = _connected.Count != 0 && _connected.Values
-            .All(p => !p.Joining && !p.InTransit && (p.Game?.Paused ?? p.Menu != LocalMenu.None));
+            .All(p => !p.Joining && !p.InTransit && (p.Game?.Paused ?? p.Menu != LocalMenu.Jogando));
 
     private void SetJoinDestination(Player p, Player host)
     {
@@ -255,7 +255,7 @@ internal sealed class LanWorld
         }
         if (r.Action == "travel")
         {
-            if (!ValidArea(r.Area) || p.Menu != LocalMenu.None) return "Feche o menu e escolha uma área de 1 a 30.";
+            if (!ValidArea(r.Area) || p.Menu != LocalMenu.Jogando) return "Feche o menu e escolha uma área de 1 a 30.";
             // Travelling to the current area changes nothing, including the epoch.
             if (r.Area == p.Area) return null;
             p.Epoch = ++_ticket;
@@ -267,7 +267,7 @@ internal sealed class LanWorld
         {
             // Movement sequences must strictly increase; they restart after each arrival or
             // cancel.
-            if (p.Menu != LocalMenu.None || !r.Position.Valid || r.Sequence <= p.LastMovement)
+            if (p.Menu != LocalMenu.Jogando || !r.Position.Valid || r.Sequence <= p.LastMovement)
                 return "Movimento fora de ordem ou personagem em um menu.";
             if (!float.IsFinite(r.Bearing) || Math.Abs(r.Bearing) > 7)
                 return "Orientação inválida.";
@@ -300,7 +300,7 @@ internal sealed class LanWorld
             case "collect":
                 // Each pickup can be collected once per area, and an item count of 1000000 or more
                 // blocks further collection.
-                if (p.Menu != LocalMenu.None || r.Item == null || !_demoPickups.TryGetValue(r.Item, out var pickup)
+                if (p.Menu != LocalMenu.Jogando || r.Item == null || !_demoPickups.TryGetValue(r.Item, out var pickup)
                     || !state.Collected.Add(r.Item) || inventory.GetValueOrDefault(pickup.Item) >= 1000000)
                     return "Esse item não está disponível.";
                 inventory[pickup.Item] = inventory.GetValueOrDefault(pickup.Item) + pickup.Quantity;
@@ -369,7 +369,7 @@ internal sealed class LanWorld
         public readonly Guid Id = id;
         public int Area = area;
         public Place Position = position;
-        public LocalMenu Menu = LocalMenu.None;
+        public LocalMenu Menu = LocalMenu.Jogando;
         public long Epoch;
         public byte[]? Skin;
         public float Bearing;

@@ -9,4 +9,4 @@ internal enum AvatarKind { Sim, Macaco }
 internal enum LocalMenu { Jogando, Pausa, Visual, Nome, Cozinhar }
 
 /// <summary>Coarse outcome of comparing GS logo identities.</summary>
-internal enum GameScreen { Inicializando, MenuPrincipal, CriarSim, Ilha, Carregando, Pausa, Nome, OutraTela }
+internal enum GameScreen { Inicializando, MenuPrincipal, CriarSim, Ilha, Carregando, Pausa, Nome, OutraTela, Ejetado }
