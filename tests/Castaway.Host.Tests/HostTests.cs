@@ -150,9 +150,10 @@ public class BootTests
             ["MESA_GL_VERSION_OVERRIDE"] = "4.6",
             ["MESA_GLSL_VERSION_OVERRIDE"] = "460",
             ["CASTAWAY_LAN_SESSAO"] = "off",
-        }, "--elf", elf, "--max-frames", "3", "--fps", "0");
+        }, "--elf", elf, "--max-frames", "3", "--fps", "0", "--renderer", "opengl");
         Assert.True(run.ExitCode == 0, run.Output + run.Error);
         Assert.Contains("OpenGL Context: 4.6", run.Output);
+        Assert.Contains("Renderer: OpenGl", run.Output);
         Assert.Contains("Stopped after 3 frame(s)", run.Output);
     }
 }
