@@ -5,7 +5,7 @@ using Castaway.Core;
 namespace Castaway.GsRenderer.OpenGl;
 
 /// <summary>Writes an RGBA texture (red in the low byte) as an 8-bit RGBA PNG.</summary>
-internal static class PackPng
+public static class PackPng
 {
     public static void Write(string path, int width, int height, uint[] pixels)
     {
