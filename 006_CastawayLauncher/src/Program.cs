@@ -22,6 +22,22 @@ public static class Program
         .Concat(Enumerable.Range(1, 25).Where(i => i is not (4 or 9 or 10 or 11)).Select(i => "F" + i))
         .ToArray();
 
+    // Windows Forms Keys names (as CastawayKeyCapture stores them) whose Silk.NET Key name differs;
+    // the other names are the same in both. Enum aliases (Prior/PageUp, Oem1/OemSemicolon, ...) are both listed.
+    static readonly Dictionary<string, string> SilkNames =
+        ("Return=Enter Back=Backspace ShiftKey=ShiftLeft LShiftKey=ShiftLeft RShiftKey=ShiftRight " +
+         "ControlKey=ControlLeft LControlKey=ControlLeft RControlKey=ControlRight Menu=AltLeft LMenu=AltLeft " +
+         "RMenu=AltRight LWin=SuperLeft RWin=SuperRight Apps=Menu Prior=PageUp Next=PageDown Capital=CapsLock " +
+         "Scroll=ScrollLock Snapshot=PrintScreen Decimal=KeypadDecimal Divide=KeypadDivide " +
+         "Multiply=KeypadMultiply Subtract=KeypadSubtract Add=KeypadAdd Oemcomma=Comma OemMinus=Minus " +
+         "OemPeriod=Period Oemplus=Equal Oem1=Semicolon OemSemicolon=Semicolon Oem2=Slash OemQuestion=Slash " +
+         "Oem3=GraveAccent Oemtilde=GraveAccent Oem4=LeftBracket OemOpenBrackets=LeftBracket Oem5=BackSlash " +
+         "OemPipe=BackSlash Oem6=RightBracket OemCloseBrackets=RightBracket Oem7=Apostrophe " +
+         "OemQuotes=Apostrophe")
+        .Split(' ').Select(p => p.Split('='))
+        .Concat(Enumerable.Range(0, 10).SelectMany(i => new[] { new[] { "D" + i, "Number" + i }, new[] { "NumPad" + i, "Keypad" + i } }))
+        .ToDictionary(p => p[0], p => p[1]);
+
     // bind <Action> [Keys.ini]              captures one key and writes it as the action's line
     // play <host> [args...] --log <file>    runs the host, logging its output, and returns its exit code
     [STAThread]
@@ -44,6 +60,8 @@ public static class Program
             Application.Run(capture);
             key = capture.Tag as string;
         }
+        if (key is not null && SilkNames.TryGetValue(key, out var silk))
+            key = silk;
         if (key is null || !AcceptedKeys.Contains(key, StringComparer.OrdinalIgnoreCase))
         {
             Console.Error.WriteLine($"Key refused: {key}");

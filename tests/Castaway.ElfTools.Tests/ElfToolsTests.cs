@@ -58,6 +58,7 @@ public class ElfToolsTests : IDisposable
         Assert.Contains("0x0010000C: 248400B0   addiu $a0, $a0, 176", r.Out);
         Assert.Contains("; -> 0x001000B0 (\"Hello castaway\")", r.Out);
         Assert.Contains("jal 0x00100030", r.Out);
+        Assert.Contains("46020800   add.s $f0, $f1, $f2", r.Out);
         Assert.Contains("[CALL -> 0x00100074]", r.Out);
         Assert.Contains("0x0010002C: 27BD0010   addiu $sp, $sp, 16                [DELAY SLOT]", r.Out);
         Assert.DoesNotContain("0x00100030:", r.Out);

@@ -28,9 +28,10 @@ static class TestElf
 
     public static uint[] Code =>
     [
-        // main: builds the string's address in a0, calls func1 and func3, builds 1.5f with lui.
+        // main: builds the string's address in a0, calls func1 (add.s $f0, $f1, $f2 in the slot) and
+        // func3, builds 1.5f with lui.
         I(9, sp, sp, -16), I(0x2B, sp, ra, 0), I(15, 0, a0, 0x0010), I(9, a0, a0, (int)(Str & 0xFFFF)),
-        Jal(Func1), Nop, I(15, 0, t1, 0x3FC0), Jal(Func3), I(9, zero, a0, 1),
+        Jal(Func1), 0x46020800, I(15, 0, t1, 0x3FC0), Jal(Func3), I(9, zero, a0, 1),
         I(0x23, sp, ra, 0), JrRa, I(9, sp, sp, 16),
         // func1 (a0 = struct): lw +8, sh +12, move a1, a0, call func2 with a0 overwritten in the slot.
         I(9, sp, sp, -16), I(0x2B, sp, ra, 0), I(0x23, a0, t0, 8), I(0x29, a0, t0, 12),

@@ -67,6 +67,25 @@ public class LauncherTests
     }
 
     [Fact]
+    public void KeysNamedOtherwiseInWindowsFormsAreWrittenUnderTheirSilkNames()
+    {
+        var dir = TempDir();
+        var ini = Path.Combine(dir, "Keys.ini");
+
+        Assert.Equal(0, Bind(dir, "Cross", "1"));
+        Assert.Equal(0, Bind(dir, "Select", "BackSpace"));
+        Assert.Equal(0, Bind(dir, "Sprint", "Shift_L"));
+        Assert.Equal(0, Bind(dir, "L1", "Page_Up"));
+
+        Assert.Equal(["Cross = Number1", "Select = Backspace", "Sprint = ShiftLeft", "L1 = PageUp"], File.ReadAllLines(ini));
+        var bindings = KeyboardBindings.Load(ini);
+        Assert.Equal("Number1", bindings.Describe("Cross"));
+        Assert.Equal("Backspace", bindings.Describe("Select"));
+        Assert.Equal("ShiftLeft", bindings.Describe("Sprint"));
+        Assert.Equal("PageUp", bindings.Describe("L1"));
+    }
+
+    [Fact]
     public void KeyTheRuntimeRefusesLeavesKeysIniAlone()
     {
         var dir = TempDir();

@@ -924,10 +924,10 @@ public static class R5900Decoder
             R5900Op.Ctc1 => $"ctc1 {Reg(rt)}, $fcr{insn.Fs}",
             R5900Op.AddS or R5900Op.SubS or R5900Op.MulS or R5900Op.DivS or
             R5900Op.MaxS or R5900Op.MinS
-                => $"{mn}.s {FpReg(insn.Fd)}, {FpReg(insn.Fs)}, {FpReg(insn.Ft)}",
+                => $"{mn[..^1]}.s {FpReg(insn.Fd)}, {FpReg(insn.Fs)}, {FpReg(insn.Ft)}",
             R5900Op.SqrtS or R5900Op.AbsS or R5900Op.MovS or R5900Op.NegS or
             R5900Op.RsqrtS or R5900Op.CvtWS or R5900Op.CvtSW
-                => $"{mn}.s {FpReg(insn.Fd)}, {FpReg(insn.Fs)}",
+                => $"{(mn.StartsWith("cvt") ? $"cvt.{mn[3]}.{mn[4]}" : mn[..^1] + ".s")} {FpReg(insn.Fd)}, {FpReg(insn.Fs)}",
             R5900Op.CEq or R5900Op.CLt or R5900Op.CLe
                 => $"c.{mn.Substring(1)}.s {FpReg(insn.Fs)}, {FpReg(insn.Ft)}",
 
