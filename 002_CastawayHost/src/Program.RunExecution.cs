@@ -59,6 +59,8 @@ public static partial class Program
         var overrides = new CastawayOverrides(overrideOpts);
         overrides.Install(runtime, graphics);
         if (input is not null) overrides.AttachInputEvents(input);
+        // The mouse takes the right stick back from the gamepad.
+        overrides.OnMouseActivity = runtime.Pad.MouseActivity;
 
         // The generated functions first, then the ELF image, then the runtime's own hooks and
         // recovered functions, which replace some generated ones.
@@ -105,8 +107,9 @@ public static partial class Program
         trace?.Attach();
         int snapshotRequest = snapshotFrame;
         FrameProfileRecorder? recorder = null;
-        // F11 captures the next frame.
-        overrides.OnSnapshotRequested = () => Volatile.Write(ref snapshotRequest, Volatile.Read(ref frame) + 1);
+        // F11 captures the next frame. It is read in DoEvents, before the frame count moves on to
+        // the frame already under way, so the next one is two on.
+        overrides.OnSnapshotRequested = () => Volatile.Write(ref snapshotRequest, Volatile.Read(ref frame) + 2);
 
         // PC features.
         var startup = fastStartup ? new PcStartup() : null;
@@ -269,6 +272,8 @@ public static partial class Program
                         desktop.Poll(keyboard.IsKeyPressed(Key.Escape), runtime.Pad.Bindings.IsPressed(keyboard, "SwitchSim"),
                             runtime.Pad.Bindings.IsPressed(keyboard, "ExitGame"), keyboard.IsKeyPressed(Key.Tab),
                             runtime.Pad.Bindings.IsPressed(keyboard, "Cross"), focused && !dialog, flow);
+                    // F4, the key no binding may take, opens the LAN panel.
+                    if (keyboard is not null && nameEditor?.IsOpen != true) room?.Key(keyboard.IsKeyPressed(Key.F4));
                 }
 
                 RunGuestFrame();

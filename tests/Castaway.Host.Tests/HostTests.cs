@@ -12,7 +12,11 @@ internal static class Host
 {
     internal sealed record Result(int ExitCode, string Output, string Error);
 
-    internal static Result Run(string workingDirectory, IDictionary<string, string> environment, params string[] args)
+    internal static Result Run(string workingDirectory, IDictionary<string, string> environment, params string[] args) =>
+        Run(workingDirectory, environment, null, args);
+
+    /// <summary>Runs the host, calling whileRunning (if any) once it has started.</summary>
+    internal static Result Run(string workingDirectory, IDictionary<string, string> environment, Action whileRunning, params string[] args)
     {
         var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
         {
@@ -29,6 +33,7 @@ internal static class Host
         using var process = Process.Start(start)!;
         var output = process.StandardOutput.ReadToEndAsync();
         var error = process.StandardError.ReadToEndAsync();
+        whileRunning?.Invoke();
         if (!process.WaitForExit(120_000))
         {
             process.Kill(true);
@@ -155,6 +160,26 @@ public class BootTests
         Assert.Contains("OpenGL Context: 4.6", run.Output);
         Assert.Contains("Renderer: OpenGl", run.Output);
         Assert.Contains("Stopped after 3 frame(s)", run.Output);
+    }
+
+    [Fact]
+    public void F11InAWindowedRunWritesTheNextFramesSnapshot()
+    {
+        var dir = Host.Scratch();
+        var elf = Host.GameElf(dir);
+        var run = Host.Run(dir, new Dictionary<string, string>
+        {
+            ["MESA_GL_VERSION_OVERRIDE"] = "4.6",
+            ["MESA_GLSL_VERSION_OVERRIDE"] = "460",
+            ["CASTAWAY_LAN_SESSAO"] = "off",
+        }, () =>
+        {
+            using var xdotool = Process.Start("xdotool", ["search", "--sync", "--name", "Static Recompilation", "windowfocus", "--sync", "key", "F11"]);
+            Assert.True(xdotool.WaitForExit(30_000) && xdotool.ExitCode == 0, "xdotool (needs xvfb-run)");
+        }, "--elf", elf, "--max-frames", "150", "--fps", "30", "--renderer", "opengl");
+        Assert.True(run.ExitCode == 0, run.Output + run.Error);
+        var snapshot = Assert.Single(Directory.GetDirectories(Path.Combine(dir, "Snapshots"), "frame_*"));
+        Assert.True(File.Exists(Path.Combine(snapshot, "perf_profile.txt")));
     }
 }
 
