@@ -93,6 +93,15 @@ public static partial class Program
         var arrival = room?.Control ?? publisher?.Control;
         arrival?.Install();
         room?.Assets(dvdPath);
+        // Lots read from the level archive, reported by the DVD reads, reach the LAN readings and
+        // the island radio's scene.
+        int lotRead = 0;
+        runtime.Dvd.TrackLevelReads(lot =>
+        {
+            Volatile.Write(ref lotRead, lot);
+            room?.ObserveLot(lot);
+            publisher?.ObserveLot(lot);
+        });
 
         // Diagnostics.
         int frame = 0;
@@ -144,11 +153,9 @@ public static partial class Program
             nameEditor?.ApplyPending(ctx, ram);
             arrival?.Update(ctx, ram, flow);
             room?.NativeFrame(ctx, ram, flow, movie, naming);
-            if (publisher is not null)
-            {
-                if (NativePose.Read(ctx, ram, flow, movie) is { } pose) publisher.ObserveLot(pose.Lot);
-                publisher.ObserveFrame(flow, movie, naming);
-            }
+            publisher?.ObserveFrame(flow, movie, naming);
+            // The radio plays on the island; a loading movie means the lot is being left.
+            runtime.Audio.RadioScene(flow is 9 or 10 && !movie, Volatile.Read(ref lotRead), movie);
             runtime.Kernel.StepFrameTimers(ctx, ram);
             runtime.Kernel.TriggerVBlank(ctx, ram);
             graphics.Gs.CurrentFrame = f;

@@ -85,6 +85,48 @@ public sealed class DiscAndModTests
         }
     }
 
+    [Fact]
+    public unsafe void GuestReadsOfTheLevelArchiveReportEachBlocksLotOnce()
+    {
+        using var scratch = new ScratchDirectory();
+        string data = Directory.CreateDirectory(scratch.Combine("DVD", "DATA")).FullName;
+        // A level block: header words 0xACF00107 and 1 at 8 and 12, then 0xB7 "lot_NN" at 122.
+        static byte[] Level(string lot)
+        {
+            var block = new byte[200];
+            BinaryPrimitives.WriteUInt32LittleEndian(block.AsSpan(8), 0xACF00107);
+            BinaryPrimitives.WriteUInt32LittleEndian(block.AsSpan(12), 1);
+            block[122] = 0xB7;
+            System.Text.Encoding.ASCII.GetBytes("lot_" + lot).CopyTo(block, 123);
+            return block;
+        }
+        var arc = DiscFiles.Arc((1, "beach", Level("07")), (2, "jungle", Level("12")));
+        File.WriteAllBytes(Path.Combine(data, "LEVELS.ARC"), arc);
+        File.WriteAllBytes(Path.Combine(data, "INDEX.IND"), DiscFiles.Index("Levels", arc));
+        using var runtime = new CastawayRuntime(scratch.Combine("DVD"), scratch.Combine("Saves"));
+        var lots = new List<int>();
+        runtime.Dvd.TrackLevelReads(lots.Add);
+
+        // The guest's file system: two 0x104-byte handle records at 0x1000; requests at 0x2000.
+        using var guest = new GuestMemory();
+        guest.Write32(0x100 + 0x18, 0x1000);
+        guest.Write32(0x100 + 0x1C, 2);
+        System.Text.Encoding.ASCII.GetBytes("cdrom0:\\DATA\\LEVELS.ARC;1").CopyTo(guest.Bytes(0x2000 + 0x1C, 64));
+        Assert.Equal(1, runtime.Dvd.OpenEaFileSysSlot(guest.Ram, 0x100, 0x2000));
+        // Reads at 16 and 80 fall in the first block, 216 in the second.
+        foreach (uint offset in new uint[] { 16, 80, 216 })
+        {
+            guest.Write32(0x3000 + 0x04, 1);
+            guest.Bytes(0x3000 + 0x08, 1)[0] = 0x08;
+            guest.Write32(0x3000 + 0x0C, offset);
+            guest.Write32(0x3000 + 0x20, 0x10000);
+            guest.Write32(0x3000 + 0x24, 16);
+            Assert.Equal(16, runtime.Dvd.ReadEaFileSysSlot(guest.Ram, 0x100, 0x3000));
+        }
+
+        Assert.Equal([7, 12], lots);
+    }
+
     private static byte[] ReadWhole(DvdVirtualFileSystem dvd, string guestPath)
     {
         int fd = dvd.Open(guestPath);

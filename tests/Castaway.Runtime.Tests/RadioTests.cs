@@ -22,4 +22,32 @@ public sealed class RadioTests
 
         Assert.All(output, sample => Assert.InRange(sample, (short)9000, (short)10000));
     }
+
+    [Fact]
+    public void RadioGoesQuietOffTheIslandResumesOnTheSameLotAndPowersOffOnAnother()
+    {
+        using var scratch = new ScratchDirectory();
+        string data = Directory.CreateDirectory(scratch.Combine("DVD", "DATA")).FullName;
+        var song = new byte[64 + 32 * 16];
+        for (int b = 0; b < 32; b++) Array.Fill(song, (byte)0x77, 64 + b * 16 + 2, 14);
+        File.WriteAllBytes(Path.Combine(data, "AUDIOSTR.ARC"), DiscFiles.AudioDirectory((2, "music_stereo_world1", song)));
+        using var runtime = new CastawayRuntime(scratch.Combine("DVD"), scratch.Combine("Saves"));
+        runtime.Audio.OpenRadio(scratch.Combine("DVD"));
+        bool Plays()
+        {
+            var output = new short[16];
+            runtime.Audio.StepMixSamples(8, output);
+            return output.All(sample => sample > 9000);
+        }
+
+        runtime.Audio.RadioScene(game: true, lot: 1, leaving: false);
+        runtime.Audio.RadioEvent(0x91F7BDEF); // power on
+        Assert.True(Plays());
+        runtime.Audio.RadioScene(game: false, lot: 1, leaving: false);
+        Assert.False(Plays());
+        runtime.Audio.RadioScene(game: true, lot: 1, leaving: false);
+        Assert.True(Plays());
+        runtime.Audio.RadioScene(game: true, lot: 2, leaving: false);
+        Assert.False(Plays());
+    }
 }
