@@ -185,6 +185,9 @@ public static partial class Program
         // With the variable set, room is null and the loop below runs exactly once.
         using var room = Environment.GetEnvironmentVariable("CASTAWAY_LAN_SESSAO") is { Length: > 0 }
             ? null : new InGameLan(flow, null, true);
+        // Under a LAN session the game plays on the player's campaign, copied once from these saves.
+        if (room is null && Guid.TryParseExact(Environment.GetEnvironmentVariable(LanCampaign.PlayerVariable), "N", out var player))
+            next = LanCampaign.Prepare(flow, LanCampaign.Folder(player));
         while (true)
         {
             room?.NewInstance(next);

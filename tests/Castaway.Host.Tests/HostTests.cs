@@ -163,6 +163,31 @@ public class BootTests
     }
 
     [Fact]
+    public void WindowedRunUnderALanSessionPlaysOnThePlayersCampaignCopy()
+    {
+        var dir = Host.Scratch();
+        var elf = Host.GameElf(dir);
+        Directory.CreateDirectory(Path.Combine(dir, "Saves", "mc0", "BASLUS-21664"));
+        File.WriteAllBytes(Path.Combine(dir, "Saves", "mc0", "BASLUS-21664", "TSC5SV"), [1, 2, 3]);
+        Directory.CreateDirectory(Path.Combine(dir, "data"));
+        var player = Guid.NewGuid().ToString("N");
+        var run = Host.Run(dir, new Dictionary<string, string>
+        {
+            ["MESA_GL_VERSION_OVERRIDE"] = "4.6",
+            ["MESA_GLSL_VERSION_OVERRIDE"] = "460",
+            ["XDG_DATA_HOME"] = Path.Combine(dir, "data"),
+            ["CASTAWAY_LAN_SESSAO"] = Guid.NewGuid().ToString("N"),
+            ["CASTAWAY_LAN_JOGADOR"] = player,
+        }, "--elf", elf, "--max-frames", "3", "--fps", "0");
+        Assert.True(run.ExitCode == 0, run.Output + run.Error);
+        var campaign = Path.Combine(dir, "data", "Castaway", "LAN", "Campaigns", player);
+        Assert.Equal([1, 2, 3], File.ReadAllBytes(Path.Combine(campaign, "mc0", "BASLUS-21664", "TSC5SV")));
+        // The memory cards open in the campaign: its mc1 is made there, none in the plain Saves.
+        Assert.True(Directory.Exists(Path.Combine(campaign, "mc1")));
+        Assert.False(Directory.Exists(Path.Combine(dir, "Saves", "mc1")));
+    }
+
+    [Fact]
     public void F11InAWindowedRunWritesTheNextFramesSnapshot()
     {
         var dir = Host.Scratch();

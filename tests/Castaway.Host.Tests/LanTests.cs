@@ -172,6 +172,8 @@ public sealed class LanConsoleTests
             host.WaitFor(@"Area 1 \| 2/8 \| Ana \(Sim\) \| Playing \| world running \| X 1\s+Nearby: Bia \(Sim, Playing, X 0\)");
             guest.Send("status");
             guest.WaitFor(@"Nearby: Ana \(Sim, Playing, X 1\)");
+            guest.Send("dance");
+            guest.WaitFor(@"Unknown action\.");
             guest.Send("quit");
             host.Send("quit");
             Assert.Equal(0, guest.Exit());
@@ -216,6 +218,39 @@ public sealed class LanConsoleTests
         Assert.Equal(1, guest.Exit());
         host.Send("quit");
         Assert.Equal(0, host.Exit());
+    }
+
+    [Fact]
+    public void MistakesTheConsoleChecksPrintTheirMessageAndExitWithOne()
+    {
+        using (var badIp = Start("--lan-test", "Ana"))
+        {
+            badIp.Send("2");
+            badIp.Send("not-an-ip");
+            badIp.WaitFor(@"Invalid IP\.");
+            Assert.Equal(1, badIp.Exit());
+        }
+        using (var noRoom = Start("--lan-test", "Ana"))
+        {
+            noRoom.Send("2");
+            noRoom.Send("127.0.0.1");
+            noRoom.Send("123456");
+            noRoom.WaitFor("Connection refused");
+            Assert.Equal(1, noRoom.Exit());
+        }
+        using (var longName = Start("--lan-test", new string('x', 71)))
+        {
+            longName.WaitFor(@"Invalid name\.");
+            Assert.Equal(1, longName.Exit());
+        }
+        string folder = LanProcess.Scratch();
+        LanProcess.WriteSave(folder, "Ana", "Silva", 7);
+        using var badSim = new LanProcess("--lan-test", folder);
+        badSim.WaitFor("=>");
+        badSim.Send("");
+        badSim.Send("2");
+        badSim.WaitFor(@"Invalid Sim choice\.");
+        Assert.Equal(1, badSim.Exit());
     }
 
     [Fact]

@@ -33,7 +33,21 @@ internal static class LanConsole
         return Console.ReadLine()?.Trim() ?? throw new EndOfStreamException();
     }
 
+    /// <summary>
+    /// A mistake the console checks for (a bad IP, Sim choice or name) or a room that can't be
+    /// reached prints its message and returns 1.
+    /// </summary>
     public static async Task<int> Run(string? fallbackLanguage = null)
+    {
+        try { return await Play(fallbackLanguage); }
+        catch (Exception exception) when (exception is InvalidDataException or SocketException)
+        {
+            Console.WriteLine(Text(exception.Message));
+            return 1;
+        }
+    }
+
+    private static async Task<int> Play(string? fallbackLanguage)
     {
         string[] choices = ["Português do Brasil", "English"];
         Console.WriteLine("Escolha o idioma / Choose your language:");
@@ -237,7 +251,7 @@ internal static class LanConsole
             "chamar" or "call" when rest.Length > 0 => Change("rename") with { Item = "chimp-1", Text = rest },
             "pegar" or "take" when option is "coco" or "coconut" or "banana" => Change("collect") with { Item = option == "banana" ? "banana-1" : "coco-1" },
             "cozinhar" or "cook" => Change("cook"),
-            _ => new(line.ToLowerInvariant()),
+            _ => new(line.ToLowerInvariant(), epoch),
         };
     }
 
