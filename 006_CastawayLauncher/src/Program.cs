@@ -22,8 +22,9 @@ public static class Program
         .Concat(Enumerable.Range(1, 25).Where(i => i is not (4 or 9 or 10 or 11)).Select(i => "F" + i))
         .ToArray();
 
-    // Windows Forms Keys names (as CastawayKeyCapture stores them) whose Silk.NET Key name differs;
-    // the other names are the same in both. Enum aliases (Prior/PageUp, Oem1/OemSemicolon, ...) are both listed.
+    // Windows Forms Keys names (as CastawayKeyCapture stores them) whose Silk.NET Key name
+    // differs; the other names are the same in both. Both names of an enum alias (Prior/PageUp,
+    // Oem1/OemSemicolon, ...) are listed.
     static readonly Dictionary<string, string> SilkNames =
         ("Return=Enter Back=Backspace ShiftKey=ShiftLeft LShiftKey=ShiftLeft RShiftKey=ShiftRight " +
          "ControlKey=ControlLeft LControlKey=ControlLeft RControlKey=ControlRight Menu=AltLeft LMenu=AltLeft " +

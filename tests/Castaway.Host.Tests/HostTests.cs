@@ -93,6 +93,14 @@ internal static class Host
 
 public class BootTests
 {
+    /// <summary>A windowed run's environment: llvmpipe's OpenGL 4.6, then the given variables.</summary>
+    static Dictionary<string, string> Windowed(params (string Key, string Value)[] variables)
+    {
+        var environment = new Dictionary<string, string> { ["MESA_GL_VERSION_OVERRIDE"] = "4.6", ["MESA_GLSL_VERSION_OVERRIDE"] = "460" };
+        foreach (var (key, value) in variables) environment[key] = value;
+        return environment;
+    }
+
     [Fact]
     public void HeadlessBootRunsTheFramesAndWritesTheSnapshot()
     {
@@ -150,12 +158,7 @@ public class BootTests
     {
         var dir = Host.Scratch();
         var elf = Host.GameElf(dir);
-        var run = Host.Run(dir, new Dictionary<string, string>
-        {
-            ["MESA_GL_VERSION_OVERRIDE"] = "4.6",
-            ["MESA_GLSL_VERSION_OVERRIDE"] = "460",
-            ["CASTAWAY_LAN_SESSAO"] = "off",
-        }, "--elf", elf, "--max-frames", "3", "--fps", "0", "--renderer", "opengl");
+        var run = Host.Run(dir, Windowed(("CASTAWAY_LAN_SESSAO", "off")), "--elf", elf, "--max-frames", "3", "--fps", "0", "--renderer", "opengl");
         Assert.True(run.ExitCode == 0, run.Output + run.Error);
         Assert.Contains("OpenGL Context: 4.6", run.Output);
         Assert.Contains("Renderer: OpenGl", run.Output);
@@ -171,14 +174,8 @@ public class BootTests
         File.WriteAllBytes(Path.Combine(dir, "Saves", "mc0", "BASLUS-21664", "TSC5SV"), [1, 2, 3]);
         Directory.CreateDirectory(Path.Combine(dir, "data"));
         var player = Guid.NewGuid().ToString("N");
-        var run = Host.Run(dir, new Dictionary<string, string>
-        {
-            ["MESA_GL_VERSION_OVERRIDE"] = "4.6",
-            ["MESA_GLSL_VERSION_OVERRIDE"] = "460",
-            ["XDG_DATA_HOME"] = Path.Combine(dir, "data"),
-            ["CASTAWAY_LAN_SESSAO"] = Guid.NewGuid().ToString("N"),
-            ["CASTAWAY_LAN_JOGADOR"] = player,
-        }, "--elf", elf, "--max-frames", "3", "--fps", "0");
+        var run = Host.Run(dir, Windowed(("XDG_DATA_HOME", Path.Combine(dir, "data")),
+            ("CASTAWAY_LAN_SESSAO", Guid.NewGuid().ToString("N")), ("CASTAWAY_LAN_JOGADOR", player)), "--elf", elf, "--max-frames", "3", "--fps", "0");
         Assert.True(run.ExitCode == 0, run.Output + run.Error);
         var campaign = Path.Combine(dir, "data", "Castaway", "LAN", "Campaigns", player);
         Assert.Equal([1, 2, 3], File.ReadAllBytes(Path.Combine(campaign, "mc0", "BASLUS-21664", "TSC5SV")));
@@ -192,12 +189,7 @@ public class BootTests
     {
         var dir = Host.Scratch();
         var elf = Host.GameElf(dir);
-        var run = Host.Run(dir, new Dictionary<string, string>
-        {
-            ["MESA_GL_VERSION_OVERRIDE"] = "4.6",
-            ["MESA_GLSL_VERSION_OVERRIDE"] = "460",
-            ["CASTAWAY_LAN_SESSAO"] = "off",
-        }, () =>
+        var run = Host.Run(dir, Windowed(("CASTAWAY_LAN_SESSAO", "off")), () =>
         {
             using var xdotool = Process.Start("xdotool", ["search", "--sync", "--name", "Static Recompilation", "windowfocus", "--sync", "key", "F11"]);
             Assert.True(xdotool.WaitForExit(30_000) && xdotool.ExitCode == 0, "xdotool (needs xvfb-run)");
