@@ -91,6 +91,7 @@ public class ElfToolsTests : IDisposable
     [InlineData("--float", "1.5", "[LUI] sub_00100000 + 0x18 @ 0x00100018: lui $t1, 0x3FC0 (0x3FC00000)")]
     [InlineData("--float", "1.5", "[DATA PTR] .rodata @ 0x001000C0 -> points to 0x3FC00000")]
     [InlineData("--imm", "10003000", "[MEM] sub_00100058 + 0x8 @ 0x00100060: sw $zero, 12288($t2) -> 0x10003000")]
+    [InlineData("--imm", "40", "[XREF] sub_00100058 + 0xC @ 0x00100064: li $v1, 64 -> 0x00000040")]
     public void FindXrefsReportsEachKindOfReference(string option, string value, string expected)
     {
         var r = Run("find-xrefs", option, value, "--elf", _elf);

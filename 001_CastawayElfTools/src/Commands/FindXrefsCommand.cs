@@ -162,7 +162,7 @@ public static class FindXrefsCommand
                     case R5900Op.Addiu:
                     case R5900Op.Addi:
                     case R5900Op.Daddiu:
-                        if (known[insn.Rs])
+                        if (insn.Rs == 0 || known[insn.Rs])
                         {
                             // Simm is signed. Widening to long and truncating to uint wraps at 32
                             // bits, e.g. 0x00410000 + (-0x7FF0) = 0x00408010.
@@ -190,7 +190,7 @@ public static class FindXrefsCommand
                         break;
 
                     case R5900Op.Ori:
-                        if (known[insn.Rs])
+                        if (insn.Rs == 0 || known[insn.Rs])
                         {
                             // Uimm is ORed in unsigned, e.g. 0x00410000 | 0x8010 = 0x00418010.
                             uint val = regs[insn.Rs] | insn.Uimm;
