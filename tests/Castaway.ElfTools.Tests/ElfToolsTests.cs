@@ -140,6 +140,7 @@ public class ElfToolsTests : IDisposable
         Assert.Contains("public const int Ovl1StartByte = 0x15E0;", cs);
         Assert.Contains("case 0x0000:", cs);
         Assert.Contains("case 0x15E0:", cs);
+        Assert.Contains("vu.StatusFlags = (ushort)((vu.StatusFlags & 0x03Fu) | 0xFC0u);", cs);
     }
 
     [Fact]

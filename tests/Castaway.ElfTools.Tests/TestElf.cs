@@ -17,8 +17,9 @@ static class TestElf
 
     // VU1 code: ADD.xyzw vf1, vf2, vf3 with the E bit, then a NOP bundle (lower word first).
     public static readonly uint[] VuProgram0 = [0x8000033C, 0x41E31068, 0x8000033C, 0x000002FF];
-    // Uploaded to micro address 0x15E0 (an overlay): NOP with the E bit, then a NOP bundle.
-    public static readonly uint[] VuProgram1 = [0x8000033C, 0x400002FF, 0x8000033C, 0x000002FF];
+    // Uploaded to micro address 0x15E0 (an overlay): FSSET 0xFC0 under a NOP with the E bit, then
+    // a NOP bundle.
+    public static readonly uint[] VuProgram1 = [0x2A000FC0, 0x400002FF, 0x8000033C, 0x000002FF];
 
     const uint sp = 29, ra = 31, zero = 0, at = 1, v0 = 2, v1 = 3, a0 = 4, a1 = 5, t0 = 8, t1 = 9, t2 = 10;
     static uint I(uint op, uint rs, uint rt, int imm) => op << 26 | rs << 21 | rt << 16 | (ushort)imm;

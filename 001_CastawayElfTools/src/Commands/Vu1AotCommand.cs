@@ -2098,7 +2098,7 @@ public static class Vu1AotCommand
                     0x11 => LowerOp.Fcset,
                     0x12 => LowerOp.Fcand,
                     0x13 => LowerOp.Fcor,
-                    0x14 => LowerOp.Fsset,
+                    0x15 => LowerOp.Fsset,
                     0x16 => LowerOp.Fsand,
                     0x17 => LowerOp.Fsor,
                     0x18 => LowerOp.Fmeq,
