@@ -127,7 +127,7 @@ internal static class Vu1AotRegisterLocals
         // local vf0.
         if (Regex.IsMatch(text, @"\bvf\b"))
         {
-            reads.Insert(0, ("vf", 0));
+            if (!reads.Contains(("vf", 0))) reads.Insert(0, ("vf", 0));
             text = Regex.Replace(text, @"\bvf\b", "vf0");
         }
         string loads = string.Join("\n", reads.Select(r => $"        {(r.Kind == "vf" ? "Vector128<float>" : "ushort")} {r.Kind}{r.Index} = vu.{ArrayName(r.Kind)}[{r.Index}];"));
