@@ -158,7 +158,7 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
         void Place(IslandMesh mesh, Vector3 at, float yaw, ChimpPose? pose)
         {
             var turn = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, yaw);
-            float depth = dc.Zpsm == GsPsm.Psmz24 ? 16777215f : uint.MaxValue;
+            float depth = dc.Zpsm switch { GsPsm.Psmz24 => 16777215f, GsPsm.Psmz16 or GsPsm.Psmz16S => 65535f, _ => uint.MaxValue };
             // A texture with a local image draws that; otherwise its 64×64 sampled skin.
             var textures = new (int Index, int Side)[mesh.Textures.Length];
             for (int m = 0; m < textures.Length; m++)
@@ -259,8 +259,8 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
         void MovePart(int start, int end, GsPsm depth, Vector3 delta)
         {
             // The depth range depends on the Z-buffer format: 24-bit buffers top out at 2^24−1,
-            // all other formats at the full uint range.
-            float scale = depth == GsPsm.Psmz24 ? 16777215f : uint.MaxValue;
+            // 16-bit buffers at 65535, and all other formats at the full uint range.
+            float scale = depth switch { GsPsm.Psmz24 => 16777215f, GsPsm.Psmz16 or GsPsm.Psmz16S => 65535f, _ => uint.MaxValue };
             for (int i = start; i < end; i++)
             {
                 ref var w = ref batch.Vertices[i];
