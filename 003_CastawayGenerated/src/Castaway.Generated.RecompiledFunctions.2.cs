@@ -15,7 +15,7 @@ public static partial class RecompiledFunctions
         // argument registers, and later steps reload the arguments from these slots.
         Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(29) + 164), ctx->GetU32(5));// sw $5, 164($29)
         ctx->SetU64(3, (ulong)(ctx->GetU64(5) + ctx->GetU64(0)));// addu $3, $5, $0
-        ctx->SetS32(2, (int)(Ps2Memory.Read32(ctx, ram, (uint)(ctx->GetU32(2) + 4294944416))));// lw $2, -28320($2)
+        ctx->SetS32(2, (int)(Ps2Memory.Read32(ctx, ram, (uint)(ctx->GetU32(2) + 4294938976))));// lw $2, -28320($2)
         ctx->SetU64(5, (ulong)(ctx->GetU64(0) + ctx->GetU64(0)));// addu $5, $0, $0
         Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(29) + 160), ctx->GetU32(4));// sw $4, 160($29)
         // sltiu with 1 gives 1 only when the second argument was zero. This flag, stored at 184,
