@@ -23,7 +23,7 @@ public static partial class RecompiledFunctions
         // 00459018: sq $17, 0x10($29)
         Ps2Memory.Write128(ctx, ram, ctx->GetU32(29) + 16u, ctx->GetVec(17));
         // 0045901C: addiu $2, $2, 0x667c
-        ctx->SetS32(2, (int)(ctx->GetS32(2) + 26248));
+        ctx->SetS32(2, (int)(ctx->GetS32(2) + 26236));
         // 00459020: daddu $17, $4, $0
         ctx->SetU64(17, ctx->GetU64(4) + ctx->GetU64(0));
         // 00459024: sq $16, 0x20($29)
@@ -89,7 +89,7 @@ public static partial class RecompiledFunctions
         // 004590A8: sb $5, 0x1d8($17)
         Ps2Memory.Write8(ctx, ram, ctx->GetU32(17) + 472u, (byte)ctx->GetU32(5));
         // 004590AC: jal 0x003c03b0
-        ctx->SetU64(31, 4559020ul);
+        ctx->SetU64(31, 4559028ul);
         // 004590B0: sw $2, 0x204($17)
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(17) + 516u, ctx->GetU32(2));
         // Each buffer is 132 bytes, which covers the words at +0 through +0x80 used by
