@@ -99,12 +99,12 @@ namespace Castaway.Generated
                     Ps2Memory.Write8(ctx, ram, ctx->GetU32(29) + 2u, (byte)ctx->GetU32(5)); // sb r5, 2(r29)
                     // The call chain below runs only when both stored bytes pass their limit test
                     // against 64.
-                    ctx->SetU64(3, (ulong)((long)(ctx->GetU64(3) < 64ul ? 1 : 0))); // slti r3, r3, 64
+                    ctx->SetU64(3, (ulong)((long)(ctx->GetS64(3) < 64L ? 1 : 0))); // slti r3, r3, 64
                     var bra2_cond = ctx->GetU64(3) == ctx->GetU64(0);
                     ctx->SetS32(2, ctx->GetS32(2) >> 24); // sra r2, r2, 24
                     if (!bra2_cond)
                     {
-                        ctx->SetU64(2, (ulong)((long)(ctx->GetU64(2) < 64ul ? 1 : 0))); // slti r2, r2, 64
+                        ctx->SetU64(2, (ulong)((long)(ctx->GetS64(2) < 64L ? 1 : 0))); // slti r2, r2, 64
                         var bra3_cond = ctx->GetU64(2) == ctx->GetU64(0);
                         ctx->SetS32(4, ctx->GetS32(16) + 132); // addiu r4, r16, 132
                         if (!bra3_cond)
