@@ -492,7 +492,7 @@ public static partial class RecompiledFunctions
                 if (ctx->GetU64(2) == (ctx->GetU64(0) & 0xFFFF_FFFFu))
                 {
                     // 002BF288: jal sub_0027EDB8
-                    ctx->SetU64(31, 2880136);
+                    ctx->SetU64(31, 2880144);
                     // Delay-slot instruction of the jal: it runs before the callee, so
                     // sub_0027EDB8 sees a1 = 54 together with the a0 loaded earlier.
                     ctx->SetS32(5, 54) /* delay slot addiu a1, zero, 0x36 */;
@@ -529,7 +529,7 @@ public static partial class RecompiledFunctions
                                 // addiu $a3, $zero, 0x0001
                                 ctx->SetS32(7, 1);
                                 // jal sub_00279F30
-                                ctx->SetU64(31, 2880200);
+                                ctx->SetU64(31, 2880208);
                                 // Delay slot: t0 is zeroed before sub_00279F30 begins, alongside
                                 // the a2 = 0 and a3 = 1 set above.
                                 ctx->SetU64(8, (ctx->GetU64(0) & 0xFFFF_FFFFu) + (ctx->GetU64(0) & 0xFFFF_FFFFu));
