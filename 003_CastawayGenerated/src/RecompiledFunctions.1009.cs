@@ -1009,7 +1009,7 @@ public static unsafe partial class RecompiledFunctions
             }
         }
         ctx->SetU64(31, 2154876UL);
-        ctx->SetS32(23, 28);
+        ctx->SetS32(23, 1);
         sub_003BD250(ctx, ram);
         ctx->SetU64(4, ctx->GetU64(2) + ctx->GetU64(0));
         ctx->SetU64(31, 2154888UL);
