@@ -1297,7 +1297,7 @@ namespace Castaway.Generated {
                     sub_00455030(ctx, ram);
                     if (ctx->GetU64(2) == (ctx->GetU64(0))) {
                         ctx->SetU64(2, (ctx->GetU64(0) + ctx->GetU64(0)));
-                        goto L35;
+                        goto L37;
                     }
                     ctx->SetS32(6, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + 12));
                     goto L36;
@@ -1584,7 +1584,7 @@ namespace Castaway.Generated {
             goto L46;
             L45:
             ctx->SetU64(31, 2261720);
-            ctx->SetU64(4, (ctx->GetU64(23) + ctx->GetU64(0)));
+            ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 1508));
             sub_00261C50(ctx, ram);
             // Two bytes are taken at byte offset 6 + 2*index in the buffer returned by
             // sub_00261C50. For example, index 5 reads bytes 16 and 17.
