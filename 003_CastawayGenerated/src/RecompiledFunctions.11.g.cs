@@ -120,7 +120,7 @@ public static unsafe partial class RecompiledFunctions
         (*ctx).SetS32(4, (*ctx).GetS32(29) + 64);
         }
         // 003F0418: beq $2, $0, $+0x218
-        if (!bit2Clear && (*ctx).GetU64(2) == (*ctx).GetU64(0)){
+        if (!bit2Clear && (*ctx).GetU64(2) != (*ctx).GetU64(0)){
         // 003F0420: jal $+0xfc707
         (*ctx).SetU64(31, 0x003F0424ul);
         // 003F0424: daddiu $5, $23, 112
