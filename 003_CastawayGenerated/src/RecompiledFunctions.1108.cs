@@ -354,7 +354,7 @@ public static unsafe partial class RecompiledFunctions
                     }
                 }
                 ctx->SetS32(5, 1);
-                ctx->SetU64(2, ctx->GetU64(4) ^ 3);
+                ctx->SetU64(2, ctx->GetU64(4) ^ ctx->GetU64(2));
                 L_bit6Test:
                 if ((ctx->GetU64(2) != 0))
                 {
