@@ -72,7 +72,7 @@ namespace Castaway.Generated
                 {
                     ctx->SetS32(2, 1);
                     // This is the path for every type other than 7 and 8.
-                    Ps2Memory.Write32(ctx, ram, ctx->GetU32(4) + 4294945024u, ctx->GetU32(2)); // sw                   $2, -0x5600($4)
+                    Ps2Memory.Write32(ctx, ram, ctx->GetU32(4) + 4294945280u, ctx->GetU32(2)); // sw                   $2, -0x5600($4)
                     ctx->SetS32(3, 5);
                     ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(7) + 80u)); // lw                   $2, 0x50($7)
                     ctx->SetS32(5, 5);
