@@ -809,6 +809,7 @@ public static partial class RecompiledFunctions
                 goto L31;
             }
             ctx->SetS32(s5, 1);
+            ctx->SetS32(s4, 1);
             ctx->SetS32(v0, ctx->GetS32(v0) >> 16);
             ctx->SetZ32(t0, (uint)Ps2Memory.Read16(ctx, ram, ctx->GetU32(a0)));
             ctx->SetS32(v0, ctx->GetS32(v0) + -1);
