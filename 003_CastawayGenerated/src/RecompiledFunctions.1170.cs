@@ -57,7 +57,7 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29))); // 0x00248938: ld $ra, 0($sp)
         if (!skipFree)
         {
-        ctx->SetU64(31, 2394408U);                                    // 0x0024893C: jal 0x3c0480
+        ctx->SetU64(31, 2394436U);                                    // 0x0024893C: jal 0x3c0480
         sub_003C0480(ctx, ram);                                        // 0x00248940
         ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29))); // 0x00248944: ld $ra, 0($sp)
         }
