@@ -31,7 +31,7 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(31, 2432360ul /* 0x251d68 */); // lui $ra, 0x25
         ctx->SetU64( 8, ctx->GetU64(29) + ctx->GetU64(0)); // move $t0, $sp
         sub_00256290(ctx, ram); // jalr $fp
-        bool __cond__b = (!(ctx->GetU64(2) == ctx->GetU64(0))); // beq $v0, $zero, $L00251db0
+        bool __cond__b = (ctx->GetU64(2) == ctx->GetU64(0)); // beq $v0, $zero, $L00251db0
         ctx->SetU64( 2, ctx->GetU64(0) + ctx->GetU64(0)); // move $v0, $zero
         if (!__cond__b) // beq $v0,$zero, L00251db0
         {
@@ -41,7 +41,7 @@ public static unsafe partial class RecompiledFunctions
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(17), ctx->GetU32(3)); // sw $v1, ($s1)
             ctx->SetS32( 2, (int)(short)Ps2Memory.Read16(ctx, ram, ctx->GetU32(16) + 108u)); // lh $v0, 0x6c($s0)
             ctx->SetU64( 2, (ulong)(ctx->GetU64(0) < ctx->GetU64(2) ? 1 : 0)); // sltu $v0, $zero, $v0
-            bool __cond__c = (!(ctx->GetU64(2) == ctx->GetU64(0))); // beq $v0, $zero, $L00251dc4
+            bool __cond__c = (ctx->GetU64(2) == ctx->GetU64(0)); // beq $v0, $zero, $L00251dc4
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(19), ctx->GetU32(2)); // sw $v0, ($s3)
             if (!__cond__c) // beq $v0,$zero, L00251dc4
             {
