@@ -250,7 +250,7 @@ L0:
             // SH v0, 0(a2)
             Ps2Memory.Write16(ctx, ram, ctx->GetU32(6), (ushort)ctx->GetU32(2));
             // SH a0, 0(a3)
-            Ps2Memory.Write16(ctx, ram, ctx->GetU32(7), (ushort)ctx->GetU32(0));
+            Ps2Memory.Write16(ctx, ram, ctx->GetU32(7), (ushort)ctx->GetU32(4));
             // JR ra  (via RuntimeDispatcher)
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
             return;
@@ -442,7 +442,7 @@ L2:
         // ANDI v1, a1, 255
         ctx->SetU64(3, ctx->GetU64(5) & 255UL);
         // LW v0, -31596(a0)
-        ctx->SetS32(2, (int)(uint)Ps2Memory.Read32(ctx, ram, ctx->GetU32(4) + 4294944412));
+        ctx->SetS32(2, (int)(uint)Ps2Memory.Read32(ctx, ram, ctx->GetU32(4) + 4294935700));
         // SLL v1, v1, 2
         ctx->SetS32(3, ctx->GetS32(3) << 2);
         // SW a1, 0(sp)
@@ -701,7 +701,7 @@ L3:
                 // sub_003C0540, so moving on does not read the node again.
                 sub_00200DF0(ctx, ram);
                 // BEQ v0, $zero, 0x002560cc
-                if (ctx->GetU64(16) == ctx->GetU64(0))
+                if (ctx->GetU64(2) == ctx->GetU64(0))
                 {
                     // DADDU s0, s2, $zero
                     ctx->SetU64(16, ctx->GetU64(17) + ctx->GetU64(0));
