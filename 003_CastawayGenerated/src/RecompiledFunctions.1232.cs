@@ -63,6 +63,7 @@ public static partial class RecompiledFunctions
         if (!cond5)
         {
             ctx->SetU64(31, 0x00258F2C);
+            ctx->SetU64(4, ctx->GetU64(16) + ctx->GetU64(0));
             sub_003BD250(ctx, ram);
             ctx->SetU64(5, ctx->GetU64(16) + ctx->GetU64(0));
             ctx->SetU64(4, ctx->GetU64(2) + ctx->GetU64(0));
