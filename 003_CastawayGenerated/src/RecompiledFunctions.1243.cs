@@ -94,7 +94,7 @@ namespace Castaway.Generated
               }
             }
             // 0x0025C6C0: jal $0025d9e0
-            (*ctx).SetU64(31, 2475736);
+            (*ctx).SetU64(31, 2475720);
             // 0x0025C6C4: daddu $a0, $a3, $zero
             (*ctx).SetU64(4, (*ctx).GetU64(7) + (*ctx).GetU64(0));
             // sub_0025D9E0 gets $a0 = record+4, $a1 = start of the string at 0x4BCEF0 (0x4C0000 +
