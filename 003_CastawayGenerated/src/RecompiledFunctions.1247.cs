@@ -64,9 +64,9 @@ public static unsafe partial class RecompiledFunctions
 	public static void sub_0025D558(CpuContext* ctx, byte* ram) // 0x0025D558
 	{
 		if (Castaway.Core.RuntimeDispatcher.CheckEntry(0x25D558, ctx, ram)) return;
-		// Falls through into sub_0025D560. The v0 set here is replaced there.
+		// Returns a0 in v0.
 		ctx->SetU64(2, (ctx->GetU64(4) + ctx->GetU64(0)));
-		sub_0025D560(ctx, ram);
+		Castaway.Core.RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
 	}
 	public static void sub_0025D560(CpuContext* ctx, byte* ram) // 0x0025D560
 	{
