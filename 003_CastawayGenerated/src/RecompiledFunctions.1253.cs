@@ -117,9 +117,9 @@ namespace Castaway.Generated
                     sub_00261F98(ctx, ram);
                     bool notShrinking = ctx->GetU64(21) == ctx->GetU64(0);
                     ctx->SetU64(5, unchecked(ctx->GetU64(2) + ctx->GetU64(0)));
-                    if (!notShrinking)
+                    if (notShrinking)
                     {
-                        ctx->SetS32(2, (int)(ctx->GetS32(19) - ctx->GetS32(23)));
+                        ctx->SetS32(2, (int)(ctx->GetS32(23) - ctx->GetS32(19)));
                         ctx->SetS32(5, (int)(ctx->GetS32(5) + ctx->GetS32(2)));
                     }
                     Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(20) + (uint)(8)), ctx->GetU32(5));
