@@ -183,7 +183,7 @@ namespace Castaway.Generated
         {
             if (RuntimeDispatcher.CheckEntry(2487528u, ctx, ram)) return;
             {
-                ctx->SetS32(29, ctx->GetS32(29) + 112);
+                ctx->SetS32(29, ctx->GetS32(29) + 96);
                 sub_0025F4F0(ctx, ram);
             }
         }
