@@ -419,8 +419,8 @@ public static partial class RecompiledFunctions
                 // register 3, clears the phase and owner+112.
                 if (ctx->GetU64(2) == ctx->GetU64(5))
                 {
-                    Ps2Memory.Write32(ctx, ram, ((uint)(ctx->GetU32(4) + 104)), ctx->GetU32(2));
-                    Ps2Memory.Write32(ctx, ram, ((uint)(ctx->GetU32(4) + 108)), ((uint)(ctx->GetU32(2))));
+                    Ps2Memory.Write32(ctx, ram, ((uint)(ctx->GetU32(4) + 104)), ctx->GetU32(3));
+                    Ps2Memory.Write32(ctx, ram, ((uint)(ctx->GetU32(4) + 108)), ((uint)(ctx->GetU32(3))));
                 }
                 else if (ctx->GetU64(2) == ctx->GetU64(3))
                 {
