@@ -275,9 +275,9 @@ namespace Castaway.Generated
                                 ctx->SetS32(4, ctx->GetS32(8) + ctx->GetS32(4));
                                 RuntimeDispatcher.CallIndirect(v57, ctx, ram);
                                 ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 24u));
-                                // Compares the entry's full word at +16 with the object's byte at
+                                // Compares the entry's byte at +16 with the object's byte at
                                 // +88. Only equality returns the object.
-                                ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 16u));
+                                ctx->SetZ32(3, (uint)Ps2Memory.Read8(ctx, ram, ctx->GetU32(16) + 16u));
                                 ctx->SetZ32(2, (uint)Ps2Memory.Read8(ctx, ram, ctx->GetU32(4) + 88u));
                                 if (ctx->GetU64(2) != ctx->GetU64(3))
                                 {
