@@ -121,7 +121,7 @@ public static partial class RecompiledFunctions
         (*ctx).SetFpuBits(0, (*ctx).GetU32(0));
         (*ctx).Cop1Condition = CompareLt((*ctx).F[1], (*ctx).F[0]);
         (*ctx).SetU64(2, (*ctx).GetU64(20) + (*ctx).GetU64(0));
-        if (!(*ctx).Cop1Condition) goto loc_00279938;
+        if ((*ctx).Cop1Condition) goto loc_00279938;
         (*ctx).SetS32(1, 1203961856);
         (*ctx).SetU64(1, (*ctx).GetU64(1) | 20480UL);
         (*ctx).SetFpuBits(0, (*ctx).GetU32(1));
