@@ -566,6 +566,7 @@ namespace Castaway.Generated
                 ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 944u));
                 ctx->SetU64(31, 0x00282374u);
                 // $a0 is reloaded from object+0x3B0 because the indirect call may change $v0.
+                ctx->SetS32(5, 57147392);
                 sub_00143808(ctx, ram);
                 
                 // 0x0028236C: jal 0x00143808
