@@ -122,7 +122,7 @@ public static unsafe partial class RecompiledFunctions
                     ctx->SetS32(3, ( int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 1708u));
                 }
                 // 0x0011F7B8: lui $2, 0xfff7
-                ctx->SetS32(2, unchecked((int)4293591040u));
+                ctx->SetS32(2, unchecked((int)4294377472u));
                 // 0x0011F7BC: ori $2, $2, 0xffff
                 ctx->SetU64(2, ctx->GetU64(2) | 65535UL);
                 // 0x0011F7C0: sb $0, 0x667($16)
