@@ -122,7 +122,7 @@ public static partial class RecompiledFunctions
         // at offset 26264. Otherwise the result of the +0x88 chain decides: nonzero picks 26264
         // and zero picks 26320.
         sub_00143C58(ctx, ram);
-        bool label5 = ctx->GetU64(2) == ctx->GetU64(0);
+        bool label5 = ctx->GetU64(2) != ctx->GetU64(0);
         // r4 must already hold 0x00510000 when l19 is reached. Both paths into it set r4 first.
         ctx->SetS32(4, 0x00510000);
         if (label5) goto l19;
