@@ -564,7 +564,7 @@ L_002c0544_0018:
         ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, (uint)ctx->GetU32(5) + 32));
         // Bytes read from the object are zero-extended, and the halfwords at the table offsets are
         // sign-extended.
-        ctx->SetZ32(18, (uint)Ps2Memory.Read8(ctx, ram, (uint)ctx->GetU32(20) + 696));
+        ctx->SetZ32(18, (uint)Ps2Memory.Read8(ctx, ram, (uint)ctx->GetU32(5) + 24));
         ctx->SetS32(4, (int)(short)Ps2Memory.Read16(ctx, ram, (uint)ctx->GetU32(3) + 128));
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, (uint)ctx->GetU32(3) + 132));
         var callTarget6 = ctx->GetU32(2);
