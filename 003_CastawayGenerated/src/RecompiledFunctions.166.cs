@@ -719,10 +719,9 @@ L_127F5C:
                     ctx->SetU64(5, unchecked(ctx->GetU64(17) + ctx->GetU64(0)));
                     sub_00458BE0(ctx, ram);
                     {
-                        // The sense is inverted here: a nonzero result goes straight to the next
-                        // entry. Only a zero result copies sp+52 into record +40 (obj+140 +
-                        // index*44).
-                        bool l_66 = !(ctx->GetU64(2) == ctx->GetU64(0));
+                        // A zero result goes straight to the next entry. Only a nonzero result
+                        // copies sp+52 into record +40 (obj+140 + index*44).
+                        bool l_66 = ctx->GetU64(2) == ctx->GetU64(0);
                         ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, unchecked(ctx->GetU32(29) + 56u)));
                         if (l_66) {
                             goto L_128274;
