@@ -106,7 +106,7 @@ public static partial class RecompiledFunctions
         ctx->SetS32(3, (int)(short)Ps2Memory.Read16(ctx, ram, ctx->GetU32(5)));  // lh $v1, 0x0($a1)
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(6) + (uint)52));  // lw $v0, 0x34($a2)
         ctx->SetU64(4, ctx->GetU64(0) + ctx->GetU64(0));  // move $a0, $zero
-        if (ctx->GetU64(2) == ctx->GetU64(3))  // beq $v0, $v1, 0x2E2CA0
+        if (ctx->GetU64(2) != ctx->GetU64(3))  // beq $v0, $v1, 0x2E2CA0
         {
             ctx->SetS32(2, (int)(short)Ps2Memory.Read16(ctx, ram, ctx->GetU32(5) + (uint)2));  // lh $v0, 0x2($a1)
             ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(6) + (uint)28));  // lw $v1, 0x1C($a2)
@@ -437,7 +437,7 @@ public static partial class RecompiledFunctions
     public static unsafe void sub_002E2F68(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(0x002E2F68, ctx, ram)) return;  // Block 0x002E2F68
-        Ps2Memory.Write32(ctx, ram, ctx->GetU32(2), ctx->GetU32(4));  // sw $a0, 0x0($zero)
+        Ps2Memory.Write32(ctx, ram, ctx->GetU32(0), ctx->GetU32(4));  // sw $a0, 0x0($zero)
         sub_002E2F70(ctx, ram);
     }
 }
