@@ -30,7 +30,7 @@ namespace Castaway.Generated
             sub_00463750(ctx, ram);
             ctx->SetS32(4, unchecked((int)(Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 4))));  // lw
             ctx->SetU64(3, ctx->GetU64(2) + ctx->GetU64(0));  // move
-            ctx->SetU64(2, (ulong)(ctx->GetU64(3) < ctx->GetU64(4) ? 1 : 0));  // slt
+            ctx->SetU64(2, (ulong)((long)ctx->GetU64(3) < (long)ctx->GetU64(4) ? 1 : 0));  // slt
             if (ctx->GetU64(2) == ctx->GetU64(0))  // beqz
             {
                 ctx->SetS32(2, unchecked((int)(Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 4))));  // lw
@@ -41,7 +41,7 @@ namespace Castaway.Generated
                 bool again;
                 do
                 {
-                    ctx->SetU64(2, (ulong)(ctx->GetU64(3) < ctx->GetU64(4) ? 1 : 0));  // slt
+                    ctx->SetU64(2, (ulong)((long)ctx->GetU64(3) < (long)ctx->GetU64(4) ? 1 : 0));  // slt
                     again = ctx->GetU64(2) != ctx->GetU64(0);  // bnez
                     ctx->SetS32(3, ctx->GetS32(3) + 4);  // addiu
                 } while (again);
@@ -53,9 +53,10 @@ namespace Castaway.Generated
             ctx->SetU64(31, (ulong)(0x002F1E18));  // jal
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(16) + 4, ctx->GetU32(2));  // sw
             sub_002FA3E0(ctx, ram);
-            if (ctx->GetU64(2) != ctx->GetU64(0))  // bnez
+            bool taken = ctx->GetU64(2) != ctx->GetU64(0);  // bnez
+            Ps2Memory.Write32(ctx, ram, ctx->GetU32(17) + 228, ctx->GetU32(19));  // sw
+            if (taken)
             {
-                Ps2Memory.Write32(ctx, ram, ctx->GetU32(17) + 228, ctx->GetU32(19));  // sw
                 ctx->SetU64(19, ctx->GetU64(0) + ctx->GetU64(0));  // daddu
             }
             ctx->SetU64(31, (ulong)(0x002F1E30));  // jal
