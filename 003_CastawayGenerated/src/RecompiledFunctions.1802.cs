@@ -171,7 +171,7 @@ public static partial class RecompiledFunctions
         ctx->SetU64(4, ctx->GetU64(17) + ctx->GetU64(0));
         // daddu $a0, $s1, $zero
         sub_002FE518(ctx, ram);
-        ctx->SetFpuBits(12, ctx->GetU32(0));
+        ctx->SetFpuBits(12, ctx->GetFpuBits(0));
         // mov.s $f12, $f0
         ctx->SetU64(31, 3140508ul);
         // jal 0x002fe368
@@ -370,7 +370,7 @@ public static partial class RecompiledFunctions
         ctx->SetS32(2, ctx->GetS32(2) + ctx->GetS32(3));
         ctx->SetU64(31, 3140800ul);
         // addu $v0, $v0, $a1
-        Ps2Memory.Write16(ctx, ram, ctx->GetU32(2), (ushort)ctx->GetU32(16));
+        Ps2Memory.Write16(ctx, ram, ctx->GetU32(2), (ushort)ctx->GetU32(0));
         // sh $zero, 0($v0)
         sub_00343FD8(ctx, ram);
         // The result is kept at $sp+12 because $v0 is overwritten each loop pass, while every pass
