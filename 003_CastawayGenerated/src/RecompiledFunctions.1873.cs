@@ -230,7 +230,7 @@ public static partial class RecompiledFunctions
         ctx->Cop1Condition = Ps2Float.CompareLt(ctx->F[2], ctx->F[5]);
         // This is loaded before the branch so that the hit exit has it; it becomes the second word
         // written at L0.
-        ctx->SetFpuBits(0, Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 16u));
+        ctx->SetFpuBits(0, Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 4u));
         if (!ctx->Cop1Condition) goto L1;
         ctx->SetS32(17, 1);
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(16), ctx->GetFpuBits(6));
