@@ -277,8 +277,8 @@ public static partial class RecompiledFunctions
                             Castaway.Core.Ps2Memory.Write8(ctx, ram, ctx->GetU32(3) + (uint)28, (byte)ctx->GetU32(0));  // sb $0, 28($3)
                             ctx->SetS32(5, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(16)));  // lw $5, 0($16)
                             ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(5) + (uint)32));  // lw $2, 32($5)
-                            ctx->SetS32(4, (int)(short)Castaway.Core.Ps2Memory.Read16(ctx, ram, ctx->GetU32(2) + (uint)440));  // lh $4, 440($2)
-                            ctx->SetS32(3, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + (uint)444));  // lw $3, 444($2)
+                            ctx->SetS32(4, (int)(short)Castaway.Core.Ps2Memory.Read16(ctx, ram, ctx->GetU32(2) + (uint)448));  // lh $4, 448($2)
+                            ctx->SetS32(3, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + (uint)452));  // lw $3, 452($2)
                             uint handler3 = ctx->GetU32(3);
                             ctx->SetU64(31, 0x12DDA4u);
                             ctx->SetS32(4, (int)(ctx->GetS32(5) + ctx->GetS32(4)));  // addu $4, $5, $4
