@@ -38,8 +38,8 @@ public static partial class RecompiledFunctions
             uint target = ctx->GetU32(6);
             // The word at a1+0x18 is cleared before the virtual call, and sub_0019D498 advances
             // that same field. The callee receives a1 offset by the sign-extended halfword at
-            // vtable+0x20. ra must hold 0x0019D480 because the callee returns through it.
-            ctx->SetU64(31, 0x0019D480);
+            // vtable+0x20. ra must hold 0x0019D484 because the callee returns through it.
+            ctx->SetU64(31, 0x0019D484);
             // addu a1, a1, v1
             ctx->SetS32(5, ctx->GetS32(5) + ctx->GetS32(3));
             // jalr t0
