@@ -142,7 +142,7 @@ public static partial class RecompiledFunctions
         // daddu $v0, $s0, $zero
         ctx->SetU64(2, (ctx->GetU64(16) + ctx->GetU64(0)));
         // lui $at, 0x438e
-        ctx->SetS32(1, 1133903872);
+        ctx->SetS32(1, 1133379584);
         // mtc1 $at, $f1
         ctx->SetFpuBits(1, ctx->GetU32(1));
         // lw $v1, 0x0($sp)
