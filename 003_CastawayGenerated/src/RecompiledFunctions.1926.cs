@@ -186,9 +186,12 @@ namespace Castaway.Generated
                         Ps2Memory.StoreDoubleLeft(ctx, ram, 2, ctx->GetU32(29) + 7u);
                         Ps2Memory.StoreDoubleRight(ctx, ram, 2, ctx->GetU32(29));
                         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 8u, ctx->GetU32(3));
-                        // On this path the third component ends up as the float at register 18 +
-                        // 12 itself, once the shared store at 145 runs.
-                        ctx->SetFpuBits(0, Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) + 12u));
+                        // On this path the third component ends up as the midpoint's third
+                        // component plus the float at register 18 + 12, once the shared store at
+                        // 145 runs.
+                        ctx->SetFpuBits(1, Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) + 12u));
+                        ctx->SetFpuBits(0, Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 8u));
+                        ctx->F[0] = Ps2Float.Add(ctx->F[0], ctx->F[1]);
                     }
                     Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 8u, ctx->GetFpuBits(0));
                     ctx->SetS32(2, unchecked((int)4849664));
