@@ -10,7 +10,6 @@ public static partial class RecompiledFunctions
         // When the dispatcher reports it has handled entry to this address, nothing below may run.
         if (RuntimeDispatcher.CheckEntry(0x0032C500u, ctx, ram)) return;
 
-        ctx->SetS32(29, ctx->GetS32(29) + 0x70);
         // The frame is 0x140 bytes. Slots 0xA0..0x13F hold the saved registers, which are reloaded
         // from the same offsets before the final +0x140.
         ctx->SetS32(29, ctx->GetS32(29) - 0x140);
