@@ -98,12 +98,12 @@ public static unsafe partial class RecompiledFunctions
             ctx->SetS32(2, (ctx->GetS32(29) + 0x10)); // addiu $2, $29, 0x10
             ctx->SetFpuBits(1, (Ps2Memory.Read32(ctx, ram, (uint)((ctx->GetU32(18) + 0xf4))))); // lwc1 $f1, 0xf4($18)
             ctx->SetS32(17, (ctx->GetS32(29) + 0x20)); // addiu $17, $29, 0x20
-            Ps2Memory.Write32(ctx, ram, (uint)((ctx->GetU32(29) + 0x10)), (uint)((ctx->GetU32(0)))); // swc1 $f0, 0x10($29)
+            Ps2Memory.Write32(ctx, ram, (uint)((ctx->GetU32(29) + 0x10)), (ctx->GetFpuBits(0))); // swc1 $f0, 0x10($29)
             ctx->SetU64(5, ((ctx->GetU64(2) + ctx->GetU64(0)))); // move $5, $2
             ctx->F[0] = Ps2Float.Add(ctx->F[0], ctx->F[1]);
             ctx->SetS32(4, (ctx->GetS32(18) + 0xd4)); // addiu $4, $18, 0xd4
             ctx->SetS32(6, (ctx->GetS32(18) + 0xe0)); // addiu $6, $18, 0xe0
-            Ps2Memory.Write32(ctx, ram, (uint)((ctx->GetU32(2) + 0x4)), (uint)((ctx->GetU32(0)))); // swc1 $f0, 0x4($2)
+            Ps2Memory.Write32(ctx, ram, (uint)((ctx->GetU32(2) + 0x4)), (ctx->GetFpuBits(0))); // swc1 $f0, 0x4($2)
             ctx->SetU64(7, ((ctx->GetU64(17) + ctx->GetU64(0)))); // move $7, $17
             ctx->SetS32(16, (ctx->GetS32(18) + 0xC)); // addiu $16, $18, 0xc
             ctx->SetU64(31, 0x0012F7F8);
