@@ -47,7 +47,7 @@ public static partial class RecompiledFunctions
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 32, ctx->GetFpuBits(5)); // s.s $f5, 0x0020(sp)
         ctx->F[1] = Ps2Float.Mul(ctx->F[1], ctx->F[2]); // mul.s $f1, $f1, $f2
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 36, ctx->GetFpuBits(2)); // s.s $f2, 0x0024(sp)
-        bool cop1_cond_1 = ctx->GetU64(9) == ctx->GetU64(0); // c.eq.s $f9, $f0
+        bool cop1_cond_1 = Ps2Float.CompareEq(ctx->F[9], ctx->F[0]); // c.eq.s $f9, $f0
         ctx->F[7] = Ps2Float.Add(ctx->F[4], ctx->F[1]); // add.s $f7, $f4, $f1
         if (!cop1_cond_1)
         {
