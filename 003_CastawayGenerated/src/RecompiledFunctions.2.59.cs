@@ -56,9 +56,9 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetS32(2, ((int)(ctx->GetS32(17) - ctx->GetS32(21))));
         // ld s0, 0x70(sp)
         ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 112));
-        // v0 = s1 - s5 is computed before the header test, so a nonzero header returns 4. Only the
+        // v0 = s1 - s5 is computed before the header test, so a zero header returns 4. Only the
         // header is counted, and the record is left unfilled.
-        if (isZero)
+        if (!isZero)
         {
             // addu a1, s1, zero
             ctx->SetU64(5, ctx->GetU64(17) + ctx->GetU64(0));
