@@ -211,7 +211,7 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetFpuBits(12, ctx->GetU32(0));
 
         // 1047B0: lui $at,0x3D4C
-        ctx->SetS32(1, 1036779520);
+        ctx->SetS32(1, 1028390912);
 
         // 1047B4: ori $at,$at,0xCCCD
         ctx->SetU64(1, ctx->GetU64(1) | 0xCCCDul);
