@@ -107,7 +107,7 @@ public static partial class RecompiledFunctions
         // 0x0033CB7C: lui $2, 0x4A
         ctx->SetS32(2, unchecked((int)4849664u));
         // 0x0033CB80: lui $1, 0x433a
-        ctx->SetS32(1, unchecked((int)1128267776u));
+        ctx->SetS32(1, unchecked((int)1127874560u));
         // 0x0033CB84: mtc1 $1, $f2
         ctx->SetFpuBits(2, ctx->GetU32(1));
         // 0x0033CB88: lw $3, 0x728($2)
@@ -119,7 +119,7 @@ public static partial class RecompiledFunctions
         // 0x0033CB94: daddu $5, $0, $0
         ctx->SetU64(5, ctx->GetU64(0) + ctx->GetU64(0));
         // 0x0033CB98: lui $1, 0x42d8
-        ctx->SetS32(1, unchecked((int)1117388800u));
+        ctx->SetS32(1, unchecked((int)1121452032u));
         // 0x0033CB9C: mtc1 $1, $f3
         ctx->SetFpuBits(3, ctx->GetU32(1));
         // 0x0033CBA0: lwc1 $f0, 0x18($3)
@@ -127,11 +127,11 @@ public static partial class RecompiledFunctions
         // 0x0033CBA4: cvt.s.w $f0, $f0
         ctx->F[0] = Ps2Float.CvtSW(unchecked((int)ctx->GetFpuBits(0)));
         // 0x0033CBA8: lui $1, 0x42fa
-        ctx->SetS32(1, unchecked((int)1115947008u));
+        ctx->SetS32(1, unchecked((int)1123680256u));
         // 0x0033CBAC: mtc1 $1, $f1
         ctx->SetFpuBits(1, ctx->GetU32(1));
         // 0x0033CBB0: lui $1, 0x4316
-        ctx->SetS32(1, unchecked((int)1120665600u));
+        ctx->SetS32(1, unchecked((int)1125515264u));
         // 0x0033CBB4: mtc1 $1, $f4
         ctx->SetFpuBits(4, ctx->GetU32(1));
         // 0x0033CBB8: lui $1, 0x3f80
