@@ -310,7 +310,7 @@ public static unsafe partial class RecompiledFunctions
             }
         L_0x0033F6FC:
             ctx->SetU64(31, 0x0033F12C);
-            ctx->SetU64(4, ctx->GetU64(22) + ctx->GetU64(0));
+            ctx->SetU64(4, ctx->GetU64(29) + ctx->GetU64(0));
             sub_00263310(ctx, ram);
             ctx->SetS32(4, 5373952);
             ctx->SetU64(16, ctx->GetU64(2) + ctx->GetU64(0));
