@@ -345,7 +345,7 @@ public static partial class RecompiledFunctions
     }
 
     /// <summary>
-    /// Has no return of its own. It continues into sub_003471D0, whose OnReturn ends the call.
+    /// Returns r8 in r2.
     /// </summary>
     public static unsafe void sub_003471C8(CpuContext* ctx, byte* ram)
     {
@@ -355,7 +355,8 @@ public static partial class RecompiledFunctions
         }
 
         ctx->SetU64(2, ctx->GetU64(8) + ctx->GetU64(0));
-        sub_003471D0(ctx, ram);
+        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
+        return;
     }
 
     /// <summary>
