@@ -336,9 +336,9 @@ namespace Castaway.Generated
                     else
                     {
                         ctx->SetU64(5, unchecked((ulong)(ctx->GetU64(0) + ctx->GetU64(0))));
-                        // The loop ends when a pick is made, or when the word at offset 12 of the
-                        // table reads zero. Register 5 steps through the 12-byte entries, and
-                        // register 7 counts them.
+                        // The loop ends when a pick is made, or when register 7 reaches the count
+                        // at offset 12 of the table. Register 5 steps through the 12-byte entries,
+                        // and register 7 counts them.
                         for (; ; )
                         {
                             ctx->SetS32(4, unchecked((int)Ps2Memory.Read32(ctx, ram, unchecked((uint)(ctx->GetU32(17) + 4)))));
@@ -369,8 +369,8 @@ namespace Castaway.Generated
 
                             ctx->SetS32(2, unchecked((int)Ps2Memory.Read32(ctx, ram, unchecked((uint)(ctx->GetU32(4) + 12)))));
                             ctx->SetS32(5, unchecked((int)(ctx->GetS32(5) + 12)));
-                            var hasNext = !(ctx->GetU64(2) == ctx->GetU64(0));
                             ctx->SetS32(7, unchecked((int)(ctx->GetS32(7) + 1)));
+                            var hasNext = ctx->GetS64(7) < ctx->GetS64(2);
                             if (!hasNext)
                             {
                                 break;
