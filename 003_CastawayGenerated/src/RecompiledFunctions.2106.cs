@@ -251,6 +251,7 @@ public static partial class RecompiledFunctions
         RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
         return;
         }
+        ctx->SetS32(7, ctx->GetS32(7) + -1);
         cond628 = ctx->GetU64(7) != ctx->GetU64(0);
         ctx->SetS32(3, ctx->GetS32(3) + 1);
         } while (cond628);

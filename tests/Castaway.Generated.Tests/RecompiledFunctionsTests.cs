@@ -61,4 +61,40 @@ public unsafe class RecompiledFunctionsTests
             Assert.Equal(0x00100123u, ctx->PC);
         }
     }
+
+    [Fact]
+    public void Call_LooksKeysUpOnlyAmongTheDescriptorsCount()
+    {
+        RecompiledFunctions.RegisterAll();
+        byte[] ram = GC.AllocateArray<byte>(CpuContext.RamSize, pinned: true);
+        CpuContext context = default;
+        context.Initialize();
+        CpuContext* ctx = &context;
+        void Word(int at, uint value) => BitConverter.TryWriteBytes(ram.AsSpan(at), value);
+        fixed (byte* r = ram)
+        {
+            // sub_00356620: object +4 -> descriptor (+4 keys, 12-byte entries with the key at +8;
+            // +8 values; +12 count 3). The word after the third entry holds key 40 as well.
+            Word(0x00200000, 1);
+            Word(0x00200004, 0x00200100);
+            Word(0x00200104, 0x00200200);
+            Word(0x00200108, 0x00200300);
+            Word(0x0020010C, 3);
+            for (int i = 0; i < 4; i++)
+            {
+                Word(0x00200208 + 12 * i, 10u * (uint)(i + 1));
+                Word(0x00200300 + 4 * i, 100u * (uint)(i + 1));
+            }
+            foreach (var (key, value) in new[] { (20u, 200u), (40u, 0u) })
+            {
+                ctx->SetU32(4, 0x00200000);
+                ctx->SetU32(5, key);
+                ctx->SetU32(31, 0x00100123);
+
+                RuntimeDispatcher.Call(0x00356620, ctx, r);
+
+                Assert.Equal(value, ctx->GetU32(2));
+            }
+        }
+    }
 }
