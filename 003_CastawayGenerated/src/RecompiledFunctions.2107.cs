@@ -36,7 +36,7 @@ public static partial class RecompiledFunctions
         ctx->SetU64(31, 3500164ul); // 0x00356884
         ctx->SetS32(5, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(17) + 8u));
         sub_00455140(ctx, ram);
-        if (!(ctx->GetU64(16) == ctx->GetU64(0)))
+        if (!(ctx->GetU64(2) == ctx->GetU64(0)))
         {
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(17) + 124u, ctx->GetU32(2));
         }
