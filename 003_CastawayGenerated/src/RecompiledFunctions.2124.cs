@@ -109,7 +109,6 @@ bb_2:
             return;
 
         // func_0035C2F8
-        ctx->SetS32(29, ctx->GetS32(29) + 48);
         // b 0035c300
         // nop
         sub_0035C300(ctx, ram);
