@@ -59,8 +59,8 @@ namespace Castaway.Generated {
                 (*ctx).SetU64(31, 3597124ul);
                 // 0x0036e33c: daddu        a1,s1,zero
                 (*ctx).SetU64(4, (*ctx).GetU64(17) + (*ctx).GetU64(0));
-                // The delay-slot write of a1 happens before this call, so the callee receives the
-                // list's last entry in a1. Its result in v0 becomes the divisor.
+                // The delay-slot write happens before this call, so the callee receives the
+                // list's last entry in a0. Its result in v0 becomes the divisor.
                 sub_003A8700(ctx, ram);
                 // Both operands are taken as unsigned 32-bit values, matching an unsigned divide.
                 uint b = (*ctx).GetU32(16);
@@ -86,7 +86,6 @@ namespace Castaway.Generated {
                 (*ctx).SetU64(3, (*ctx).HI);
                 // 0x0036e350: daddu        s3,v1,zero
                 (*ctx).SetU64(19, (*ctx).GetU64(3) + (*ctx).GetU64(0));
-            }
             // LAB_0036e358:
             // 0x0036e358: lui          a3,0x4a00
             (*ctx).SetS32(7, 4849664);
@@ -182,6 +181,7 @@ namespace Castaway.Generated {
                 (*ctx).SetS32(3, (*ctx).GetS32(3) + -27280);
                 // 0x0036e3fc: sw           v1,0x8(s0)
                 Ps2Memory.Write32(ctx,ram,(*ctx).GetU32(16) + 8u, (*ctx).GetU32(3));
+            }
             }
             // LAB_0036e418:
             // 0x0036e418: lw           v0,0x0(s2)
