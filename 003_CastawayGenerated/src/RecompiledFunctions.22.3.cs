@@ -32,10 +32,10 @@ public static partial class RecompiledFunctions
             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 60));
             // move t0, v0
             uint target = ctx->GetU32(2);
-            // ra is set to 0x0019D570 because the indirect callee returns through it, and the
+            // ra is set to 0x0019D574 because the indirect callee returns through it, and the
             // caller's ra comes back from sp+0. The sign-extended halfword at vtable+0x38 may move
             // a0 backwards as well as forwards.
-            ctx->SetU64(31, 0x0019D570);
+            ctx->SetU64(31, 0x0019D574);
             // addu a0, a0, a1
             ctx->SetS32(4, ctx->GetS32(4) + ctx->GetS32(5));
             // jalr t0
