@@ -31,7 +31,7 @@ public static partial class RecompiledFunctions
         if (cond_21) goto label_179;
         ctx->SetS32(30, 1);
         ctx->SetS32(21, ctx->GetS32(3) + -26280);
-        ctx->SetS32(22, ctx->GetS32(29) + 1);
+        ctx->SetU64(22, ctx->GetU64(29) + ctx->GetU64(0));
         // The entry being handled is recorded at the queue's +12 before its handler runs.
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(19) + 12, (uint)(ctx->GetU64(17)));
     label_22:
