@@ -64,7 +64,7 @@ public static partial class RecompiledFunctions
         {
             ctx->SetS32(2, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + unchecked((uint)((int)(uint)((int)((int)((-21524)))))))))))); // lw
             ctx->SetS32(3, ((int)((int)((-1)) + (int)0))); // addiu
-            if ((ctx->GetU64(5) == ctx->GetU64(2))) // beq
+            if ((ctx->GetU64(5) != ctx->GetU64(2))) // beq
             {
                 ctx->SetS32(4, ((int)((Ps2Memory.Read32(ctx, ram, (ctx->GetU32(6) + (uint)((int)76))))))); // lw
                 ctx->SetU64(2, (ctx->GetU64(5) + ctx->GetU64(0))); // addu
