@@ -383,7 +383,7 @@ public static partial class RecompiledFunctions
         // vmove.xyzw $vf5, $vf9
         Ps2Vu0.Vmove(ctx, 5, 9, 15u);
         // vmove.xyzw $vf7, $vf11
-        Ps2Vu0.Vmove(ctx, 7, 11, 12u);
+        Ps2Vu0.Vmove(ctx, 7, 11, 15u);
         // sqc2 $vf4, 0x00($a2)
         Ps2Memory.Write128(ctx, ram, (*ctx).GetU32(6) + 0u, Vector128.AsUInt32<float>((*ctx).ReadVf(4)));
         // sqc2 $vf5, 0x10($a2)
