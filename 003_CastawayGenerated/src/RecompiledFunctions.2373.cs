@@ -354,7 +354,7 @@ public static partial class RecompiledFunctions
         if(af)goto ctx_join8; int ag = 1;
         (*ctx).SetU64(2, (*ctx).GetU64(3) ^ 256ul);
         if (ag != 0) goto ctx_join7; } } }(*ctx).SetS32(3, 16777216);
-        (*ctx).SetU64(2, (*ctx).GetU64(2) | (*ctx).GetU64(3));
+        (*ctx).SetU64(2, (*ctx).GetU64(2) | 256ul);
         (*ctx).SetU64(2, (*ctx).GetU64(2) ^ 256ul);
         ctx_join7:
         Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(17) + 52u, (*ctx).GetU32(2));
