@@ -236,7 +236,7 @@ namespace Castaway.Generated
                     {
                         ctx->SetS32(5, 4849664);
                         ctx->SetS32(3, ctx->GetS32(3) - ctx->GetS32(4));
-                        ctx->SetS32(5, ctx->GetS32(5) + -2688);
+                        ctx->SetS32(5, ctx->GetS32(5) + -2984);
                         ctx->SetS32(6, ctx->GetS32(3) + ctx->GetS32(7));
                         ctx->SetU64(3, ctx->GetU64(6) + ctx->GetU64(0));
                         ctx->SetS32(2, (sbyte)Ps2Memory.Read8(ctx, ram, ctx->GetU32(6)));
