@@ -100,6 +100,7 @@ public static partial class RecompiledFunctions {
                 ctx->SetU64(10, ctx->GetU64(8) | ctx->GetU64(2));
                 if (!(ctx->GetS64(3) <= 0L)) {
                     ctx->SetS32(9, ctx->GetS32(16) + 36);
+                    bool more;
                     ctx->SetS32(2, ctx->GetS32(9) + ctx->GetS32(6));
                     do {
                         ctx->SetS32(5, ctx->GetS32(10) + ctx->GetS32(6));
@@ -110,8 +111,9 @@ public static partial class RecompiledFunctions {
                         Ps2Memory.Write8(ctx, ram, ctx->GetU32(4), (byte)(ctx->GetU32(3)));
                         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(7)));
                         ctx->SetU64(2, (ctx->GetS64(6) < ctx->GetS64(2) ? 1UL : 0UL));
+                        more = ctx->GetU64(2) != ctx->GetU64(0);
                         ctx->SetS32(2, ctx->GetS32(9) + ctx->GetS32(6));
-                    } while (ctx->GetU64(2) != ctx->GetU64(0));
+                    } while (more);
                 }
             }
             // Second run: word(s0+24) bytes from s0+100 (20 + 80) go to the address in word(s0+32)
@@ -124,6 +126,7 @@ public static partial class RecompiledFunctions {
                 ctx->SetU64(10, ctx->GetU64(8) | ctx->GetU64(2));
                 if (!(ctx->GetS64(3) <= 0L)) {
                     ctx->SetS32(9, ctx->GetS32(7) + 80);
+                    bool more;
                     ctx->SetS32(2, ctx->GetS32(9) + ctx->GetS32(6));
                     do {
                         ctx->SetS32(5, ctx->GetS32(10) + ctx->GetS32(6));
@@ -134,8 +137,9 @@ public static partial class RecompiledFunctions {
                         Ps2Memory.Write8(ctx, ram, ctx->GetU32(4), (byte)(ctx->GetU32(3)));
                         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(7) + 4u));
                         ctx->SetU64(2, (ctx->GetS64(6) < ctx->GetS64(2) ? 1UL : 0UL));
+                        more = ctx->GetU64(2) != ctx->GetU64(0);
                         ctx->SetS32(2, ctx->GetS32(9) + ctx->GetS32(6));
-                    } while (ctx->GetU64(2) != ctx->GetU64(0));
+                    } while (more);
                 }
                 goto L_00486848;
             }
