@@ -467,7 +467,7 @@ public static unsafe partial class RecompiledFunctions
                 // returned without walking.
                 ctx->SetU64(2, ctx->GetS64(6) < ctx->GetS64(7) ? 1UL : 0UL);
                 bool hasMore = (ulong)ctx->GetU64(2) != (ulong)ctx->GetU64(0);
-                ctx->SetU64(5, (ulong)(((ulong)ctx->GetU64(18) + ((ulong)ctx->GetU64(0)))));
+                ctx->SetS32(5, (int)(ctx->GetS32(18) + ctx->GetS32(16)));
                 if (hasMore)
                 {
                     // The value 3 is used only when (lead & 0xF0) ^ 0xE0 is zero.
