@@ -148,6 +148,7 @@ namespace Castaway.Generated
             if (ctx->GetU64(2) != ctx->GetU64(0)) { // bne $v0, $zero, L_003BDB80 [taken -> 0x003BDB80]
                 Ps2Memory.Write32(ctx, ram, ctx->GetU32(20) + 4294961500u, ctx->GetU32(17)); // sw $s1, -0x16a4($s4)
             } else {
+                Ps2Memory.Write32(ctx, ram, ctx->GetU32(20) + 4294961500u, ctx->GetU32(17)); // sw $s1, -0x16a4($s4)
                 ctx->SetS32(5, 5242880);                         // lui $a1, 0x0050
                 ctx->SetU64(4, ctx->GetU64(17) + ctx->GetU64(0));        // or $a0, $s1, $zero
                 ctx->SetS32(5, ctx->GetS32(5) + -9576);          // addiu $a1, $a1, -0x2568
