@@ -234,7 +234,7 @@ public static partial class RecompiledFunctions
                 ctx->SetU64(2, (ctx->GetS64(3) < ctx->GetS64(21)) ? 1UL : 0UL);
                 bool notShorter = ctx->GetU64(2) == ctx->GetU64(0);
                 ctx->SetU64(2, (ctx->GetS64(21) < ctx->GetS64(3)) ? 1UL : 0UL);
-                if (!notShorter)
+                if (notShorter)
                 {
                     bool notLonger = ctx->GetU64(2) == ctx->GetU64(0);
                     ctx->SetU64(16, ctx->GetU64(21) + ctx->GetU64(0));
