@@ -124,6 +124,7 @@ namespace Castaway.Generated
                 ctx->F[0] = Ps2Float.Mul(ctx->F[0], ctx->F[3]);
                 ctx->F[1] = Ps2Float.Mul(ctx->F[1], ctx->F[2]);
                 ctx->F[0] = Ps2Float.Add(ctx->F[0], ctx->F[1]);
+                ctx->F[0] = Ps2Float.Neg(ctx->F[0]);
                 ctx->F[0] = Ps2Float.Mul(ctx->F[0], ctx->F[9]);
                 Ps2Memory.Write32(ctx, ram, ctx->GetU32(4) + 32u, ctx->GetFpuBits(0));
                 ctx->SetFpuBits(1, Ps2Memory.Read32(ctx, ram, ctx->GetU32(5) + 0x00000000u));
