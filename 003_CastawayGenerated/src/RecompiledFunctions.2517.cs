@@ -254,7 +254,7 @@ public static partial class RecompiledFunctions
                                 }
                                 else
                                 {
-                                    ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 4));
+                                    ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3)));
                                     bool should_branch_11 = ctx->GetU64(6) == ctx->GetU64(2);
                                     if (should_branch_11)
                                     {
