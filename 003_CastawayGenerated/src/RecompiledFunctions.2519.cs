@@ -221,10 +221,10 @@ public static partial class RecompiledFunctions
         }
         ctx->SetS32(3, (int)(sbyte)Ps2Memory.Read8(ctx, ram, ctx->GetU32(9) + 31));
         ctx->SetS32(2, 32);
-        bool control_4 = (ctx->GetU64(3) != ctx->GetU64(2));
+        bool control_4 = (ctx->GetU64(3) == ctx->GetU64(2));
         ctx->SetU64(7, ctx->GetU64(10) + ctx->GetU64(0));
-        // Only a width of exactly 32 takes the division path. Every other width leaves the scale
-        // in F[1] at 1.0.
+        // Every width other than 32 takes the division path. A width of exactly 32 leaves the
+        // scale in F[1] at 1.0.
         if (!control_4)
         {
             ctx->SetS32(2, 1);
