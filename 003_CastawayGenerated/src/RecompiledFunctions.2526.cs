@@ -188,13 +188,13 @@ public static unsafe partial class RecompiledFunctions
                     Ps2Memory.Write32(ctx, ram, ctx->GetU32(16) + 24u, ctx->GetFpuBits(20));
                     if (!branchCond9)
                     {
-                        // 1065353216 is the bit pattern of 1.0f. The result is (1 - t) * [+40] + t
-                        // * [+28], so t = 0.25 gives 0.75 * [+40] + 0.25 * [+28].
+                        // 1065353216 is the bit pattern of 1.0f. The result is (1 - t) * [+28] + t
+                        // * [+40], so t = 0.25 gives 0.75 * [+28] + 0.25 * [+40].
                         ctx->SetS32(1, 1065353216);
                         ctx->SetFpuBits(0, ctx->GetU32(1));
-                        ctx->SetFpuBits(2, Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 40u));
+                        ctx->SetFpuBits(2, Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 28u));
                         ctx->F[0] = Ps2Float.Sub(ctx->F[0], ctx->F[11]);
-                        ctx->SetFpuBits(1, Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 28u));
+                        ctx->SetFpuBits(1, Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 40u));
                         ctx->F[1] = Ps2Float.Mul(ctx->F[11], ctx->F[1]);
                         ctx->F[0] = Ps2Float.Mul(ctx->F[0], ctx->F[2]);
                         ctx->F[0] = Ps2Float.Add(ctx->F[1], ctx->F[0]);
