@@ -329,7 +329,7 @@ namespace Castaway.Generated
                 // '0' at the first digit position this way clears r23, so no negative flag is
                 // reported.
                 var pc5c8 = ctx->GetU64(23) == ctx->GetU64(0);
-                ctx->SetU64(2, (ctx->GetU64(21) < ctx->GetU64(16)) ? 1u : 0u);
+                ctx->SetU64(2, (ctx->GetU64(21) <= ctx->GetU64(16)) ? 1u : 0u);
                 if (!pc5c8)
                 {
                     goto L4;
@@ -339,7 +339,7 @@ namespace Castaway.Generated
                         ctx->SetU64(23, ctx->GetU64(0));
                     }
                     ctx->SetS32(16, ctx->GetS32(16) + -1);
-                    ctx->SetU64(2, (ctx->GetU64(21) < ctx->GetU64(16)) ? 1u : 0u);
+                    ctx->SetU64(2, (ctx->GetU64(21) <= ctx->GetU64(16)) ? 1u : 0u);
                     L4:
                     var pc5e8 = ctx->GetU64(2) == ctx->GetU64(0);
                     ctx->SetS32(4, ctx->GetS32(16) + -1);
