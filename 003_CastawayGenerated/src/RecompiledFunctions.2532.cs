@@ -167,12 +167,12 @@ public static partial class RecompiledFunctions
             // A negative argument clears +0 and stores its negation in place of the raw value.
             // Note that 0 - int.MinValue wraps back to int.MinValue.
             bool _tmp77 = ctx->GetS64(2) >= 0L;
-            Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 16U, ctx->GetU32(2));
+            Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 12U, ctx->GetU32(2));
             if (!_tmp77)
             {
                 ctx->SetS32(2, ctx->GetS32(0) - ctx->GetS32(2));
                 Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 0U, ctx->GetU32(0));
-                Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 16U, ctx->GetU32(2));
+                Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 12U, ctx->GetU32(2));
             }
 
             ctx->SetS32(8, ctx->GetS32(8) + 1);
