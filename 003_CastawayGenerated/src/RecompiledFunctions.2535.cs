@@ -384,7 +384,7 @@ public static partial class RecompiledFunctions
             }
             // With the counter negative, the stack pointer in word 0 advances by 8 instead.
             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(4))); // lw
-            ctx->SetFpuBits(0, ctx->GetU32(0)); // mtc1
+            ctx->SetFpuBits(0, Ps2Memory.Read32(ctx, ram, ctx->GetU32(2))); // lwc1
             ctx->SetS32(2, ctx->GetS32(2) + 8); // addiu
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(4), ctx->GetU32(2)); // sw
 
