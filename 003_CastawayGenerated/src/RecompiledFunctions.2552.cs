@@ -39,8 +39,8 @@ public static unsafe partial class RecompiledFunctions {
         cond22 = ctx->GetU64(2) != ctx->GetU64(0);
         ctx->SetS32(2, (int)(ctx->GetU32(6) << 4));
         } while (cond22);
-        // Returns the source pointer, not the destination.
-        ctx->SetU64(2, ctx->GetU64(5) + ctx->GetU64(0));
+        // Returns the destination pointer.
+        ctx->SetU64(2, ctx->GetU64(4) + ctx->GetU64(0));
         RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
     }
 
