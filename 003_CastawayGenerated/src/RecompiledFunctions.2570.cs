@@ -273,7 +273,7 @@ public static unsafe partial class RecompiledFunctions
         {
             bool b_not_eq_6 = !(ctx->GetU64(2) == ctx->GetU64(0));
             ctx->SetS32(6, 10);
-            if (!b_not_eq_6)
+            if (b_not_eq_6)
             {
                 // Each step computes accumulator * 10 + (character - 48). LO and HI are written as
                 // the multiply would write them. Only the low 32 bits are kept, so large values
