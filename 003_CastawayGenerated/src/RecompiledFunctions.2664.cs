@@ -91,6 +91,7 @@ public static partial class RecompiledFunctions
                 ctx->SetS32(4, (int)(ctx->GetS32(21) + -16576));
                 sub_00412CE0(ctx, ram);
                 // The count is zeroed so that the scan below appends from slot zero.
+                Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(17) + 72), ctx->GetU32(0));
                 Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(17) + 76), ctx->GetU32(0));
             }
             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, (uint)(ctx->GetU32(19) + 4)));
