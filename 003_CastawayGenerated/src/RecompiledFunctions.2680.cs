@@ -12,7 +12,9 @@ public static unsafe partial class RecompiledFunctions
     {
         // When the dispatcher takes this entry, none of the work below runs.
         if (RuntimeDispatcher.CheckEntry(0x00400004u, ctx, ram)) return;
+        (*ctx).SetS32(29, (*ctx).GetS32(29) + -64);
         Ps2Memory.Write128(ctx, ram, ((*ctx).GetU32(29) + 16u), (*ctx).GetVec(18));
+        Ps2Memory.Write128(ctx, ram, ((*ctx).GetU32(29) + 32u), (*ctx).GetVec(17));
         (*ctx).SetU64(17, (*ctx).GetU64(4) + (*ctx).GetU64(0));
         Ps2Memory.Write64(ctx, ram, (*ctx).GetU32(29), (*ctx).GetU64(31));
         (*ctx).SetU64(18, (*ctx).GetU64(2) + (*ctx).GetU64(0));
