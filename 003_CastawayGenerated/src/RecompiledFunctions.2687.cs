@@ -46,7 +46,7 @@ public static unsafe partial class RecompiledFunctions
         // 004015A0: beq $2, $0, 0x004015b4
         bool branchCond_004015A0 = ctx->GetU64(2) == ctx->GetU64(0);
         // 004015A4: movn $20, $6, $2
-        if (ctx->GetU64(6) != 0UL) ctx->SetU64(20, ctx->GetU64(6));
+        if (ctx->GetU64(2) != 0UL) ctx->SetU64(20, ctx->GetU64(6));
         // Word 0 of the list at $17 is the buffer, word 4 the count and word 8 the capacity. $19
         // holds the count as read on entry and $18 the requested count. This block runs only when
         // shrinking.
