@@ -158,11 +158,11 @@ public static unsafe partial class RecompiledFunctions
             ctx->SetS32(2, unchecked((int)0x00000001u));
             if (ctx->GetU64(3) == ctx->GetU64(2))
             {
-                ctx->SetZ32(2, (uint)Ps2Memory.Read8(ctx, ram, ctx->GetU32(16) + 18u));
+                ctx->SetZ32(2, (uint)Ps2Memory.Read8(ctx, ram, ctx->GetU32(16) + 188u));
                 if (ctx->GetU64(2) != ctx->GetU64(0))
                 {
                     branch0 = ctx->GetS64(2) < 0;
-                    // A nonzero byte at +18 that is below 3 starts a transition toward the
+                    // A nonzero byte at +188 that is below 3 starts a transition toward the
                     // caller's f12, using the floats at +32 and +36. Values of 3 and above do
                     // nothing.
                     ctx->SetU64(2, ctx->GetS64(2) < 3 ? 1UL : 0UL);
