@@ -293,7 +293,6 @@ public static unsafe partial class RecompiledFunctions
     public static void sub_00404020(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(0x404020u, ctx, ram)) return;
-        ctx->SetS32(29, ctx->GetS32(29) + 80);
         ctx->SetS32(29, ctx->GetS32(29) + -16);
         // When a2 is zero the result is 0. Otherwise sub_003EBB20 gets a2 as a0, and its register
         // 2 is the result.
