@@ -73,7 +73,7 @@ public static partial class RecompiledFunctions
             ctx->Cop1Condition = CompareLt(ctx->F[5], ctx->F[1]);
             ctx->SetFpuBits(3, ctx->GetU32(0));
             bool d_2 = !ctx->Cop1Condition;
-            ctx->F[20] = Mul(ctx->F[20], (ctx->F[0]));
+            ctx->F[20] = Mul(Neg(ctx->F[5]), (ctx->F[0]));
             if (!d_2)
             {
                 ctx->SetFpuBits(3, ctx->GetFpuBits(1));
