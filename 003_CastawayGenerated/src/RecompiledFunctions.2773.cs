@@ -259,7 +259,7 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(4, ctx->GetU64(19) + ctx->GetU64(0));
         sub_003D7090(ctx, ram);
         // 00418950  lui $a1, 0x37
-        ctx->SetS32(5, 3670016);
+        ctx->SetS32(5, 3604480);
         // 00418954  jal 0x003d7090
         ctx->SetU64(31, 4295020ul);
         // 00418958  daddu $a0, $s2, $zero
@@ -272,7 +272,7 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(31, 4295028ul);
         sub_003BD700(ctx, ram);
         // 00418964  lui $a2, 0x37
-        ctx->SetS32(6, 3670016);
+        ctx->SetS32(6, 3604480);
         // 00418968  daddu $a1, $s0, $zero
         ctx->SetU64(5, ctx->GetU64(16) + ctx->GetU64(0));
         // 0041896C  ori $a2, $a2, 0x4000
@@ -283,7 +283,7 @@ public static unsafe partial class RecompiledFunctions
         ctx->SetU64(4, ctx->GetU64(2) + ctx->GetU64(0));
         sub_003BFB18(ctx, ram);
         // 00418978  lui $v1, 0x37
-        ctx->SetS32(3, 3670016);
+        ctx->SetS32(3, 3604480);
         // 0041897C  lui $a1, 0x50
         ctx->SetS32(5, 5242880);
         // 00418980  ori $v1, $v1, 0x4000
