@@ -141,9 +141,10 @@ public static partial class RecompiledFunctions
             L_Case0:
                 ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) + 888u));
                 ctx->SetS32(2, 1);
-                // Code 10, count 2.
+                bool b20 = !(ctx->GetU64(3) == ctx->GetU64(2));
+                // Code 10, count 2, unless the word at +888 is 1, which continues as the next case.
                 ctx->SetS32(2, 10);
-                goto L_StoreCode;
+                if (b20) goto L_StoreCode;
             L_Case1:
                 ctx->SetS32(2, 1);
                 goto L_StoreFour;
