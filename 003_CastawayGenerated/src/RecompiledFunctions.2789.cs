@@ -511,8 +511,8 @@ public static unsafe partial class RecompiledFunctions
         if (!(branch_5031340))
         {
         ctx->SetS32(9, 1845493760);
-        // Each entry's source offset is first index*8.
-        ctx->SetS32(11, (int)(ctx->GetU32(14) << (int)(3 & 0x1f)));
+        // Each entry's source offset is first index*4.
+        ctx->SetS32(11, (int)(ctx->GetU32(14) << (int)(2 & 0x1f)));
         ctx->SetS32(12, 268435456);
         ctx->SetU64(9, ctx->GetU64(9) | 16384UL);
         ctx->SetU64(5, ctx->GetU64(13) + ctx->GetU64(0));
