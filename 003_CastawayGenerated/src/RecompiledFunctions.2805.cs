@@ -79,7 +79,7 @@ namespace Castaway.Generated
             else
             {
             // @0042132C: jal 0x41fee8
-            ctx->SetU64(31, (uint)(int)4330288ul);
+            ctx->SetU64(31, (uint)(int)4330292ul);
             // @00421330: daddu $4, $16, $0
             ctx->SetU64(4, ctx->GetU64(16) + (ulong)(long)
                 (0));
@@ -109,7 +109,7 @@ namespace Castaway.Generated
             else
             {
             // @00421350: jal 0x41d198
-            ctx->SetU64(31, (uint)(int)4330324ul);
+            ctx->SetU64(31, (uint)(int)4330328ul);
             // @00421354: daddu $4, $16, $0
             ctx->SetU64(4, ctx->GetU64(16) + (ulong)(long)
                 (0));
