@@ -265,10 +265,10 @@ public static partial class RecompiledFunctions {
         goto L_0042BEF0;
         L_0042BEC4:;
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ((uint)(ctx->GetU32(12)))));
-        ctx->SetU64(2, (((long)(ctx->GetS64(2))) < 64L ? 1ul : 0ul));
+        ctx->SetU64(2, (((long)(ctx->GetS64(2))) < 16L ? 1ul : 0ul));
         if (!((ulong)(ctx->GetU64(2)) == (ulong)(ctx->GetU64(0))))
         {
-            ctx->SetS32(2, 64);
+            ctx->SetS32(2, 16);
             Ps2Memory.Write32(ctx, ram, ((uint)(ctx->GetU32(12))), (uint)(ctx->GetU32(2)));
         }
         goto L_0042BEF0;
