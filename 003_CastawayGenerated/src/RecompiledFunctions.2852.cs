@@ -183,6 +183,7 @@ public static partial class RecompiledFunctions
         // The table is passed on to sub_00438240, with a0 taken from offset 44 of the entry a0.
         ctx->SetU64(31, 4374976ul);
         ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(21) + 44u));
+        ctx->SetU64(5, ctx->GetU64(20) + ctx->GetU64(0));
         sub_00438240(ctx, ram);
         ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 112u));
         ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 96u));
