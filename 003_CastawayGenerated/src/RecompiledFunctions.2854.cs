@@ -412,7 +412,7 @@ public static unsafe partial class RecompiledFunctions
 			}
 			else
 			{
-				bool branch_4 = ctx->GetU64(5) == ctx->GetU64(6);
+				bool branch_4 = ctx->GetU64(5) != ctx->GetU64(6);
 				ctx->SetS32(2, 4);
 				if (!branch_4)
 				{
