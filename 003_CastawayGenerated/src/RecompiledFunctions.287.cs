@@ -266,7 +266,7 @@ public static unsafe partial class RecompiledFunctions
             // addu $4, $2, $0
             ctx->SetU64(4, ctx->GetU64(2) + ctx->GetU64(0));
             // jal 0x12a6b8
-            ctx->SetU64(31, 0x145AE4);
+            ctx->SetU64(31, 0x145ADC);
             ctx->SetU64(5, ctx->GetU64(0) + ctx->GetU64(0));
             sub_0012A6B8(ctx, ram);
             // sw $2, 4($16)
