@@ -389,7 +389,7 @@ public static unsafe partial class RecompiledFunctions
             // A zero divisor gets fixed LO and HI values instead of reaching C# division, which
             // would throw if execution continues past Break.
             if (divisor == 0) { ctx->LO = 0xFFFFFFFFFFFFFFFFUL; ctx->HI = (ulong)(long)(int)dividend; }
-            else { ctx->LO = (ulong)(long)(int)(dividend / divisor); ctx->HI = (ulong)(long)(int)(dividend % divisor); }
+            else { ctx->LO = (ulong)(long)(int)((long)(int)dividend / (int)divisor); ctx->HI = (ulong)(long)(int)((long)(int)dividend % (int)divisor); }
             /* mflo $2 */
             ctx->SetU64(2, ctx->LO);
         }
