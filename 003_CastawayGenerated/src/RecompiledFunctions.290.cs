@@ -157,7 +157,6 @@ public static partial class RecompiledFunctions
         {
             return;
         }
-        ctx->SetS32(29, (ctx->GetS32(29) + 48));
         ctx->SetS32(29, (ctx->GetS32(29) + -64));
         Ps2Memory.Write128(ctx, ram, ((uint)(ctx->GetU32(29) + 48)), ctx->GetVec(16));
         Ps2Memory.Write128(ctx, ram, ((uint)(ctx->GetU32(29) + 32)), ctx->GetVec(17));
