@@ -448,7 +448,7 @@ public static unsafe partial class RecompiledFunctions
     public static unsafe void sub_00146E28(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(0x00146E28, ctx, ram)) return;
-        Ps2Memory.Write32(ctx, ram, ctx->GetU32(5), ctx->GetU32(0));
+        Ps2Memory.Write32(ctx, ram, ctx->GetU32(4), ctx->GetU32(0));
         // This routine has no return of its own. sub_00146E30 runs with the same registers, and
         // its OnReturn goes to this routine's caller.
         RecompiledFunctions.sub_00146E30(ctx, ram);
