@@ -250,7 +250,7 @@ public static partial class RecompiledFunctions
                                                 ctx->SetS32(3, ctx->GetS32(18) + ctx->GetS32(3));
                                                 ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3))));
                                                 ctx->F[0] = (Castaway.Core.Ps2Float.Mul(ctx->F[0], ctx->F[20]));
-                                                ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(16) + 148u)));
+                                                ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3))));
                                                 ctx->SetS32(2, ctx->GetS32(17) + ctx->GetS32(2));
                                                 ctx->SetS32(3, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2))));
                                                 ctx->SetFpuBits(1, (uint)Castaway.Core.Ps2Float.CvtWS(ctx->F[0]));
@@ -264,7 +264,7 @@ public static partial class RecompiledFunctions
                                                 ctx->SetS32(3, ctx->GetS32(18) + ctx->GetS32(3));
                                                 ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3))));
                                                 ctx->F[0] = (Castaway.Core.Ps2Float.Mul(ctx->F[0], ctx->F[20]));
-                                                ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(16) + 148u)));
+                                                ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3))));
                                                 ctx->SetS32(2, ctx->GetS32(17) + ctx->GetS32(2));
                                                 ctx->SetS32(3, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2))));
                                                 ctx->SetFpuBits(1, (uint)Castaway.Core.Ps2Float.CvtWS(ctx->F[0]));
