@@ -81,7 +81,7 @@ public static unsafe partial class RecompiledFunctions
             // 0x043c8ac: lui v1, 0x50
             ctx->SetS32(3, 5242880);
             // 0x043c8b0: lui at, 0x4288
-            ctx->SetS32(1, 1114636288);
+            ctx->SetS32(1, 1116209152);
             // 0x043c8b4: mtc1 at, $f0
             ctx->SetFpuBits(0, ctx->GetU32(1));
             // 0x043c8b8: addiu v1, v1, 0x5940
@@ -97,7 +97,7 @@ public static unsafe partial class RecompiledFunctions
             // 0x043c8cc: addiu a2, zero, 0x3
             ctx->SetS32(6, 3);
             // 0x043c8d0: lui at, 0x3d23
-            ctx->SetS32(1, 1034092544);
+            ctx->SetS32(1, 1025703936);
             // 0x043c8d4: ori at, at, 0xd70a
             ctx->SetU64(1, ctx->GetU64(1) | 55050);
             // 0x043c8d8: mtc1 at, $f3
