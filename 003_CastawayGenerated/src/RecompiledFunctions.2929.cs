@@ -349,8 +349,10 @@ public static partial class RecompiledFunctions {
                 ctx->SetS32(4, unchecked((int)(Ps2Memory.Read32(ctx, ram, (ctx->GetU32(16) + 0x5CU)))));
                 ctx->SetS32(2, unchecked((int)(Ps2Memory.Read32(ctx, ram, (ctx->GetU32(3) + 0x4U)))));
                 Ps2Memory.Write32(ctx, ram, (ctx->GetU32(16) + 0x58U), ctx->GetU32(2));
-                // The old free head's prev is written with no null test.
-                Ps2Memory.Write32(ctx, ram, (ctx->GetU32(4) + 0x4U), ctx->GetU32(5));
+                // The old free head's prev is written only when there is an old free head.
+                if (!(ctx->GetU64(4) == ctx->GetU64(0))) {
+                    Ps2Memory.Write32(ctx, ram, (ctx->GetU32(4) + 0x4U), ctx->GetU32(5));
+                }
                 ctx->SetS32(2, unchecked((int)(Ps2Memory.Read32(ctx, ram, (ctx->GetU32(16) + 0x5CU)))));
                 Ps2Memory.Write32(ctx, ram, (ctx->GetU32(5) + 0x4U), ctx->GetU32(0));
                 Ps2Memory.Write32(ctx, ram, (ctx->GetU32(5) + 0x8U), ctx->GetU32(2));
