@@ -42,7 +42,7 @@ public static partial class RecompiledFunctions
         // 001472ec: sw $zero, 28($s0)
         Ps2Memory.Write32(ctx, ram, (ctx->GetU32(16) + 28u), (uint)(ctx->GetU32(0)));
         // 001472f0: jal func_00136350
-        ctx->SetU64(31, 1340144ul);
+        ctx->SetU64(31, 1340152ul);
         // 001472f4: sh $v0, 20($s0)
         Ps2Memory.Write16(ctx, ram, (ctx->GetU32(16) + 20u), (ushort)ctx->GetU32(2));
         // At this call the record at $a0 has words 0–16, 24 and 28 zeroed, byte 22 zeroed and
