@@ -317,6 +317,7 @@ public static unsafe partial class RecompiledFunctions {
             if (!(_bc84)) {
                 ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 44u));
                 ctx->SetU64(7, ctx->GetU64(19) + ctx->GetU64(0));
+                ctx->SetU64(5, ctx->GetU64(6) + ctx->GetU64(0));
                 ctx->SetS32(6, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(16) + 64u));
                 ctx->SetU64(31, 4456076ul);
                 ctx->SetS32(18, ctx->GetS32(18) + ctx->GetS32(19));
