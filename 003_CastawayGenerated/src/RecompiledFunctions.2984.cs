@@ -311,6 +311,8 @@ public static partial class RecompiledFunctions {
                     // capacity.
                     Ps2Memory.Write32(ctx, ram, ctx->GetU32(19) + 4, ctx->GetU32(20));
                     Ps2Memory.Write32(ctx, ram, ctx->GetU32(19) + 8, ctx->GetU32(3));
+                } else {
+                    Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 12, ctx->GetU32(0));
                 }
             }
         }
