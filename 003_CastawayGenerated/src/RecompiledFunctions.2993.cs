@@ -675,7 +675,7 @@ public static partial class RecompiledFunctions
         // 0x0044FEC8: lw $v0, 0x4($a0)
         ctx->SetS32((int)Reg.R2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32((int)Reg.R4) + 4));
         // 0x0044FECC: beql $v0, $zero, $L0007
-        if (!(ctx->GetU64((int)Reg.R2) == ctx->GetU64((int)Reg.R0)))
+        if (ctx->GetU64((int)Reg.R2) == ctx->GetU64((int)Reg.R0))
         {
             // 0x0044FED0: sw $zero, 0x4($a0)
             Ps2Memory.Write32(ctx, ram, ctx->GetU32((int)Reg.R4) + 4, (uint)ctx->GetU32((int)Reg.R0));
