@@ -80,6 +80,14 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
 
     private static Vector3 At(Place p) => new(p.X, p.Y, p.Z);
     private static Vector4 Row(Vector128<float> p) => new(p[0], p[1], p[2], p[3]);
+    // The depth range depends on the Z-buffer format: 24-bit buffers top out at 2^24−1,
+    // 16-bit buffers at 65535, and all other formats at the full uint range.
+    private static float DepthRange(GsPsm psm) => psm switch
+    {
+        GsPsm.Psmz24 => 16777215f,
+        GsPsm.Psmz16 or GsPsm.Psmz16S => 65535f,
+        _ => uint.MaxValue,
+    };
 
     private void Observe(int start, int end, int count)
     {
@@ -158,7 +166,7 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
         void Place(IslandMesh mesh, Vector3 at, float yaw, ChimpPose? pose)
         {
             var turn = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, yaw);
-            float depth = dc.Zpsm switch { GsPsm.Psmz24 => 16777215f, GsPsm.Psmz16 or GsPsm.Psmz16S => 65535f, _ => uint.MaxValue };
+            float depth = DepthRange(dc.Zpsm);
             // A texture with a local image draws that; otherwise its 64×64 sampled skin.
             var textures = new (int Index, int Side)[mesh.Textures.Length];
             for (int m = 0; m < textures.Length; m++)
@@ -258,9 +266,7 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
 
         void MovePart(int start, int end, GsPsm depth, Vector3 delta)
         {
-            // The depth range depends on the Z-buffer format: 24-bit buffers top out at 2^24−1,
-            // 16-bit buffers at 65535, and all other formats at the full uint range.
-            float scale = depth switch { GsPsm.Psmz24 => 16777215f, GsPsm.Psmz16 or GsPsm.Psmz16S => 65535f, _ => uint.MaxValue };
+            float scale = DepthRange(depth);
             for (int i = start; i < end; i++)
             {
                 ref var w = ref batch.Vertices[i];
