@@ -80,9 +80,9 @@ public static partial class RecompiledFunctions
             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(17))); /* lw $2, 0x0($17) */
             ctx->SetS32(2, (sbyte)Ps2Memory.Read8(ctx, ram, ctx->GetU32(2))); /* lb $2, 0x0($2) */
             ctx->SetU64(3, ctx->GetU64(0) + ctx->GetU64(0)); /* or $3, $0, $0 */
-            // The key scan stops at the first space, tab or '='. After a quoted key it also walks
+            // The key scan stops at the first space, tab, '=' or NUL. After a quoted key it also walks
             // over the closing quote and any bytes that follow it.
-            if (ctx->GetU64(2) == ctx->GetU64(7) /* beq $2, $7 */ || ctx->GetU64(2) == ctx->GetU64(6) /* beq $2, $6 */)
+            if (ctx->GetU64(2) == ctx->GetU64(7) /* beq $2, $7 */ || ctx->GetU64(2) == ctx->GetU64(6) /* beq $2, $6 */ || ctx->GetU64(2) == 0)
             {
                 ctx->SetS32(3, 1); /* addiu $3, $0, 0x1 */
             }
