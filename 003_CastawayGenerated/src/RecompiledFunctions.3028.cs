@@ -276,6 +276,14 @@ public static unsafe partial class RecompiledFunctions
             if (!ctx->Cop1Condition)
             {
                 Ps2Memory.Write32(ctx, ram, ctx->GetU32(16) + 28u, ctx->GetFpuBits(12));
+                ctx->SetFpuBits(0, ctx->GetU32(0));
+                ctx->Cop1Condition = Ps2Float.CompareLe(ref ctx->F[0x0], ref ctx->F[0xd]);
+                if (ctx->Cop1Condition)
+                {
+                    ctx->SetS32(1, 1092616192);
+                    ctx->SetFpuBits(0, ctx->GetU32(1));
+                    ctx->F[0x0] = Ps2Float.Min(ref ctx->F[0xd], ref ctx->F[0x0]);
+                }
             }
             Ps2Memory.Write8(ctx, ram, ctx->GetU32(16) + 56u, (byte)ctx->GetU32(2));
             // From here on, the lookup and copy are identical to those in sub_00459B38, with their
