@@ -112,7 +112,7 @@ public static partial class RecompiledFunctions
             sub_004642F8(ctx, ram);
             Ps2Memory.Write32(ctx, ram, (ctx->GetU32(29) + 20u), ctx->GetU32(2));
             ctx->SetS32(5,1);
-            ctx->SetZ32(2,(uint)Ps2Memory.Read16(ctx, ram, (ctx->GetU32(20) + 18u)));
+            ctx->SetZ32(2,(uint)Ps2Memory.Read16(ctx, ram, (ctx->GetU32(20) + 16u)));
             Ps2Memory.Write32(ctx, ram, (ctx->GetU32(29) + 24u), ctx->GetU32(2));
             ctx->SetZ32(3,(uint)Ps2Memory.Read16(ctx, ram, (ctx->GetU32(18) + 18u)));
             ctx->SetZ32(23,(uint)Ps2Memory.Read16(ctx, ram, (ctx->GetU32(18) + 16u)));
@@ -173,7 +173,7 @@ public static partial class RecompiledFunctions
                 do
                 {
                     // Source rows 2y and 2y+1 start at 2y and 2y+1 times the large image's value
-                    // at offset 18 (reloaded into r5), in 4-byte pixels.
+                    // at offset 16 (reloaded into r5), in 4-byte pixels.
                     ctx->SetS32(2,((int)ctx->GetU32(3) << 1));
                     ctx->SetS32(30,(ctx->GetS32(3) + 1));
                     ctx->SetU64(17,(ctx->GetU64(0) + ctx->GetU64(0)));
