@@ -252,7 +252,7 @@ public static unsafe partial class RecompiledFunctions
     public static void sub_00462F30(CpuContext* ctx, byte* ram)
     {
         if (RuntimeDispatcher.CheckEntry(0x462F30, ctx, ram)) return;
-        ctx->SetS32(29, ctx->GetS32(29) + 80);
+        ctx->SetS32(29, ctx->GetS32(29) + 48);
         sub_00462F38(ctx, ram);
     }
 
