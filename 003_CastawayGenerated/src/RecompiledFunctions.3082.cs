@@ -102,9 +102,9 @@ public static partial class RecompiledFunctions
             ctx->SetS32(5, -1);
             ctx->SetS32(3, ctx->GetS32(3) + 18136);
             ctx->SetS32(3, ctx->GetS32(4) + ctx->GetS32(3));
-            // The byte is sign-extended, so a stored 0xFF comes back as -1. For example, a0 = 5
+            // The byte is zero-extended, and a stored 0xFF is returned as -1. For example, a0 = 5
             // reads 0x4A46DD.
-            ctx->SetS32(2, (int)(sbyte)Ps2Memory.Read8(ctx, ram, (uint)(ctx->GetU32(3) + 0)));
+            ctx->SetZ32(2, (uint)Ps2Memory.Read8(ctx, ram, (uint)(ctx->GetU32(3) + 0)));
             ctx->SetU64(4, ctx->GetU64(2) ^ 255);
             if (ctx->GetU64(4) == 0) ctx->SetU64(2, ctx->GetU64(5));
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
