@@ -40,9 +40,9 @@ public static unsafe partial class RecompiledFunctions
         bool b0 = !(ctx->GetU64(2) == ctx->GetU64(0));
         // 0x0014c304 [PR ] daddu $s1[17], $a1[5], $zero[0]; [0x00a0882d]
         ctx->SetU64(17, ctx->GetU64(5) + ctx->GetU64(0));
-        // Work happens only when the word at $s0+140 is zero. Otherwise the function goes straight
+        // Work happens only when the word at $s0+140 is nonzero. Otherwise the function goes straight
         // to restoring registers. $s1 is set either way, since it was in the branch delay slot.
-        if (!b0)
+        if (b0)
         {
             // 0x0014c308 [LD ] lui $v0[2], 0x0051
             ctx->SetS32(2, 5308416);
