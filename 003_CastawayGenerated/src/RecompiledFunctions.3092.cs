@@ -180,7 +180,7 @@ public static unsafe partial class RecompiledFunctions
                         {
                             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3)));
                             ctx->SetU64(2, ctx->GetU64(2) & 256ul);
-                            if (!(ctx->GetU64(2) == ctx->GetU64(0))) break;
+                            if (ctx->GetU64(2) == ctx->GetU64(0)) break;
                         }
                         // From-scratchpad channel, with the same offset 0 and QWC, MADR =
                         // destination s1 and CHCR = 0x100. Both directions use offset 0, so the
@@ -216,14 +216,14 @@ public static unsafe partial class RecompiledFunctions
                         {
                             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3)));
                             ctx->SetU64(2, ctx->GetU64(2) & 256ul);
-                            if (!(ctx->GetU64(2) == ctx->GetU64(0))) break;
+                            if (ctx->GetU64(2) == ctx->GetU64(0)) break;
                         }
                         ctx->SetS32(3, 268435456);
                         ctx->SetU64(3, ctx->GetU64(3) | 53280ul);
                         while (true)
                         {
                             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3)));
-                            if (!(ctx->GetU64(2) == ctx->GetU64(0))) break;
+                            if (ctx->GetU64(2) == ctx->GetU64(0)) break;
                         }
                         ctx->SetU64(17, ctx->GetU64(18) + ctx->GetU64(0));
                         ctx->SetU64(2, ctx->GetS64(16) < ctx->GetS64(6) ? 1ul : 0ul);
