@@ -522,7 +522,7 @@ public static unsafe partial class RecompiledFunctions
         else
         {
             // [0x0047808C]  jal     0x00482A80
-            ctx->SetU64(31, 0x00478088ul);
+            ctx->SetU64(31, 0x00478094ul);
             // [0x00478090]  nop
             sub_00482A80(ctx, ram);
             // [0x00478094]  dsra    $2, $2, 13
