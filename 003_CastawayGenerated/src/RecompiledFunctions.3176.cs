@@ -357,13 +357,14 @@ bb_491c94:
             ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) + 144));
             ctx->SetS32(2, (int)(short)Ps2Memory.Read16(ctx, ram, ctx->GetU32(3) + 1376));
             bool beq_24_cond = ctx->GetU64(2) == ctx->GetU64(0);
+            uint obj144_base = ctx->GetU32(3);
             ctx->SetU64(3, ctx->GetU64(0) + ctx->GetU64(0));
             // v1 stays 0 when the halfword at (obj+144 word)+1376 is zero; otherwise it is bit 0
             // of the halfword at (word at +1424)+192. A set bit skips the extra
             // sub_003D9498/sub_00193108 pass.
             if (!beq_24_cond)
             {
-                ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 1424));
+                ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, obj144_base + 1424));
                 ctx->SetZ32(3, (uint)Ps2Memory.Read16(ctx, ram, ctx->GetU32(2) + 192));
                 ctx->SetU64(3, ctx->GetU64(3) & 1);
             }
