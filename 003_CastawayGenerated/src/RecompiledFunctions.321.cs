@@ -296,6 +296,7 @@ namespace Castaway.Generated
             ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, (ctx->GetU32(29) + 80))); // lq r17, 80(r29)
             ctx->SetVec(18, Ps2Memory.Read128(ctx, ram, (ctx->GetU32(29) + 64))); // lq r18, 64(r29)
             ctx->SetU64(31, Ps2Memory.Read64(ctx, ram, (ctx->GetU32(29) + 48))); // ld r31, 48(r29)
+            ctx->SetU64(2, Ps2Memory.Read64(ctx, ram, (ctx->GetU32(29) + 0))); // ld r2, 0(r29)
             ctx->SetS32(29, (int)(ctx->GetS32(29) + 112)); // addiu r29, r29, 112
             RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
             return;
