@@ -285,6 +285,7 @@ namespace Castaway.Generated {
                 // existing key, offset 0 was already set to that record.
                 Ps2Memory.Write32(ctx, ram, ctx->GetU32(29), ctx->GetU32(4));
             }
+            ctx->SetU64(2, Ps2Memory.Read64(ctx, ram, ctx->GetU32(29)));
             ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 96u));
             ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 80u));
             ctx->SetVec(18, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 64u));
