@@ -169,7 +169,7 @@ public static partial class RecompiledFunctions
             }
             else
             {
-                Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 16u, ctx->GetU32(5));
+                Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 16u, ctx->GetU32(3));
             }
             ctx->SetS32(2, 1);
             ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) + 8156u));
