@@ -275,7 +275,7 @@ public static unsafe partial class RecompiledFunctions
         if (ctx->GetU64(2) != ctx->GetU64(0)) goto L_8;
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(18) + 320));
         if (ctx->GetU64(2) != 0ul) ctx->SetU64(18, ctx->GetU64(2));
-        if (ctx->GetU64(18) == ctx->GetU64(0)) goto L_7;
+        if (ctx->GetU64(18) == ctx->GetU64(0)) goto L_8;
         // L_15 expects a0 to already equal s2, and both ways in set it.
         ctx->SetU64(4, ctx->GetU64(18) + ctx->GetU64(0));
     L_15:
