@@ -271,7 +271,7 @@ public static unsafe partial class RecompiledFunctions
         RuntimeDispatcher.CallIndirect(vt9, ctx, ram);
         ctx->SetU64(16, ctx->GetU64(2) + ctx->GetU64(0));
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(29) + 96u));
-        if (ctx->GetU64(2) != ctx->GetU64(0)) goto loop_body;
+        if (ctx->GetU64(16) == ctx->GetU64(2)) goto loop_body;
         after_loop:
         ctx->SetU64(31, 0x001597F0u);
         ctx->SetU64(4, ctx->GetU64(19) + ctx->GetU64(0));
