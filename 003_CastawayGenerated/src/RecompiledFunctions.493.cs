@@ -107,7 +107,7 @@ public static partial class RecompiledFunctions
         // 0x0017d128: addu $7, $18, $0
         ctx->SetU64(7, ctx->GetU64(18) + ctx->GetU64(0));
         // 0x0017d12c: jal 0x00181ce8
-        ctx->SetU64(31, 0x17D13CUL);
+        ctx->SetU64(31, 0x17D134UL);
         // 0x0017d130: addiu $4, $4, 0x18
         ctx->SetS32(4, ctx->GetS32(4) + 24);
         // $31 and the delay-slot $4 += 24 are set before the call, so the callee sees $4 =
