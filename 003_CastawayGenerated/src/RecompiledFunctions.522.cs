@@ -111,11 +111,11 @@ public static unsafe partial class RecompiledFunctions
                 Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + 20u, (*ctx).GetU32(18));
                 {
                     // beq $20,$0,0x00183470
-                    bool condbd_2 = !((*ctx).GetU64(20) == (*ctx).GetU64(0));
+                    bool condbd_2 = (*ctx).GetU64(20) == (*ctx).GetU64(0);
                     // sw $17,0x00000020($29)
                     Ps2Memory.Write32(ctx, ram, (*ctx).GetU32(29) + 32u, (*ctx).GetU32(17));
-                    // condbd_2 is the inverse of the beq test, so this block runs only when $20 is
-                    // zero, meaning the float at offset 0 is not below 1.0. The store to +32 sits
+                    // condbd_2 is the beq test, so this block runs only when $20 is nonzero,
+                    // meaning the float at offset 0 is below 1.0. The store to +32 sits
                     // in the delay slot and happens on both paths. After the selected handler,
                     // slot 368 is always called with $5 = $18 + 52 (object + 80), then slot 616
                     // with $f12 = float at offset 0.
@@ -263,7 +263,7 @@ public static unsafe partial class RecompiledFunctions
                     // nop (delay)
                     // bne $20,$0,0x001834f0
                     bool condbd_16 = (*ctx).GetU64(20) == (*ctx).GetU64(0);
-                    // This runs on the same condition as the handler block above. It re-reads the
+                    // This runs on the opposite condition to the handler block above. It re-reads the
                     // float at offset 0 after sub_00182950, since that call may have changed it.
                     // When the value is not exactly 1.0, slot 616 is called again; $f12 still
                     // holds the 1.0 loaded for the compare, so that is its argument.
