@@ -178,7 +178,7 @@ public static unsafe partial class RecompiledFunctions
             
             (*ctx).SetS32(2, 131072);
             (*ctx).SetU64(2, (*ctx).GetU64(2) | (ulong)32768);
-            (*ctx).SetS32(4, (*ctx).GetS32(18) + (*ctx).GetS32(2));
+            (*ctx).SetS32(4, (*ctx).GetS32(19) + (*ctx).GetS32(2));
             (*ctx).SetS32(3, (int)Read32(ctx, ram, (*ctx).GetU32(4) + 12204u));
             
             bool temp_7 = (*ctx).GetS64(3) <= 0;
@@ -187,8 +187,9 @@ public static unsafe partial class RecompiledFunctions
             // 163840 + 12204.
             if (!temp_7)
             {
+                (*ctx).SetS32(6, (*ctx).GetS32(18) + (*ctx).GetS32(2));
                 (*ctx).SetS32(2, 131072);
-                (*ctx).SetU64(6, (*ctx).GetU64(4) + (*ctx).GetU64(0));
+                (*ctx).SetU64(7, (*ctx).GetU64(4) + (*ctx).GetU64(0));
                 (*ctx).SetU64(2, (*ctx).GetU64(2) | (ulong)44976);
                 (*ctx).SetS32(4, (*ctx).GetS32(19) + (*ctx).GetS32(2));
                 (*ctx).SetS32(5, (*ctx).GetS32(18) + (*ctx).GetS32(2));
@@ -203,7 +204,8 @@ public static unsafe partial class RecompiledFunctions
                     (*ctx).SetS32(4, (*ctx).GetS32(4) + 4);
                     (*ctx).SetS32(2, (int)Read32(ctx, ram, (*ctx).GetU32(6) + 12204u));
                     (*ctx).SetS32(2, (*ctx).GetS32(2) + 1);
-                    (*ctx).SetU64(3, (ulong)((*ctx).GetS64(17) < (*ctx).GetS64(2) ? 1 : 0));
+                    (*ctx).SetS32(3, (int)Read32(ctx, ram, (*ctx).GetU32(7) + 12204u));
+                    (*ctx).SetU64(3, (ulong)((*ctx).GetS64(17) < (*ctx).GetS64(3) ? 1 : 0));
                     temp_8 = !((*ctx).GetU64(3) == (*ctx).GetU64(0));
                     Write32(ctx, ram, (*ctx).GetU32(6) + 12204u, (*ctx).GetU32(2));
                 } while (temp_8);
