@@ -161,9 +161,9 @@ public static unsafe partial class RecompiledFunctions
                             break;
                         }
 
-                        // This lookup uses r21, the first match's byte offset, not the current
-                        // index r17.
-                        ctx->SetS32(2, ctx->GetS32(16) + ctx->GetS32(21));
+                        // This lookup uses the current index r17, the same slot that is
+                        // compared below.
+                        ctx->SetS32(2, ctx->GetS32(16) + (int)(ctx->GetU32(17) << 2));
                         ctx->SetU64(31, 1599304ul);
                         ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(2)));
                         sub_003482A8(ctx, ram);
