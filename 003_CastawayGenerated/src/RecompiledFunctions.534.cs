@@ -49,7 +49,7 @@ namespace Castaway.Generated
                         ctx->SetS32(3, 196608);
                         break;
                     }
-                    ctx->SetS32(17, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 24));
+                    ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 16));
                 }
                 if (!found) break;
 
