@@ -183,7 +183,7 @@ public static partial class RecompiledFunctions
                         // The loop runs at most two passes, with s2 taking the values 0 and 1.
                         ctx->SetU64(2, (ulong)(ctx->GetS64(18) < 2L ? 1 : 0));
                         again = ctx->GetU64(2) != ctx->GetU64(0);
-                        ctx->SetU64(2, ctx->GetU64(0) + ctx->GetU64(0));
+                        ctx->SetU64(2, ctx->GetU64(21) + ctx->GetU64(0));
                     } while (again);
                 }
             }
