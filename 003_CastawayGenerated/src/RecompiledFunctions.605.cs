@@ -397,8 +397,9 @@ namespace Castaway.Generated
                             {
                                 while (true)
                                 {
+                                    bool atNul = ctx->GetS32(2) == -1;
                                     ctx->SetU64(2, (ctx->GetU64(2) < 0x00000020 ? 1UL : 0UL));
-                                    if (ctx->GetU64(2) == ctx->GetU64(0))
+                                    if (ctx->GetU64(2) != ctx->GetU64(0) || atNul)
                                         break;
                                     ctx->SetS32(4, ((ctx->GetS32(4)) + 1));
                                     ctx->SetZ32(2, Ps2Memory.Read8(ctx, ram, ctx->GetU32(4)));
