@@ -32,10 +32,10 @@ public static partial class RecompiledFunctions
             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 60));
             // move t0, v0
             uint target = ctx->GetU32(2);
-            // The callee returns through ra, so ra must hold 0x0019D238 before the jump. The
+            // The callee returns through ra, so ra must hold 0x0019D23C before the jump. The
             // caller's ra was saved at sp+0 and is reloaded afterwards. The halfword at
             // vtable+0x38 is sign-extended, so the adjusted a0 may lie below the original.
-            ctx->SetU64(31, 0x0019D238);
+            ctx->SetU64(31, 0x0019D23C);
             // addu a0, a0, a1
             ctx->SetS32(4, ctx->GetS32(4) + ctx->GetS32(5));
             // jalr t0
