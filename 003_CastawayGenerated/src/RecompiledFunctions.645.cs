@@ -17,8 +17,8 @@ public static unsafe partial class RecompiledFunctions
         // the routine returns before any frame is built.
         if (RuntimeDispatcher.CheckEntry(0x001a6cc8u, ctx, ram)) return;
 
-        // Adding 4294967184 wraps modulo 2^32, which moves the stack pointer down by 112.
-        ctx->SetS32(29, (int)((uint)ctx->GetS32(29) + 4294967184));
+        // Adding 4294967152 wraps modulo 2^32, which moves the stack pointer down by 144.
+        ctx->SetS32(29, (int)((uint)ctx->GetS32(29) + 4294967152));
         // The fixed base is 5308416 + 19376 = 5327792, held in r16. Its word at +84 gates the
         // calls below.
         ctx->SetS32(2, 5308416);
@@ -254,7 +254,7 @@ public static unsafe partial class RecompiledFunctions
         // any frame is built.
         if (RuntimeDispatcher.CheckEntry(0x001a6e58u, ctx, ram)) return;
 
-        ctx->SetS32(29, (int)((uint)ctx->GetS32(29) + 4294967184));
+        ctx->SetS32(29, (int)((uint)ctx->GetS32(29) + 4294967152));
         // r18 and r20 are stored before they become the table pointer and the counter.
         Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 96u), ctx->GetVec(18));
         Ps2Memory.Write128(ctx, ram, (ctx->GetU32(29) + 64u), ctx->GetVec(20));
