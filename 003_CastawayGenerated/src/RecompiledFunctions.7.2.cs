@@ -44,7 +44,7 @@ public static partial class RecompiledFunctions
             // 00147520: lw $a0, 0($a0)
             ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, (ctx->GetU32(4))));
             // 00147524: jal func_0045ECF8
-            ctx->SetU64(31, 1340712ul);
+            ctx->SetU64(31, 1340716ul);
             // 00147528: lw $a1, 20($v0)
             ctx->SetS32(5, (int)Ps2Memory.Read32(ctx, ram, (ctx->GetU32(2) + 20u)));
             sub_0045ECF8(ctx, ram);
