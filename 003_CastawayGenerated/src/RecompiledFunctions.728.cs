@@ -599,7 +599,7 @@ public static partial class RecompiledFunctions {
             ctx->SetU64(2, (ctx->GetS64(2) < ctx->GetS64(3)) ? 1UL : 0UL);
             bool ar = ctx->GetU64(2) == ctx->GetU64(0);
             ctx->SetS32(2, 1);
-            if (!ar)
+            if (ar)
             {
               ctx->SetU64(2, (ctx->GetU64(0) + ctx->GetU64(0)));
             }
