@@ -31,7 +31,7 @@ namespace Castaway.Generated
             // The three words are copied in the order word 0, 1, 2, and each source word is read
             // after the previous destination word is written. If the two records overlap, this
             // order decides the result.
-            Ps2Memory.Write32(ctx, ram, unchecked((uint)ctx->GetU64(16)), ctx->GetU32(5));
+            Ps2Memory.Write32(ctx, ram, unchecked((uint)ctx->GetU64(16)), Ps2Memory.Read32(ctx, ram, unchecked((uint)ctx->GetU64(5))));
             ctx->SetS32(2, unchecked((int)Ps2Memory.Read32(ctx, ram, unchecked((uint)ctx->GetU64(5) + 4u))));
             Ps2Memory.Write32(ctx, ram, unchecked((uint)ctx->GetU64(16) + 4u), ctx->GetU32(2));
             ctx->SetS32(3, unchecked((int)Ps2Memory.Read32(ctx, ram, unchecked((uint)ctx->GetU64(5) + 8u))));
