@@ -265,9 +265,9 @@ public static partial class RecompiledFunctions
                         }
                         else
                         {
-                            (*ctx).SetS32(4, (int)Ps2Memory.Read32(ctx, ram, (*ctx).GetU32(29)));
+                            (*ctx).SetS32(4, (*ctx).GetS32(29));
                             // Counts the entry in s6, which bounds the name search. The entry's
-                            // name (entry+4) is passed with the word at sp plus the old count*40.
+                            // name (entry+4) is copied to slot sp plus the old count*40.
                             long slotOffset = (long)(*ctx).GetS32(22) * (long)(*ctx).GetS32(3);
                             (*ctx).LO = (ulong)(int)slotOffset;
                             (*ctx).HI = (ulong)(int)(slotOffset >> 32);
