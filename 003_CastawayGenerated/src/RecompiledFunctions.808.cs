@@ -206,7 +206,7 @@ public static unsafe partial class RecompiledFunctions
             // Growth path. The occupied byte span end-begin is scaled into r2.
             ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, (ctx->GetU32(18))));
             ctx->SetS32(3, -286392320);
-            ctx->SetU64(3, ctx->GetU64(3) | 0xEEC7ul);
+            ctx->SetU64(3, ctx->GetU64(3) | 0xEEEFul);
             ctx->SetS32(21, 1);
             ctx->SetS32(2, ctx->GetS32(4) - ctx->GetS32(2));
             {
