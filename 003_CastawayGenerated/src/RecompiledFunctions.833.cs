@@ -124,8 +124,8 @@ public static partial class RecompiledFunctions
         if (RuntimeDispatcher.CheckEntry(0x001DD8E8, ctx, ram)) return;
         // lw $5,1320($4)
         ctx->SetS32(5, (int)(Ps2Memory.Read32(ctx, ram, ctx->GetU32(4) + 0x528u)));
-        // lui $3,0xAAAB
-        ctx->SetS32(3, unchecked((int)(0xAAAB0000u)));
+        // lui $3,0xAAAA
+        ctx->SetS32(3, unchecked((int)(0xAAAA0000u)));
         // lw $2,1324($4)
         ctx->SetS32(2, (int)(Ps2Memory.Read32(ctx, ram, ctx->GetU32(4) + 0x52Cu)));
         // ori $3,$3,0xAAAB
