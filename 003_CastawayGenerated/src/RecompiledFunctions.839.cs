@@ -48,7 +48,7 @@ public static unsafe partial class RecompiledFunctions
         {
             ctx->SetS32(4, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(17)));  // lw $a0, 0x0($s1)
         }
-        ctx->SetU64(3, ((ulong)(ctx->GetU64(0) < ctx->GetU64(19) ? 1 : 0)));  // slt $v1, $zero, $s3
+        ctx->SetU64(3, ((ulong)(ctx->GetS64(0) < ctx->GetS64(19) ? 1 : 0)));  // slt $v1, $zero, $s3
         ctx->SetS32(2, ctx->GetS32(16) + 12);  // addiu $v0, $s0, 0xc
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29), ctx->GetU32(2));  // sw $v0, 0x0($sp)
         Ps2Memory.Write32(ctx, ram, ctx->GetU32(29) + 4, ctx->GetU32(4));  // sw $a0, 0x4($sp)
