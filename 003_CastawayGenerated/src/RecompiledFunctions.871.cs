@@ -310,7 +310,7 @@ public static partial class RecompiledFunctions
         Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(5) + 20, ctx->GetFpuBits(0));
         ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(4) + 32));
         ctx->SetFpuBits(0, Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + 4));
-        Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(5) + 20, ctx->GetFpuBits(0));
+        Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(5) + 24, ctx->GetFpuBits(0));
         ctx->SetS32(2, (int)Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(4) + 32));
         ctx->SetFpuBits(0, Castaway.Core.Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + 8));
         Castaway.Core.Ps2Memory.Write32(ctx, ram, ctx->GetU32(5) + 28, ctx->GetFpuBits(0));
