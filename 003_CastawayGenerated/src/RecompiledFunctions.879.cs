@@ -147,7 +147,7 @@ public static partial class RecompiledFunctions
         // 001E9890: jal $001e9c68
         // dispatch sub_001E9C68
         {
-            ctx->SetU64(31, 2005176ul);
+            ctx->SetU64(31, 2005144ul);
             ctx->SetS32(10, ctx->GetS32(29) + 44);
             sub_001E9C68(ctx, ram);
         }
