@@ -287,6 +287,11 @@ public static partial class RecompiledFunctions
             // On the match path $s1 is not advanced; that path always returns.
             if (ctx->GetS64(2) != ctx->GetS64(4))
             {
+                if (ctx->GetS64(2) != ctx->GetS64(6))
+                {
+                    ctx->SetU64(19, (uint)((ctx->GetS64(0) + ctx->GetS64(0))));  // move $s3, $zero
+                    ctx->SetU64(23, (uint)((ctx->GetS64(0) + ctx->GetS64(0))));  // move $s7, $zero
+                }
                 ctx->SetS32(17, (int)(ctx->GetS32(17) + unchecked((uint)(1))));  // addiu $s1, $s1, 1
             }
             else
