@@ -43,9 +43,13 @@ public static partial class RecompiledFunctions
         ctx->SetU64(31, 0x001f5998UL);
         ctx->SetS32(4, (int)((uint)(ctx->GetS32(19)) + (uint)(ctx->GetS32(4))));
         RuntimeDispatcher.CallIndirect(ctx->GetU32(2), ctx, ram);
-        // A nonzero result leaves at once through L_10, which returns s1. At this point s1 is the
-        // caller's second argument.
-        if (!((ulong)(ctx->GetU64(2)) == (ulong)(ctx->GetU64(0)))) goto L_10;
+        // A nonzero result leaves at once through L_10, which returns s1. s1 is set to -47 before
+        // that jump.
+        if (!((ulong)(ctx->GetU64(2)) == (ulong)(ctx->GetU64(0))))
+        {
+            ctx->SetS32(17, -47);
+            goto L_10;
+        }
         ctx->SetS32(2, -47);
         ctx->SetU64(20, (ulong)((long)(ctx->GetS64(0)) + ctx->GetS64(0)));
         ctx->SetS32(16, (int)((uint)(ctx->GetS32(19)) + 16u));
