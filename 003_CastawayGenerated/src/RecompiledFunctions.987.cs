@@ -443,7 +443,7 @@ public static partial class RecompiledFunctions
         if (bc_511) goto block_299;
     block_181:
         ctx->SetS32(3, (int)(0x4A0000));
-        ctx->SetS32(5, (int)(Ps2Memory.Read32(ctx, ram, (uint)((ctx->GetU32(2)) + (0x2658)))));
+        ctx->SetS32(5, (int)(Ps2Memory.Read32(ctx, ram, (uint)((ctx->GetU32(2)) + (0x2654)))));
         ctx->SetS32(9, (int)(Ps2Memory.Read32(ctx, ram, (uint)((ctx->GetU32(3)) + (0x3F20)))));
         // a3 = 0x2000 and t0 = entry+0 go to the slot 0x48 handler, which runs only when s5 is 1.
         // If it returns 1, sub_00209168 runs once more with a3 = 1 and its result replaces s5.
