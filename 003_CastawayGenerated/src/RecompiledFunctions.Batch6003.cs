@@ -775,7 +775,7 @@ public static partial class RecompiledFunctions
         if (!b)
         {
             // 00142ab0  lui           $v0,+40350
-            ctx->SetS32(2, -547618816);
+            ctx->SetS32(2, -1650589696);
             // 00142ab4  ori           $v0,$v0,+18630
             ctx->SetU64(2, (ctx->GetU64(2) | 18630));
         }
