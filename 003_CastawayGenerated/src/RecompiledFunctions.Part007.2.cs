@@ -294,7 +294,7 @@ public static partial class RecompiledFunctions
                     }
                     Ps2Memory.Write32(ctx, ram, ctx->GetU32(19) + 112u, ctx->GetU32(18));
                     ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(20) + 112u));
-                    Ps2Memory.Write32(ctx, ram, ctx->GetU32(19) + 112u, ctx->GetU32(2));
+                    Ps2Memory.Write32(ctx, ram, ctx->GetU32(19) + 112u, ctx->GetU32(18));
                 }
             }
             else
