@@ -118,7 +118,7 @@ public static partial class RecompiledFunctions
             ctx->SetS32(2, 24);
             // $9, $5 and $6 still hold the source day, month and year from the copy.
             ctx->SetS32(3, (int)((uint)ctx->GetS32(9) + 4294967295u));
-            ctx->SetS32(2, (int)((uint)ctx->GetS32(2) - (uint)ctx->GetS32(7)));
+            ctx->SetS32(2, (int)((uint)ctx->GetS32(2) + (uint)ctx->GetS32(8)));
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(16) + 16u, ctx->GetU32(3));
             bool dayPositive = ctx->GetS64(3) > 0L;
             Ps2Memory.Write32(ctx, ram, ctx->GetU32(16) + 8u, ctx->GetU32(2));
