@@ -40,6 +40,10 @@ public static unsafe partial class RecompiledFunctions
         bool __branchTaken;
         do
         {
+            Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(4) + 4), ctx->GetU32(0));
+            Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(4) + 8), ctx->GetU32(0));
+            Ps2Memory.Write32(ctx, ram, (uint)(ctx->GetU32(4) + 12), ctx->GetU32(0));
+            ctx->SetS32(4, (int)(ctx->GetS32(4) + 12));
             __branchTaken = ctx->GetU64(2) != ctx->GetU64(3);
             ctx->SetS32(2, (int)(ctx->GetS32(2) + -1));
         } while (__branchTaken);
