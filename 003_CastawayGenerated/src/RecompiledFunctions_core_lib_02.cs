@@ -619,9 +619,8 @@ public static unsafe partial class RecompiledFunctions
         if (RuntimeDispatcher.CheckEntry(0x3492B8, ctx, ram)) return;
         // 0x003492B8: lw $2, 0xC($4)
         ctx->SetS32(2, (int)Read32(ctx, ram, ctx->GetU32(4) + (uint)12));
-        // Falls into sub_003492C0 with no return of its own; that routine's OnReturn uses this
-        // caller's $31.
-        sub_003492C0(ctx, ram);
+        // Returns the loaded word in $2 to the caller through $31.
+        RuntimeDispatcher.OnReturn(ctx, (uint)ctx->GetU32(31));
     }
 
     /// <summary>
