@@ -539,7 +539,7 @@ namespace Castaway.Runtime
                     // The virtual address is masked into the 32 MiB RAM, and segments that would
                     // end past it are skipped.
                     uint ramAddr = (uint)((ulong)pVaddr & ramMask);
-                    if (ramAddr + pMemSz <= 0x02000000)
+                    if (ramAddr + pMemSz <= 0x02000000 && (ulong)ramAddr + pFileSz <= 0x02000000)
                     {
                         var memSpan = new Span<byte>(ram + ramAddr, (int)pMemSz);
                         // The full memory size is zeroed first, so the part beyond the file size
