@@ -363,11 +363,13 @@ public sealed partial class EeKernel
                 ctx->SetS32(2, CreateEventFlag(ram, ctx->GetU32(4)));
                 break;
             case 81:
-                ctx->SetS32(2, _eventFlags.Remove((int)ctx->GetU32(4)) ? 0 : -1);
+                lock (_syncLock)
+                    ctx->SetS32(2, _eventFlags.Remove((int)ctx->GetU32(4)) ? 0 : -1);
                 break;
             case 82:
             case 83:
             {
+                lock (_syncLock)
                 if (_eventFlags.TryGetValue((int)ctx->GetU32(4), out var ef))
                 {
                     ef.Bits |= ctx->GetU32(5);
@@ -383,6 +385,7 @@ public sealed partial class EeKernel
             case 84:
             case 85:
             {
+                lock (_syncLock)
                 if (_eventFlags.TryGetValue((int)ctx->GetU32(4), out var ef))
                 {
                     // Bits survive only where $a1 is set; a pattern of 0 clears every bit.
