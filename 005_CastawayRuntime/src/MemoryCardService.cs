@@ -479,6 +479,10 @@ public sealed class MemoryCardService : IDisposable
         string hostPath = ResolveHostPath(port, name);
         Console.WriteLine($"[MC DELETE] port={port} slot={slot} name='{name}'");
 
+        // The slot root itself is never removed here; formatting handles that.
+        if (Path.TrimEndingDirectorySeparator(hostPath).Equals(GetSlotRootPath(port), StringComparison.OrdinalIgnoreCase))
+            return -4; // FIO_ENOENT
+
         // A file is tried first; a directory is removed with everything inside it.
         if (File.Exists(hostPath))
         {

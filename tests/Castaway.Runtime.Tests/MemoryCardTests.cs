@@ -46,4 +46,20 @@ public sealed unsafe class MemoryCardTests
         Assert.Equal((uint)save.Length, mem.Read32(Table + 16));
         Assert.Equal("SAVE.DAT", Encoding.ASCII.GetString(mem.Bytes(Table + 32, 8)));
     }
+
+    [Theory]
+    [InlineData("")]
+    [InlineData("./")]
+    public void DeleteThatResolvesToTheCardRootKeepsEverySave(string name)
+    {
+        using var scratch = new ScratchDirectory();
+        using var mem = new GuestMemory();
+        using var runtime = new CastawayRuntime(scratch.Combine("DVD"), scratch.Combine("Saves"));
+        runtime.SifRpc.BindRpc(mem.Ram, Client, SifRpcRouter.SidMcServ, 0);
+        Directory.CreateDirectory(scratch.Combine("Saves", "mc0", "CASTAWAY"));
+        File.WriteAllBytes(scratch.Combine("Saves", "mc0", "CASTAWAY", "SAVE.DAT"), [1, 2, 3]);
+
+        Assert.Equal(-4, Call(runtime, mem, 0x0F, name: name));
+        Assert.True(File.Exists(scratch.Combine("Saves", "mc0", "CASTAWAY", "SAVE.DAT")));
+    }
 }
