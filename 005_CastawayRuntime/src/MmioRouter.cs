@@ -602,9 +602,19 @@ public sealed class MmioRouter : IDisposable
                     return;
                 }
             }
+            if (offset < 0x4000 && RuntimeDispatcher.Vu0Micro != null)
+            {
+                Unsafe.WriteUnaligned(RuntimeDispatcher.Vu0Micro + (offset & 0xFFF), value);
+                return;
+            }
+            if (offset >= 0x8000 && offset < 0xC000 && RuntimeDispatcher.Vu1Micro != null)
+            {
+                Unsafe.WriteUnaligned(RuntimeDispatcher.Vu1Micro + (offset & 0x3FFF), value);
+                return;
+            }
         }
 
-        // Only lane 0 reaches the 32-bit path. For VU micro memory and registers, the upper 96
+        // Only lane 0 reaches the 32-bit path. For registers, the upper 96
         // bits are dropped.
         Write32Core(ctx, ram, vaddr, Vector128.GetElement(value, 0));
     }
