@@ -303,9 +303,9 @@ public sealed class SifRpcRouter
                 }
                 else
                 {
-                    // When the heap is full, the current pointer comes back without advancing.
-                    // Once the pointer sits exactly at 0x00800000, the result is 0.
-                    resultPtr = _nextIopHeapAddr < 0x00800000 ? (uint)_nextIopHeapAddr : 0;
+                    // When the heap cannot hold the request, the result is 0 and the pointer does
+                    // not advance.
+                    resultPtr = 0;
                 }
                 if (_audio.EnableTraceLogging)
                 {
