@@ -643,7 +643,7 @@ public sealed class Spu2AudioService : IDisposable
             {
                 // If the current block cannot be loaded, the voice ends and the rest of this mix
                 // call stays silent for it.
-                if (!EnsureVoiceBlockLoaded(ref voice, dec)) { voice.Active = false; break; }
+                if (!voice.Active || !EnsureVoiceBlockLoaded(ref voice, dec)) { voice.Active = false; break; }
 
                 StepVolumeRamp(ref voice.VolL, voice.TargetVolL, voice.VolRampStep);
                 StepVolumeRamp(ref voice.VolR, voice.TargetVolR, voice.VolRampStep);
