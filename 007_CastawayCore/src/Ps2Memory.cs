@@ -74,14 +74,14 @@ public static class Ps2Memory
     public static bool IsMmio(uint vaddr)
     {
         // Only top nibbles 0x1, 0x9 and 0xB are accepted, and after masking with 0x1FFFFFFF all
-        // three land in 0x10000000–0x11FFFFFF. The nibble test also keeps scratchpad addresses
+        // three land in 0x10000000–0x12FFFFFF. The nibble test also keeps scratchpad addresses
         // out: 0x70000000 masks to 0x10000000 but has nibble 0x7.
         uint region = vaddr >> 28;
         if (region != 0x1 && region != 0x9 && region != 0xB)
             return false;
 
         uint paddr = vaddr & 0x1FFFFFFF;
-        return paddr >= 0x10000000 && paddr < 0x12000000;
+        return paddr >= 0x10000000 && paddr < 0x13000000;
     }
 
     // ══════════════════════════════════════════════════════════════════════

@@ -57,4 +57,28 @@ public unsafe class DispatcherTests
         Assert.Equal(ctx.ComputeGprCrc32(), BinaryPrimitives.ReadUInt32LittleEndian(bytes.AsSpan(24)));
         Assert.Equal(ctx.ComputeCop1Crc32(), BinaryPrimitives.ReadUInt32LittleEndian(bytes.AsSpan(28)));
     }
+
+    [Fact]
+    public void GsPrivilegedRegisterWritesGoToMmioAndLeaveRamAlone()
+    {
+        var ctx = new CpuContext();
+        var ram = new byte[0x02000000];
+        var writes = new List<(uint Addr, uint Value)>();
+        RuntimeDispatcher.CustomMmioWrite32 = (c, r, addr, value) => writes.Add((addr, value));
+        try
+        {
+            fixed (byte* p = ram)
+            {
+                Ps2Memory.Write32(&ctx, p, 0x12000000, 0x1234); // PMODE
+                Ps2Memory.Write32(&ctx, p, 0x12001000, 0x8);    // CSR
+            }
+        }
+        finally
+        {
+            RuntimeDispatcher.CustomMmioWrite32 = null;
+        }
+        Assert.Equal(new[] { (0x12000000u, 0x1234u), (0x12001000u, 8u) }, writes);
+        Assert.Equal(0u, BinaryPrimitives.ReadUInt32LittleEndian(ram));
+        Assert.Equal(0u, BinaryPrimitives.ReadUInt32LittleEndian(ram.AsSpan(0x1000)));
+    }
 }
