@@ -1059,8 +1059,8 @@ public static class Ps2Mmi
             case 0: // LW: LO[0], HI[0], LO1[0], HI1[0]
                 result = Vector128.Create(lo0, hi0, lo1, hi1);
                 break;
-            // This takes the upper 32 bits of each full 64-bit register. The other cases use only
-            // the low 32 bits.
+            // This takes the upper 32 bits of each full 64-bit register. LW and SLW use only the
+            // low 32 bits; LH and SH use both halves.
             case 1: // UW: upper 32 of each
                 result = Vector128.Create(
                     (uint)(ctx->LO >> 32), (uint)(ctx->HI >> 32),
@@ -1082,24 +1082,23 @@ public static class Ps2Mmi
                 break;
             case 3: // LH: 16-bit extract
                 result = Vector128.AsUInt32(Vector128.Create(
-                    (ushort)lo0, (ushort)(lo0 >> 16),
-                    (ushort)hi0, (ushort)(hi0 >> 16),
-                    (ushort)lo1, (ushort)(lo1 >> 16),
-                    (ushort)hi1, (ushort)(hi1 >> 16)));
+                    (ushort)lo0, (ushort)(ctx->LO >> 32),
+                    (ushort)hi0, (ushort)(ctx->HI >> 32),
+                    (ushort)lo1, (ushort)(ctx->LO1 >> 32),
+                    (ushort)hi1, (ushort)(ctx->HI1 >> 32)));
                 break;
-            // Every sub value of 4 or more lands here. The low halfword of each word is read as a
-            // full signed int and the high halfword as 0 to 0xFFFF, then each is clamped. Example:
-            // 0x00012345 gives 32767 and 1.
+            // Every sub value of 4 or more lands here. Each 32-bit accumulator word is read as a
+            // signed int and clamped to the short range. Example: 0x00012345 gives 32767.
             default: // SH: signed 16-bit from each 32-bit word
                 result = Vector128.AsUInt32(Vector128.Create(
                     (short)Math.Clamp((int)lo0, short.MinValue, short.MaxValue),
-                    (short)Math.Clamp((int)(lo0 >> 16), short.MinValue, short.MaxValue),
+                    (short)Math.Clamp((int)(ctx->LO >> 32), short.MinValue, short.MaxValue),
                     (short)Math.Clamp((int)hi0, short.MinValue, short.MaxValue),
-                    (short)Math.Clamp((int)(hi0 >> 16), short.MinValue, short.MaxValue),
+                    (short)Math.Clamp((int)(ctx->HI >> 32), short.MinValue, short.MaxValue),
                     (short)Math.Clamp((int)lo1, short.MinValue, short.MaxValue),
-                    (short)Math.Clamp((int)(lo1 >> 16), short.MinValue, short.MaxValue),
+                    (short)Math.Clamp((int)(ctx->LO1 >> 32), short.MinValue, short.MaxValue),
                     (short)Math.Clamp((int)hi1, short.MinValue, short.MaxValue),
-                    (short)Math.Clamp((int)(hi1 >> 16), short.MinValue, short.MaxValue)
+                    (short)Math.Clamp((int)(ctx->HI1 >> 32), short.MinValue, short.MaxValue)
                 ));
                 break;
         }
