@@ -113,11 +113,12 @@ public sealed class PipelineTests
     [Theory]
     [InlineData(20, 32)] // PSMT4: 32x16 blocks
     [InlineData(19, 16)] // PSMT8: 16x16 blocks
+    [InlineData(44, 8)]  // PSMT4HH: bits 28-31 of 32-bit pixels, 8x8 blocks
     public void BlockAlignedUploadsLandWhereTexelAddressingReadsThem(int psm, int width)
     {
         using var host = new PipelineHost();
         int height = 32;
-        bool fourBit = psm == 20;
+        bool fourBit = psm is 20 or 44;
         int texels = width * height;
         byte[] data = new byte[fourBit ? texels / 2 : texels];
         new Random(psm).NextBytes(data);
@@ -135,8 +136,12 @@ public sealed class PipelineTests
             {
                 int i = y * width + x;
                 int expected = fourBit ? (data[i >> 1] >> ((i & 1) * 4)) & 15 : data[i];
-                int actual = fourBit ? GsSwizzle.ReadTexel4(vram, Block, 128, 0x20 + x, 0x10 + y)
-                                     : GsSwizzle.ReadTexel8(vram, Block, 128, 0x20 + x, 0x10 + y);
+                int actual = psm switch
+                {
+                    20 => GsSwizzle.ReadTexel4(vram, Block, 128, 0x20 + x, 0x10 + y),
+                    19 => GsSwizzle.ReadTexel8(vram, Block, 128, 0x20 + x, 0x10 + y),
+                    _ => (int)(GsSwizzle.ReadPixel32(vram, Block, 128, 0x20 + x, 0x10 + y) >> 28),
+                };
                 Assert.Equal(expected, actual);
             }
     }

@@ -1498,6 +1498,22 @@ public sealed partial class GsProcessor
                         Vram[address + 3] = input[consumed];
                         consumed++;
                     }
+                    else if (dpsm is GsPsm.Psmt4HL or GsPsm.Psmt4HH)
+                    {
+                        if (consumed + 1 > input.Length)
+                        {
+                            break;
+                        }
+                        // Each input byte holds two 4-bit pixels, the first in the low nibble.
+                        byte packed = input[consumed];
+                        WriteHighNibble32(dbp, dbw, dpsm, x, y, packed & 15);
+                        AdvanceTrxPixel(width, height, 1);
+                        if (_trxPixelY < height)
+                        {
+                            WriteHighNibble32(dbp, dbw, dpsm, dsax + _trxPixelX, dsay + _trxPixelY, packed >> 4);
+                        }
+                        consumed++;
+                    }
                     else
                     {
                         if (consumed + 4 > input.Length)
@@ -1564,6 +1580,18 @@ public sealed partial class GsProcessor
             _trxPixelX -= rrw;
             _trxPixelY++;
         }
+    }
+
+    /// <summary>
+    /// Writes one 4-bit index into the top byte of a 32-bit pixel: bits 24-27 for PSMT4HL, bits
+    /// 28-31 for PSMT4HH. The rest of the word is kept.
+    /// </summary>
+    private void WriteHighNibble32(int dbp, int dbw, GsPsm dpsm, int x, int y, int nibble)
+    {
+        int address = GsSwizzle.GetPixelByteAddress32(dbp, dbw, x, y, false) + 3;
+        Vram[address] = dpsm == GsPsm.Psmt4HH
+            ? (byte)((Vram[address] & 0x0F) | ((nibble & 15) << 4))
+            : (byte)((Vram[address] & 0xF0) | (nibble & 15));
     }
 
     /// <summary>
