@@ -477,7 +477,7 @@ public sealed class Vu1Recompiler
                 // FCOR yields 1 only when the clip flags OR'd with the immediate set all 24 bits.
                 vu.WriteVi(1, (ushort)(((vu.ClipFlags | lower) & 0xFFFFFF) == 0xFFFFFF ? 1 : 0));
                 break;
-            case 0x14: // FSSET
+            case 0x15: // FSSET
                 // FSSET keeps status bits 0..5 and replaces bits 6..11 from the immediate.
                 vu.StatusFlags = (ushort)((vu.StatusFlags & 0x3F) | (int)(lower & 0xFC0));
                 break;
@@ -566,9 +566,9 @@ public sealed class Vu1Recompiler
             case 0x74: { var v = vu.ReadVf(isReg); vu.QueueP(MathF.Atan2(v[1], v[0]), 54); break; } // EATANxy
             case 0x75: { var v = vu.ReadVf(isReg); vu.QueueP(MathF.Atan2(v[2], v[0]), 54); break; } // EATANxz
             case 0x76: { var v = vu.ReadVf(isReg); vu.QueueP(v[0] + v[1] + v[2] + v[3], 12); break; } // ESUM
-            case 0x78: vu.QueueP(Ps2Float.Div(1f, vu.ReadVf(isReg).GetElement(fsf)), 12); break;
-            case 0x79: vu.QueueP(Ps2Float.Sqrt(vu.ReadVf(isReg).GetElement(fsf)), 12); break;
-            case 0x7A: vu.QueueP(Ps2Float.Rsqrt(1f, vu.ReadVf(isReg).GetElement(fsf)), 18); break;
+            case 0x78: vu.QueueP(Ps2Float.Sqrt(vu.ReadVf(isReg).GetElement(fsf)), 12); break;
+            case 0x79: vu.QueueP(Ps2Float.Rsqrt(1f, vu.ReadVf(isReg).GetElement(fsf)), 18); break;
+            case 0x7A: vu.QueueP(Ps2Float.Div(1f, vu.ReadVf(isReg).GetElement(fsf)), 12); break;
             case 0x7B: vu.WaitP(); break;
             case 0x7C: vu.QueueP(MathF.Sin(vu.ReadVf(isReg).GetElement(fsf)), 29); break;
             case 0x7D: vu.QueueP(MathF.Atan(vu.ReadVf(isReg).GetElement(fsf)), 54); break;
