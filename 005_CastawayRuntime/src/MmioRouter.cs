@@ -583,39 +583,15 @@ public sealed class MmioRouter : IDisposable
             return;
         }
 
-        // VU data memory aliases take the full quadword.
-        uint paddr = vaddr & 0x1FFFFFFF;
-        if (paddr >= 0x11000000 && paddr < 0x11010000)
+        // VU micro and data memory aliases take the full quadword.
+        byte* vu = Ps2Memory.GetVuPointer(ctx, vaddr);
+        if (vu != null)
         {
-            uint offset = paddr - 0x11000000;
-            if (offset >= 0xC000 && RuntimeDispatcher.Vu1Data != null)
-            {
-                Unsafe.WriteUnaligned(RuntimeDispatcher.Vu1Data + (offset & 0x3FFF), value);
-                return;
-            }
-            if (offset >= 0x4000 && offset < 0x8000)
-            {
-                byte* vu0Data = (ctx != null && ctx->Vu0DataMem != null) ? ctx->Vu0DataMem : RuntimeDispatcher.Vu0Data;
-                if (vu0Data != null)
-                {
-                    Unsafe.WriteUnaligned(vu0Data + (offset & 0xFFF), value);
-                    return;
-                }
-            }
-            if (offset < 0x4000 && RuntimeDispatcher.Vu0Micro != null)
-            {
-                Unsafe.WriteUnaligned(RuntimeDispatcher.Vu0Micro + (offset & 0xFFF), value);
-                return;
-            }
-            if (offset >= 0x8000 && offset < 0xC000 && RuntimeDispatcher.Vu1Micro != null)
-            {
-                Unsafe.WriteUnaligned(RuntimeDispatcher.Vu1Micro + (offset & 0x3FFF), value);
-                return;
-            }
+            Unsafe.WriteUnaligned(vu, value);
+            return;
         }
 
-        // Only lane 0 reaches the 32-bit path. For registers, the upper 96
-        // bits are dropped.
+        // Only lane 0 reaches the 32-bit path. For registers, the upper 96 bits are dropped.
         Write32Core(ctx, ram, vaddr, Vector128.GetElement(value, 0));
     }
     public void Dispose()
