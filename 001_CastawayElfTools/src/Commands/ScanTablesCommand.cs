@@ -995,7 +995,7 @@ namespace Castaway.ElfTools.Commands
                 }
                 else if (decoded.Op == R5900Op.Andi && decoded.Rt != 0 && decoded.Uimm > 0 && decoded.Uimm <= 255 && ((decoded.Uimm + 1) & decoded.Uimm) == 0)
                 {
-                    rMaskCheck[decoded.Rt] = (int)(decoded.Uimm + 1);
+                    rMaskCheck[decoded.Rt] = decoded.Uimm + 1;
                 }
                 else if (decoded.IsBranch)
                 {
