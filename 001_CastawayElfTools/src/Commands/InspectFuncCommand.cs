@@ -263,8 +263,7 @@ public static class InspectFuncCommand
             string csFilePath = FindShardFile(fStart);
             if (File.Exists(csFilePath))
             {
-                var csLines = ExtractCSharpFunction(csFilePath, fStart);
-                outputLines.AddRange(csLines);
+                outputLines.AddRange(ExtractCSharpFunction(csFilePath, fStart));
             }
             else
             {

@@ -128,7 +128,7 @@ namespace Castaway.ElfTools.Elf
             }
 
             // General COP2 upper instructions
-            var mnemonic = fcode switch
+            return fcode switch
             {
                 0x00 or 0x01 or 0x02 or 0x03 => $"ADD{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
                 0x04 or 0x05 or 0x06 or 0x07 => $"SUB{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
@@ -162,8 +162,6 @@ namespace Castaway.ElfTools.Elf
 
                 _ => $"VU_UPPER(0x{fcode:X2})",
             };
-
-            return mnemonic;
         }
 
         /// <summary>
