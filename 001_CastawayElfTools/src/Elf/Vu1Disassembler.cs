@@ -62,8 +62,8 @@ namespace Castaway.ElfTools.Elf
             // Field layout: dest in bits 21-24, ft 16-20, fs 11-15, fd 6-10, fcode 0-5. The flag
             // bits 27-31 fall outside all of them.
             var dest = (upper >> 21) & 0xF;
-            var ftf = (upper >> 16) & 0x1F;
-            var fsf = (upper >> 11) & 0x1F;
+            var ft = (upper >> 16) & 0x1F;
+            var fs = (upper >> 11) & 0x1F;
             var fd = (upper >> 6) & 0x1F;
             var fcode = upper & 0x3F;
 
@@ -84,43 +84,43 @@ namespace Castaway.ElfTools.Elf
                 return specialCode switch
                 {
                     // ADDA
-                    0x00 or 0x01 or 0x02 or 0x03 => $"ADDA{bc}{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x04 or 0x05 or 0x06 or 0x07 => $"SUBA{bc}{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x08 or 0x09 or 0x0A or 0x0B => $"MADDA{bc}{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x0C or 0x0D or 0x0E or 0x0F => $"MSUBA{bc}{destMask} ACC, vf{fsf}, vf{ftf}",
+                    0x00 or 0x01 or 0x02 or 0x03 => $"ADDA{bc}{destMask} ACC, vf{fs}, vf{ft}",
+                    0x04 or 0x05 or 0x06 or 0x07 => $"SUBA{bc}{destMask} ACC, vf{fs}, vf{ft}",
+                    0x08 or 0x09 or 0x0A or 0x0B => $"MADDA{bc}{destMask} ACC, vf{fs}, vf{ft}",
+                    0x0C or 0x0D or 0x0E or 0x0F => $"MSUBA{bc}{destMask} ACC, vf{fs}, vf{ft}",
 
                     // Conversions
-                    0x10 => $"ITOF0{destMask} vf{ftf}, vf{fsf}",
-                    0x11 => $"ITOF4{destMask} vf{ftf}, vf{fsf}",
-                    0x12 => $"ITOF12{destMask} vf{ftf}, vf{fsf}",
-                    0x13 => $"ITOF15{destMask} vf{ftf}, vf{fsf}",
-                    0x14 => $"FTOI0{destMask} vf{ftf}, vf{fsf}",
-                    0x15 => $"FTOI4{destMask} vf{ftf}, vf{fsf}",
-                    0x16 => $"FTOI12{destMask} vf{ftf}, vf{fsf}",
-                    0x17 => $"FTOI15{destMask} vf{ftf}, vf{fsf}",
+                    0x10 => $"ITOF0{destMask} vf{ft}, vf{fs}",
+                    0x11 => $"ITOF4{destMask} vf{ft}, vf{fs}",
+                    0x12 => $"ITOF12{destMask} vf{ft}, vf{fs}",
+                    0x13 => $"ITOF15{destMask} vf{ft}, vf{fs}",
+                    0x14 => $"FTOI0{destMask} vf{ft}, vf{fs}",
+                    0x15 => $"FTOI4{destMask} vf{ft}, vf{fs}",
+                    0x16 => $"FTOI12{destMask} vf{ft}, vf{fs}",
+                    0x17 => $"FTOI15{destMask} vf{ft}, vf{fs}",
 
                     // MULA
-                    0x18 or 0x19 or 0x1A or 0x1B => $"MULA{bc}{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x1C => $"MULAq{destMask} ACC, vf{fsf}, Q",
-                    0x1D => $"ABS{destMask} vf{ftf}, vf{fsf}",
-                    0x1E => $"MULAi{destMask} ACC, vf{fsf}, I",
-                    0x1F => $"CLIPw.xyz vf{fsf}, vf{ftf}w",
+                    0x18 or 0x19 or 0x1A or 0x1B => $"MULA{bc}{destMask} ACC, vf{fs}, vf{ft}",
+                    0x1C => $"MULAq{destMask} ACC, vf{fs}, Q",
+                    0x1D => $"ABS{destMask} vf{ft}, vf{fs}",
+                    0x1E => $"MULAi{destMask} ACC, vf{fs}, I",
+                    0x1F => $"CLIPw.xyz vf{fs}, vf{ft}w",
 
-                    0x20 => $"ADDAq{destMask} ACC, vf{fsf}, Q",
-                    0x21 => $"MADDAq{destMask} ACC, vf{fsf}, Q",
-                    0x22 => $"ADDAi{destMask} ACC, vf{fsf}, I",
-                    0x23 => $"MADDAi{destMask} ACC, vf{fsf}, I",
-                    0x24 => $"SUBAq{destMask} ACC, vf{fsf}, Q",
-                    0x25 => $"MSUBAq{destMask} ACC, vf{fsf}, Q",
-                    0x26 => $"SUBAi{destMask} ACC, vf{fsf}, I",
-                    0x27 => $"MSUBAi{destMask} ACC, vf{fsf}, I",
+                    0x20 => $"ADDAq{destMask} ACC, vf{fs}, Q",
+                    0x21 => $"MADDAq{destMask} ACC, vf{fs}, Q",
+                    0x22 => $"ADDAi{destMask} ACC, vf{fs}, I",
+                    0x23 => $"MADDAi{destMask} ACC, vf{fs}, I",
+                    0x24 => $"SUBAq{destMask} ACC, vf{fs}, Q",
+                    0x25 => $"MSUBAq{destMask} ACC, vf{fs}, Q",
+                    0x26 => $"SUBAi{destMask} ACC, vf{fs}, I",
+                    0x27 => $"MSUBAi{destMask} ACC, vf{fs}, I",
 
-                    0x28 => $"ADDA{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x29 => $"MADDA{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x2A => $"MULA{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x2C => $"SUBA{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x2D => $"MSUBA{destMask} ACC, vf{fsf}, vf{ftf}",
-                    0x2E => $"OPMULA.xyz ACC, vf{fsf}, vf{ftf}",
+                    0x28 => $"ADDA{destMask} ACC, vf{fs}, vf{ft}",
+                    0x29 => $"MADDA{destMask} ACC, vf{fs}, vf{ft}",
+                    0x2A => $"MULA{destMask} ACC, vf{fs}, vf{ft}",
+                    0x2C => $"SUBA{destMask} ACC, vf{fs}, vf{ft}",
+                    0x2D => $"MSUBA{destMask} ACC, vf{fs}, vf{ft}",
+                    0x2E => $"OPMULA.xyz ACC, vf{fs}, vf{ft}",
                     0x2F => $"NOP",
 
                     _ => $"VU_UPPER_FD(0x{specialCode:X2})",
@@ -130,35 +130,35 @@ namespace Castaway.ElfTools.Elf
             // General COP2 upper instructions
             return fcode switch
             {
-                0x00 or 0x01 or 0x02 or 0x03 => $"ADD{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x04 or 0x05 or 0x06 or 0x07 => $"SUB{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x08 or 0x09 or 0x0A or 0x0B => $"MADD{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x0C or 0x0D or 0x0E or 0x0F => $"MSUB{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x10 or 0x11 or 0x12 or 0x13 => $"MAX{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x14 or 0x15 or 0x16 or 0x17 => $"MINI{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x18 or 0x19 or 0x1A or 0x1B => $"MUL{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x1C => $"MULq{destMask} vf{fd}, vf{fsf}, Q",
-                0x1D => $"MAXi{destMask} vf{fd}, vf{fsf}, I",
-                0x1E => $"MULi{destMask} vf{fd}, vf{fsf}, I",
-                0x1F => $"MINIi{destMask} vf{fd}, vf{fsf}, I",
+                0x00 or 0x01 or 0x02 or 0x03 => $"ADD{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x04 or 0x05 or 0x06 or 0x07 => $"SUB{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x08 or 0x09 or 0x0A or 0x0B => $"MADD{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x0C or 0x0D or 0x0E or 0x0F => $"MSUB{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x10 or 0x11 or 0x12 or 0x13 => $"MAX{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x14 or 0x15 or 0x16 or 0x17 => $"MINI{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x18 or 0x19 or 0x1A or 0x1B => $"MUL{BcSuffix[fcode & 3]}{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x1C => $"MULq{destMask} vf{fd}, vf{fs}, Q",
+                0x1D => $"MAXi{destMask} vf{fd}, vf{fs}, I",
+                0x1E => $"MULi{destMask} vf{fd}, vf{fs}, I",
+                0x1F => $"MINIi{destMask} vf{fd}, vf{fs}, I",
 
-                0x20 => $"ADDq{destMask} vf{fd}, vf{fsf}, Q",
-                0x21 => $"MADDq{destMask} vf{fd}, vf{fsf}, Q",
-                0x22 => $"ADDi{destMask} vf{fd}, vf{fsf}, I",
-                0x23 => $"MADDi{destMask} vf{fd}, vf{fsf}, I",
-                0x24 => $"SUBq{destMask} vf{fd}, vf{fsf}, Q",
-                0x25 => $"MSUBq{destMask} vf{fd}, vf{fsf}, Q",
-                0x26 => $"SUBi{destMask} vf{fd}, vf{fsf}, I",
-                0x27 => $"MSUBi{destMask} vf{fd}, vf{fsf}, I",
+                0x20 => $"ADDq{destMask} vf{fd}, vf{fs}, Q",
+                0x21 => $"MADDq{destMask} vf{fd}, vf{fs}, Q",
+                0x22 => $"ADDi{destMask} vf{fd}, vf{fs}, I",
+                0x23 => $"MADDi{destMask} vf{fd}, vf{fs}, I",
+                0x24 => $"SUBq{destMask} vf{fd}, vf{fs}, Q",
+                0x25 => $"MSUBq{destMask} vf{fd}, vf{fs}, Q",
+                0x26 => $"SUBi{destMask} vf{fd}, vf{fs}, I",
+                0x27 => $"MSUBi{destMask} vf{fd}, vf{fs}, I",
 
-                0x28 => $"ADD{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x29 => $"MADD{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x2A => $"MUL{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x2B => $"MAX{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x2C => $"SUB{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x2D => $"MSUB{destMask} vf{fd}, vf{fsf}, vf{ftf}",
-                0x2E => $"OPMSUB.xyz vf{fd}, vf{fsf}, vf{ftf}",
-                0x2F => $"MINI{destMask} vf{fd}, vf{fsf}, vf{ftf}",
+                0x28 => $"ADD{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x29 => $"MADD{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x2A => $"MUL{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x2B => $"MAX{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x2C => $"SUB{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x2D => $"MSUB{destMask} vf{fd}, vf{fs}, vf{ft}",
+                0x2E => $"OPMSUB.xyz vf{fd}, vf{fs}, vf{ft}",
+                0x2F => $"MINI{destMask} vf{fd}, vf{fs}, vf{ft}",
 
                 _ => $"VU_UPPER(0x{fcode:X2})",
             };
