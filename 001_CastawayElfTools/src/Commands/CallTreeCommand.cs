@@ -198,7 +198,7 @@ namespace Castaway.ElfTools.Commands
             if (!reader.IsVAddrValid(funcAddr)) return summary;
 
             var regs = new uint[32];
-            var isLlb = new bool[32];
+            var known = new bool[32];
 
             var pc = funcAddr;
             // Stops at the first return or after 200 instructions, whichever comes first, so long
@@ -243,11 +243,11 @@ namespace Castaway.ElfTools.Commands
                     // Marks the register as holding an upper half, so a later addiu, ori or load
                     // through it can form a full address.
                     regs[insn.Rt] = ((uint)insn.Uimm << 16);
-                    isLlb[insn.Rt] = true;
+                    known[insn.Rt] = true;
                 }
                 else if (insn.Op == R5900Op.Addiu || insn.Op == R5900Op.Ori || insn.IsLoad)
                 {
-                    if (isLlb[insn.Rs])
+                    if (known[insn.Rs])
                     {
                         uint resolved;
                         // ori zero-extends while the others add a signed immediate. Example: lui
@@ -285,7 +285,7 @@ namespace Castaway.ElfTools.Commands
                         if (insn.Op == R5900Op.Addiu || insn.Op == R5900Op.Ori)
                         {
                             regs[insn.Rt] = resolved;
-                            isLlb[insn.Rt] = true;
+                            known[insn.Rt] = true;
                         }
                     }
                 }
