@@ -49,13 +49,13 @@ internal static class Vu1AotRegisterLocals
             List<string> arguments = [];
             while (depth != 0)
             {
-                char building = source[index];
-                if (building == '(') depth++;
-                if (building == ')') depth--;
-                if (building == '<')
+                char current = source[index];
+                if (current == '(') depth++;
+                if (current == ')') depth--;
+                if (current == '<')
                     if (genericDepth > 0 || char.IsLetterOrDigit(source[index - 1])) genericDepth++;
-                if (building == '>' && genericDepth > 0) genericDepth--;
-                if ((building == ',' && depth == 1 && genericDepth == 0) || depth == 0)
+                if (current == '>' && genericDepth > 0) genericDepth--;
+                if ((current == ',' && depth == 1 && genericDepth == 0) || depth == 0)
                 {
                     // Each argument is specialized again, so nested blend, broadcast and rotate
                     // calls are rewritten too.
