@@ -1367,12 +1367,12 @@ public static class Vu1AotCommand
             {
                 bool upd = UpdatesMacFlagsUpper(s.UpperOp);
                 bool usesFt = UsesFtDestUpper(s.UpperOp);
-                int ftRegister = usesFt ? s.Ft : s.Fd;
+                int resultReg = usesFt ? s.Ft : s.Fd;
                 uint dest = s.UpperOp == UpperOp.Opmsub ? 14u : s.Dest;
                 string valExpr = Vu1AotRegisterLocals.MaskArithmetic(
                     BuildUpperResultExpr(s), dest);
 
-                if ((upd && constFlags != false) || ftRegister != 0)
+                if ((upd && constFlags != false) || resultReg != 0)
                 {
                     string upVar = $"up_{tag}";
                     sb.AppendLine($"{pad}Vector128<float> {upVar} = {valExpr};");
@@ -1383,19 +1383,19 @@ public static class Vu1AotCommand
                         else if (constFlags == null)
                             sb.AppendLine($"{pad}if ({flagsExpr}) vu.UpdateMacAndStatusFlags({upVar}, 0x{dest:X}u);");
                     }
-                    if (ftRegister != 0 && dest != 0)
+                    if (resultReg != 0 && dest != 0)
                     {
                         // When the lower op of the same bundle uses this
                         // register, write the upper result after the lower op.
-                        if (hasLower && LowerTouchesVf(s, ftRegister))
+                        if (hasLower && LowerTouchesVf(s, resultReg))
                         {
                             queuedVfWrite = true;
-                            queuedVfReg = ftRegister;
+                            queuedVfReg = resultReg;
                             queuedVfMask = dest;
                             queuedVfValExpr = upVar;
                         }
                         else
-                            EmitWriteVf(ftRegister, upVar, dest, sb, pad);
+                            EmitWriteVf(resultReg, upVar, dest, sb, pad);
                     }
                 }
             }
