@@ -472,11 +472,11 @@ public static class Ps2Vu0
     {
         var r = ctx->Vu0R.AsUInt32().GetElement(0);
         // The feedback taps are bits 4 and 22 of the current R.
-        var bit31 = (r >> 4) & 1;
-        var bit21 = (r >> 22) & 1;
+        var bit4 = (r >> 4) & 1;
+        var bit22 = (r >> 22) & 1;
         // The shift drops bit 23 through the mask and puts the feedback into bit 0. For example,
         // 0x3F800001 gives 0x3F800002.
-        var newR = 0x3F800000 | (((r << 1) ^ (bit31 ^ bit21)) & 0x7FFFFF);
+        var newR = 0x3F800000 | (((r << 1) ^ (bit4 ^ bit22)) & 0x7FFFFF);
         ctx->Vu0R = Vector128.Create(newR).AsSingle();
         // R is updated before the copy, so vft receives the new value.
         SetVf(ctx, vft, ctx->Vu0R, destMask);
