@@ -154,9 +154,9 @@ public static class Ps2Vu0
         var u = x.AsInt32();
         var bits = u & Vector128.Create(0x7FFFFFFF);
         var normalized = ~Vector128.LessThan(bits, Vector128.Create(0x800000));
-        var denormalized = bits & normalized;
+        var flushed = bits & normalized;
         var sign = Vector128.ShiftRightArithmetic(u, 31);
-        return (denormalized ^ sign) - sign;
+        return (flushed ^ sign) - sign;
     }
 
     /// <summary>Vector maximum operation strictly matching PS2 MAXbc.xyzw instructions.</summary>
