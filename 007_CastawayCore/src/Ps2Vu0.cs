@@ -242,7 +242,7 @@ public static class Ps2Vu0
     {
         // Only the sign bit is cleared, with no float arithmetic, so NaN and infinity patterns
         // keep their bits.
-        var srcVal = ctx->VF[vfs].AsUInt32() & Vector128.Create(0x7FFFFFFFU);
+        var srcVal = ctx->VF[vfs].AsUInt32() & Vector128.Create(Ps2Float.MagMask);
         SetVf(ctx, vft, srcVal.AsSingle(), destMask);
     }
 
