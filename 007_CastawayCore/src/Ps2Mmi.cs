@@ -664,10 +664,10 @@ public static class Ps2Mmi
     {
         // Comparing first avoids uint wraparound. Equal or smaller lanes give 0.
         return Vector128.Create(
-            a.GetElement(0) > b.GetElement(0) ? (uint)(a.GetElement(0) - b.GetElement(0)) : 0u,
-            a.GetElement(1) > b.GetElement(1) ? (uint)(a.GetElement(1) - b.GetElement(1)) : 0u,
-            a.GetElement(2) > b.GetElement(2) ? (uint)(a.GetElement(2) - b.GetElement(2)) : 0u,
-            a.GetElement(3) > b.GetElement(3) ? (uint)(a.GetElement(3) - b.GetElement(3)) : 0u
+            a.GetElement(0) > b.GetElement(0) ? a.GetElement(0) - b.GetElement(0) : 0u,
+            a.GetElement(1) > b.GetElement(1) ? a.GetElement(1) - b.GetElement(1) : 0u,
+            a.GetElement(2) > b.GetElement(2) ? a.GetElement(2) - b.GetElement(2) : 0u,
+            a.GetElement(3) > b.GetElement(3) ? a.GetElement(3) - b.GetElement(3) : 0u
         );
     }
 
@@ -1387,7 +1387,7 @@ public static class Ps2Mmi
         ctx->LO1 = (uint)r[4] | ((ulong)(uint)r[5] << 32);
         ctx->HI1 = (uint)r[6] | ((ulong)(uint)r[7] << 32);
 
-        ctx->SetVec(rd, Vector128.AsUInt32(Vector128.Create((int)r[0], (int)r[2], (int)r[4], (int)r[6])));
+        ctx->SetVec(rd, Vector128.AsUInt32(Vector128.Create(r[0], r[2], r[4], r[6])));
     }
 
     /// <summary>
