@@ -163,7 +163,7 @@ public sealed partial class EeKernel
             {
                 // Only the low 5 bits of the cause are used, so cause 34 toggles bit 2. The result
                 // is the bit's state before the change.
-                var mask = (uint)1u << ((int)ctx->GetU32(4) & 0x1F);
+                var mask = 1u << ((int)ctx->GetU32(4) & 0x1F);
                 var wasMasked = (IntcMask & mask) != 0;
                 IntcMask |= mask;
                 ctx->SetS32(2, wasMasked ? 1 : 0);
@@ -172,7 +172,7 @@ public sealed partial class EeKernel
             case 21:
             case 27:
             {
-                var mask = (uint)1u << ((int)ctx->GetU32(4) & 0x1F);
+                var mask = 1u << ((int)ctx->GetU32(4) & 0x1F);
                 var wasMasked = (IntcMask & mask) != 0;
                 IntcMask &= ~mask;
                 ctx->SetS32(2, wasMasked ? 1 : 0);
@@ -184,7 +184,7 @@ public sealed partial class EeKernel
                 // DMAC mask bits sit in the upper half of DmacStat, matching FireDmacInterrupt:
                 // channel 5 gives 1 << 21, and channel 21 wraps to the same bit because only 4
                 // bits are kept.
-                var mask = (uint)1u << (((int)ctx->GetU32(4) & 0x0F) + 16);
+                var mask = 1u << (((int)ctx->GetU32(4) & 0x0F) + 16);
                 var wasMasked = (DmacStat & mask) != 0;
                 DmacStat |= mask;
                 ctx->SetS32(2, wasMasked ? 1 : 0);
@@ -193,7 +193,7 @@ public sealed partial class EeKernel
             case 23:
             case 29:
             {
-                var mask = (uint)1u << (((int)ctx->GetU32(4) & 0x0F) + 16);
+                var mask = 1u << (((int)ctx->GetU32(4) & 0x0F) + 16);
                 var wasMasked = (DmacStat & mask) != 0;
                 DmacStat &= ~mask;
                 ctx->SetS32(2, wasMasked ? 1 : 0);
