@@ -1186,9 +1186,9 @@ public sealed partial class EeKernel
 
             // Waits from these return addresses, or on this sema option, are
             // never forced through.
-            var optBits = ctx != null ? ctx->GetU32(31) : 0;
-            var noForceIn = s.Option == 0x69696969u || optBits == 0x003D84B8u || optBits == 0x003C0F60u || optBits == 0x003C11D8u || optBits == 0x003C20A8u || optBits == 0x003C4208u;
-            var keepWaiting = optBits == 0x003E1F38u;
+            var returnAddress = ctx != null ? ctx->GetU32(31) : 0;
+            var noForceIn = s.Option == 0x69696969u || returnAddress == 0x003D84B8u || returnAddress == 0x003C0F60u || returnAddress == 0x003C11D8u || returnAddress == 0x003C20A8u || returnAddress == 0x003C4208u;
+            var keepWaiting = returnAddress == 0x003E1F38u;
 
             var userSignaled = s.Event.WaitOne(10);
 
@@ -1211,7 +1211,7 @@ public sealed partial class EeKernel
                     stuckCount++;
                     // Logs on waits 1, 25, 50, 75 and so on.
                     if (stuckCount == 1 || stuckCount % 25 == 0)
-                        Console.WriteLine($"[EeKernel] MainGameThread (tid=2) waiting in WaitSema(sid={sid}, init={s.InitCount}, max={s.MaxCount}, opt=0x{s.Option:X8}) waitCount={stuckCount} RA=0x{optBits:X8}");
+                        Console.WriteLine($"[EeKernel] MainGameThread (tid=2) waiting in WaitSema(sid={sid}, init={s.InitCount}, max={s.MaxCount}, opt=0x{s.Option:X8}) waitCount={stuckCount} RA=0x{returnAddress:X8}");
                     if (!noForceIn && ram != null && ctx != null && _intcHandlers.Count > 0)
                         TriggerVBlank(ctx, ram);
                     if (!noForceIn && !keepWaiting)
