@@ -312,8 +312,8 @@ public sealed class DmaController
                             uint vifMadr = ch.Tadr + 16u;
                             // Records the CPU PC and r31 for the receiver, or zero when there is
                             // no context.
-                            RuntimeDispatcher.CurrentDmaPc = ctx != null ? (uint)ctx->PC : 0u;
-                            RuntimeDispatcher.CurrentDmaRa = ctx != null ? (uint)ctx->GetU32(31) : 0u;
+                            RuntimeDispatcher.CurrentDmaPc = ctx != null ? ctx->PC : 0u;
+                            RuntimeDispatcher.CurrentDmaRa = ctx != null ? ctx->GetU32(31) : 0u;
                             RuntimeDispatcher.CurrentDmaAddr = vifMadr;
                             DispatchToPeripheral(ch.ChannelId, packetSpan.Slice(8));
                             TotalQuadwordsTransferred += qwcTag;
@@ -469,8 +469,8 @@ public sealed class DmaController
 
     private unsafe uint TransferBlockToPeripheral(CpuContext* ctx, byte* ram, DmaChannelId channelId, uint startAddr, uint qwc)
     {
-        RuntimeDispatcher.CurrentDmaPc = ctx != null ? (uint)ctx->PC : 0u;
-        RuntimeDispatcher.CurrentDmaRa = ctx != null ? (uint)ctx->GetU32(31) : 0u;
+        RuntimeDispatcher.CurrentDmaPc = ctx != null ? ctx->PC : 0u;
+        RuntimeDispatcher.CurrentDmaRa = ctx != null ? ctx->GetU32(31) : 0u;
         RuntimeDispatcher.CurrentDmaAddr = startAddr;
         int byteCount = checked((int)(qwc * 16u));
         ReadOnlySpan<byte> span = GetDmaPointerSpan(ctx, ram, startAddr, byteCount);
