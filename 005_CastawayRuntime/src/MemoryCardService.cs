@@ -177,7 +177,7 @@ public sealed class MemoryCardService : IDisposable
         // This request puts port at offset 4 and slot at 8, unlike Open, which reads port at 0.
         int port = send.Length >= 8 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(4, 4)) : 0;
         int slot = send.Length >= 12 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(8, 4)) : 0;
-        uint recvPtr = send.Length >= 32 ? (uint)BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(28, 4)) : 0;
+        uint recvPtr = send.Length >= 32 ? BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(28, 4)) : 0;
         
         // Target order is endParam, then the pointer in the request, then a fixed address.
         uint targetEndParam = endParam != 0 ? endParam : (recvPtr != 0 ? recvPtr : 0x005ac0c0);
@@ -288,8 +288,8 @@ public sealed class MemoryCardService : IDisposable
         int fd = send.Length >= 4 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(0, 4)) : 0;
         // Layout: fd at 0, size at 12, data pointer at 24, entry pointer at 28.
         int size = send.Length >= 16 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(12, 4)) : 0;
-        uint dataPtr = send.Length >= 28 ? (uint)BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(24, 4)) : 0;
-        uint entryPtr = send.Length >= 32 ? (uint)BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(28, 4)) : 0;
+        uint dataPtr = send.Length >= 28 ? BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(24, 4)) : 0;
+        uint entryPtr = send.Length >= 32 ? BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(28, 4)) : 0;
 
         Console.WriteLine($"[MC READ] handle={fd} dataPtr=0x{dataPtr:X8} size={size}");
 
@@ -331,7 +331,7 @@ public sealed class MemoryCardService : IDisposable
         int fd = send.Length >= 4 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(0, 4)) : 0;
         int size = send.Length >= 16 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(12, 4)) : 0;
         int headSize = send.Length >= 24 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(20, 4)) : 0;
-        uint dataPtr = send.Length >= 28 ? (uint)BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(24, 4)) : 0;
+        uint dataPtr = send.Length >= 28 ? BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(24, 4)) : 0;
 
         Console.WriteLine($"[MC WRITE] handle={fd} headSize={headSize} dataPtr=0x{dataPtr:X8} size={size}");
 
@@ -403,7 +403,7 @@ public sealed class MemoryCardService : IDisposable
     private unsafe int HandleChdir(byte* ram, ReadOnlySpan<byte> send)
     {
         int port = send.Length >= 4 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(0, 4)) : 0;
-        uint currDirPtr = send.Length >= 20 ? (uint)BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(16, 4)) : 0;
+        uint currDirPtr = send.Length >= 20 ? BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(16, 4)) : 0;
         string newDir = send.Length > 20 ? ReadFixedCString(send.Slice(20, Math.Min(1024, send.Length - 20))) : string.Empty;
 
         int normalizedPort = Math.Clamp(port, 0, 1);
@@ -439,7 +439,7 @@ public sealed class MemoryCardService : IDisposable
         int slot = send.Length >= 8 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(4, 4)) : 0;
         if (send.Length >= 12) { BinaryPrimitives.ReadInt32LittleEndian(send.Slice(8, 4)); } // notused2
         int maxent = send.Length >= 16 ? BinaryPrimitives.ReadInt32LittleEndian(send.Slice(12, 4)) : 0;
-        uint tablePtr = send.Length >= 20 ? (uint)BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(16, 4)) : 0;
+        uint tablePtr = send.Length >= 20 ? BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(16, 4)) : 0;
         string pattern = send.Length > 20 ? ReadFixedCString(send.Slice(20, Math.Min(1024, send.Length - 20))) : string.Empty;
 
         string target = ResolveHostPath(port, pattern);
