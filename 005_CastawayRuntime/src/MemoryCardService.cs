@@ -316,7 +316,7 @@ public sealed class MemoryCardService : IDisposable
         if (entryPtr != 0)
         {
             uint entryPhys = entryPtr & 0x01FFFFFF;
-            if (entryPhys + 64 <= 0x02000000)
+            if (entryPhys + EntryByteSize <= 0x02000000)
             {
                 var esp = new Span<byte>(ram + entryPhys, EntryByteSize);
                 esp.Clear();
@@ -461,7 +461,7 @@ public sealed class MemoryCardService : IDisposable
         for (int i = 0; i < limit; i++)
         {
             uint entryPhys = phys + (uint)(i * EntryByteSize);
-            if (entryPhys + 64 > 0x02000000) break;
+            if (entryPhys + EntryByteSize > 0x02000000) break;
 
             WriteMcTableEntry(new Span<byte>(ram + entryPhys, EntryByteSize), entries[i]);
         }
