@@ -318,8 +318,7 @@ public sealed class MemoryCardService : IDisposable
             uint entryPhys = entryPtr & 0x01FFFFFF;
             if (entryPhys + EntryByteSize <= 0x02000000)
             {
-                var esp = new Span<byte>(ram + entryPhys, EntryByteSize);
-                esp.Clear();
+                new Span<byte>(ram + entryPhys, EntryByteSize).Clear();
             }
         }
 
