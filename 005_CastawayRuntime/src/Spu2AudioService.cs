@@ -144,7 +144,7 @@ public sealed class Spu2AudioService : IDisposable
         if (offset > 0x02000000 - 4) return;
         // The counter is incremented before writing, so the first value the guest sees is 1.
         var seq = ++_heartbeatSeq;
-        BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>((byte*)ram + offset, 4), seq);
+        BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + offset, 4), seq);
     }
     
     public Spu2AudioService(bool tryInitOpenAl = true)
@@ -1085,8 +1085,8 @@ public sealed class Spu2AudioService : IDisposable
         uint recvMask = recvBufAddr & 0x01FFFFFF;
         // The view is at least 16 bytes even for a smaller sendSize, and it never extends past the
         // end of 32 MiB EE memory.
-        Span<byte> send = sendBufAddr != 0 ? new Span<byte>((byte*)ram + sendMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, sendSize), 0x02000000 - sendMask)) : Span<byte>.Empty;
-        Span<byte> recv = recvBufAddr != 0 ? new Span<byte>((byte*)ram + recvMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, recvSize), 0x02000000 - recvMask)) : Span<byte>.Empty;
+        Span<byte> send = sendBufAddr != 0 ? new Span<byte>(ram + sendMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, sendSize), 0x02000000 - sendMask)) : Span<byte>.Empty;
+        Span<byte> recv = recvBufAddr != 0 ? new Span<byte>(ram + recvMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, recvSize), 0x02000000 - recvMask)) : Span<byte>.Empty;
 
         // Only bits 8..15 of the RPC number select the call, and the low byte is ignored.
         uint baseNum = rpcNum & 0xFF00;
@@ -1139,7 +1139,7 @@ public sealed class Spu2AudioService : IDisposable
                     {
                         lock (_mixLock)
                         {
-                            new Span<byte>((byte*)ram + eeMask, maxLen).CopyTo(_spu2Ram.AsSpan((int)spuAddr, maxLen));
+                            new Span<byte>(ram + eeMask, maxLen).CopyTo(_spu2Ram.AsSpan((int)spuAddr, maxLen));
                         }
                     }
                     // The requested size is returned even when the copy was skipped or truncated.
@@ -1172,7 +1172,7 @@ public sealed class Spu2AudioService : IDisposable
             int maxLen = (int)Math.Min(sendSize, 0x02000000 - sndMask);
             if (maxLen >= 4)
             {
-                ReadOnlySpan<byte> send = new ReadOnlySpan<byte>((byte*)ram + sndMask, maxLen);
+                ReadOnlySpan<byte> send = new ReadOnlySpan<byte>(ram + sndMask, maxLen);
                 lock (_mixLock)
                 {
                     // The batch runs before the status packet is built, so the packet already
@@ -1187,7 +1187,7 @@ public sealed class Spu2AudioService : IDisposable
         {
             uint rcvMask = recvBufAddr & 0x01FFFFFF;
             int maxLen = (int)Math.Min(recvSize, 0x02000000 - rcvMask);
-            Span<byte> recv = new Span<byte>((byte*)ram + rcvMask, maxLen);
+            Span<byte> recv = new Span<byte>(ram + rcvMask, maxLen);
             // BuildStatusPacket takes the mix lock itself and advances the timer on every call
             // with a receive buffer.
             if (recv.Length >= 8) BuildStatusPacket(recv);
@@ -1234,7 +1234,7 @@ public sealed class Spu2AudioService : IDisposable
                     ? Math.Min(0x00FFFFFF, (ulong)(st.TotalPayloadBytes - st.BytesReadFromFile))
                     : 0);
                 uint word2 = (uint)Math.Min(0xFFFFFFFF, (ulong)Math.Max(0, st.TotalPayloadBytes));
-                uint word3 = (uint)(st.Active ? 0x80000001u : 0u); // native pitch / active
+                uint word3 = st.Active ? 0x80000001u : 0u; // native pitch / active
                 uint word4 = (uint)st.BytesReadFromFile;
                 uint word5 = (uint)st.BytesReadFromFile;
                 uint word6 = (uint)(((ushort)st.SpuChRight & 0xFFFF) | (((ushort)st.SpuChLeft & 0xFFFF) << 16));
@@ -1646,7 +1646,7 @@ public sealed class Spu2AudioService : IDisposable
                 int count = (int)Math.Min(_pendingFileSize, 0x02000000 - dst);
                 if (count > 0)
                 {
-                    var target = new Span<byte>((byte*)ram + dst, count);
+                    var target = new Span<byte>(ram + dst, count);
                     uint handle = fileHandle != 0 ? fileHandle : _pendingFileHandle;
                     int read = ReadStreamBytes(StreamFileReader, handle, _pendingFileOffset, target);
                     // The current read may replace the file data this cache
