@@ -329,7 +329,7 @@ public sealed class Spu2AudioService : IDisposable
 
             while (!_stopMixerThread)
             {
-                bool allCompleted = false;
+                bool anyCompleted = false;
                 for (int i = 0; i < OpenAlBufferCount && !_stopMixerThread; i++)
                 {
                     var flags = WaveHdrFlags.WHDR_DONE;
@@ -365,11 +365,11 @@ public sealed class Spu2AudioService : IDisposable
 
                         WaveOutPrepareHeader(hwo, &headers[i], headerSize);
                         WaveOutWrite(hwo, &headers[i], headerSize);
-                        allCompleted = true; // At least one buffer was consumed
+                        anyCompleted = true; // At least one buffer was consumed
                     }
                 }
 
-                if (!allCompleted)
+                if (!anyCompleted)
                     Thread.Sleep(4);
             }
 
