@@ -1555,12 +1555,12 @@ public sealed class Spu2AudioService : IDisposable
             case 0x48:
                 // In the long form, the second 32-bit word is passed on as the byte count of the
                 // copy.
-                if (hwCount >= 4) { var owner = ArgU32(argsBytes, 0); var spu = ArgU32(argsBytes, 2); HandleIopToSpuTransferLocked(owner, spu); return; }
+                if (hwCount >= 4) { var iopAddr = ArgU32(argsBytes, 0); var size = ArgU32(argsBytes, 2); HandleIopToSpuTransferLocked(iopAddr, size); return; }
                 if (hwCount >= 2)
                 {
-                    uint owner = ArgU16(argsBytes, 0), size = ArgU16(argsBytes, 1);
+                    uint iopAddr = ArgU16(argsBytes, 0), size = ArgU16(argsBytes, 1);
                     // The short form is ignored for addresses below 0x1000 or for a zero size.
-                    if (owner >= 0x1000 && size > 0) HandleIopToSpuTransferLocked(owner, size);
+                    if (iopAddr >= 0x1000 && size > 0) HandleIopToSpuTransferLocked(iopAddr, size);
                 }
                 break;
 
