@@ -1364,12 +1364,12 @@ public sealed class Spu2AudioService : IDisposable
 
     private unsafe void DispatchMultiStreamCommand(byte* ram, ushort cmdId, ReadOnlySpan<byte> argsBytes, int hwCount)
     {
-        ushort ArgU16(ReadOnlySpan<byte> ie, int idx) {
-            if (idx * 2 + 2 > ie.Length) return 0;
-            return BinaryPrimitives.ReadUInt16LittleEndian(ie.Slice(idx * 2, 2));
+        ushort ArgU16(ReadOnlySpan<byte> args, int idx) {
+            if (idx * 2 + 2 > args.Length) return 0;
+            return BinaryPrimitives.ReadUInt16LittleEndian(args.Slice(idx * 2, 2));
         }
-        uint ArgU32(ReadOnlySpan<byte> ig, int idx) {
-            return ((uint)ArgU16(ig, idx) << 16) | ArgU16(ig, idx + 1);
+        uint ArgU32(ReadOnlySpan<byte> args, int idx) {
+            return ((uint)ArgU16(args, idx) << 16) | ArgU16(args, idx + 1);
         }
 
         switch (cmdId)
