@@ -1280,7 +1280,7 @@ public sealed class Spu2AudioService : IDisposable
                     if (streamSlot.Channels >= 2)
                         streamOwnedVoices |= 1UL << streamSlot.SpuChRight;
                 }
-                for (int vi = 0; vi < 48; vi++)
+                for (int vi = 0; vi < VoiceCount; vi++)
                 {
                     // Report the mixer's actual voice activity here.
                     if (!_voices[vi].Active && ((streamOwnedVoices >> vi) & 1UL) == 0)
@@ -1581,7 +1581,7 @@ public sealed class Spu2AudioService : IDisposable
             case 0x60: // cmd 96 = per-voice volume ramp target
                 if (hwCount < 3) break;
                 int v60 = ArgU16(argsBytes, 0);
-                if ((uint)v60 >= 48) break;
+                if ((uint)v60 >= VoiceCount) break;
                 _voices[v60].TargetVolL = DecodeSpu2Vol(ArgU16(argsBytes, 1));
                 _voices[v60].TargetVolR = DecodeSpu2Vol(ArgU16(argsBytes, 2));
                 // A 256 step per mixed frame moves from 0 to 16383 in 64 frames, about 1.3 ms at
@@ -1602,7 +1602,7 @@ public sealed class Spu2AudioService : IDisposable
                     int b0 = ArgU16(argsBytes, 0), b1 = ArgU16(argsBytes, 1);
                     // A pair that forms a valid voice range (both below 48, first ≤ second) is
                     // always taken as an effects range. Only other pairs set the master volume.
-                    if (b0 < 48 && b1 < 48 && b0 <= b1)
+                    if (b0 < VoiceCount && b1 < VoiceCount && b0 <= b1)
                     {
                         for (int ei = b0; ei <= b1; ei++)
                             _voices[ei].EffectsEnabled = false;
@@ -1689,7 +1689,7 @@ public sealed class Spu2AudioService : IDisposable
         slot.FileHandle = activeFile;
         slot.BaseOffset = _pendingFileOffset;
         slot.TotalPayloadBytes = _pendingFileSize;
-        slot.SpuChLeft = spuCh is >= 0 and < 48 ? spuCh : 46;
+        slot.SpuChLeft = spuCh is >= 0 and < VoiceCount ? spuCh : 46;
         // The right channel uses the next voice, except that voice 47 pairs with itself.
         slot.SpuChRight = slot.SpuChLeft + 1 < MaxStreamSlots ? slot.SpuChLeft + 1 : slot.SpuChLeft;
 
