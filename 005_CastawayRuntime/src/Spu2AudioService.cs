@@ -1856,7 +1856,7 @@ public sealed class Spu2AudioService : IDisposable
         public long ChannelByteOffset;
         public bool EndOfData;
         public int Hist1, Hist2;
-        public readonly short[] DecodedBlock = new short[28];
+        public readonly short[] DecodedBlock = new short[AdpcmSamplesPerBlock];
         public bool BlockLoaded;
         public double SamplePos;
     }
