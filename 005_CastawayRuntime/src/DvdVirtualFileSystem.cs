@@ -601,11 +601,11 @@ public sealed class DvdVirtualFileSystem : IDisposable
         var soundRam = spu2Ram ?? _spu2Ram;
         // Memory space 3 goes to sound RAM when a buffer was passed or attached; any other value,
         // or no sound buffer, reads into main RAM.
-        var sourceStream = (oldFlags & 0x3F) == 0x03 && soundRam is not null
+        var readResult = (oldFlags & 0x3F) == 0x03 && soundRam is not null
             ? ReadToSpu2Ram(fd, soundRam, destAddr, count)
             : ReadToRam(fd, ram, destAddr, count);
         // Negative results from ReadToRam (-9, -14) are recorded and reported as zero bytes read.
-        int actualRead = sourceStream < 0 ? 0 : sourceStream;
+        int actualRead = readResult < 0 ? 0 : readResult;
         // Only reads of the level archive are observed, by the offset each read started at.
         if (_onLotRead is not null && actualRead > 0 && _openHandles[fd].Entry == _levelArchive)
             ObserveLevelRead(targetOffset);
