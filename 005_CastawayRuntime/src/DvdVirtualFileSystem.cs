@@ -570,9 +570,9 @@ public sealed class DvdVirtualFileSystem : IDisposable
 
         var sysPhys = cFileSysAddr & 0x01FFFFFF;
         var handles = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x18, 4));
-        var count2 = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x1C, 4));
+        var handleCount = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x1C, 4));
 
-        if (slot == 0 || slot >= count2 || !_eaSlotToFd.TryGetValue(slot, out int fd))
+        if (slot == 0 || slot >= handleCount || !_eaSlotToFd.TryGetValue(slot, out int fd))
             return 0;
 
         var handlePhys = (handles + slot * 0x104) & 0x01FFFFFF;
