@@ -195,13 +195,13 @@ namespace Castaway.Runtime
             RuntimeDispatcher.RegisterHook(0x003E_1ED0, (ctx, ram) =>
             {
                 uint ptr = ctx->GetU32(4) & 0x01FF_FFFFu;
-                uint and = ctx->GetU32(5);
+                uint waitMode = ctx->GetU32(5);
                 int result = 0;
                 lock (Kernel.EaSemaLock)
                 {
                     // An a1 of 0xFFFFFFFF blocks until a unit is available. Any other value makes
                     // a single attempt.
-                    if (and == 0xFFFFFFFF)
+                    if (waitMode == 0xFFFFFFFF)
                     {
                         // The count is checked again after every wake, because another waiter may
                         // take the unit first. The struct at a0 holds the semaphore id at +4, the
