@@ -210,8 +210,8 @@ namespace Castaway.Runtime
                         {
                             // This thread is registered as a waiter before the lock is dropped, so
                             // a post made in the gap still sees it and signals.
-                            int slk = BinaryPrimitives.ReadInt32LittleEndian(new ReadOnlySpan<byte>((byte*)((nuint)(nint)ram + ptr + 12), 4));
-                            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>((byte*)((nuint)(nint)ram + ptr + 12), 4), slk + 1);
+                            int waiting = BinaryPrimitives.ReadInt32LittleEndian(new ReadOnlySpan<byte>((byte*)((nuint)(nint)ram + ptr + 12), 4));
+                            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>((byte*)((nuint)(nint)ram + ptr + 12), 4), waiting + 1);
                             int semaId = BinaryPrimitives.ReadInt32LittleEndian(new ReadOnlySpan<byte>((byte*)((nuint)(nint)ram + ptr + 4), 4));
                             // The lock is released before blocking so the posting hooks can take
                             // it, raise the count and signal this semaphore. The finally re-enters
