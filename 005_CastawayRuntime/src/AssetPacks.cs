@@ -215,8 +215,8 @@ public static class AssetPacks
         // Only rebuilt archives and index.ind are redirected; other DATA files come from the disc.
         foreach (string f in Directory.GetFiles(target)) overrides["DATA/" + Path.GetFileName(f)] = f;
         // Counts every .bin found, including ones skipped as unknown or of invalid size.
-        int count2 = mods_by_archive.Values.Sum(s => s.Count);
-        Console.WriteLine(portuguese ? $"[Castaway] Idioma Português, {count2} substituição(ões) de mods." : $"[Castaway] Language English, {count2} mod replacements.");
+        int replacementCount = mods_by_archive.Values.Sum(s => s.Count);
+        Console.WriteLine(portuguese ? $"[Castaway] Idioma Português, {replacementCount} substituição(ões) de mods." : $"[Castaway] Language English, {replacementCount} mod replacements.");
         return overrides;
     }
     static int FindGroup(byte[] index, string name)
