@@ -357,7 +357,7 @@ public static class Ps2Vu0
         var seg = ctx->Vu0DataMem;
         if ((nuint)seg != 0)
         {
-            var ptr = (byte*)seg + memOffset;
+            var ptr = seg + memOffset;
             // This is a read-modify-write, so memory lanes outside destMask keep their contents.
             var old = Unsafe.ReadUnaligned<Vector128<float>>(ptr);
             Unsafe.WriteUnaligned(ptr, BlendMask(old, ctx->VF[vfs], destMask));
@@ -397,7 +397,7 @@ public static class Ps2Vu0
         var seg = ctx->Vu0DataMem;
         if ((nuint)seg != 0)
         {
-            var ptr = (byte*)seg + memOffset;
+            var ptr = seg + memOffset;
             var old = Unsafe.ReadUnaligned<Vector128<float>>(ptr);
             Unsafe.WriteUnaligned(ptr, BlendMask(old, ctx->VF[vfs], destMask));
         }
