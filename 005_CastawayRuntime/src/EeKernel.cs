@@ -448,7 +448,7 @@ public sealed partial class EeKernel
                 var size = (int)ctx->GetU32(5);
                 // Only 111 clears memory; 110 just returns 0. Address 0 and non-positive sizes are
                 // skipped.
-                if (abs == 111 && dst != 0 && size > 0 && (uint)dst + (uint)size <= 0x02000000u)
+                if (abs == 111 && dst != 0 && size > 0 && dst + (uint)size <= 0x02000000u)
                     new Span<byte>(ram + dst, size).Clear();
                 ctx->SetS32(2, 0);
                 break;
