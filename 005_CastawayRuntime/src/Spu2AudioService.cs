@@ -920,7 +920,7 @@ public sealed class Spu2AudioService : IDisposable
         dec.ChannelByteOffset += usable;
         // The sum covers both decoders. A mono slot never refills Right, so its offset stays 0 and
         // the total equals the left channel's progress.
-        slot.BytesReadFromFile = (long)slot.Left.ChannelByteOffset + slot.Right.ChannelByteOffset;
+        slot.BytesReadFromFile = slot.Left.ChannelByteOffset + slot.Right.ChannelByteOffset;
         dec.BufferValidBytes = usable;
         dec.BufferReadPos = 0;
         // A refill that yields no whole block counts as end of data for this sample.
