@@ -129,8 +129,8 @@ namespace Castaway.Runtime
                 Mmio.BindCaller(ctx, ram);
                 // The ninth argument does not fit in a0-a3 and t0-t3, so it is read from the word
                 // at sp. It becomes 0 when those four bytes would fall outside the 32 MiB RAM.
-                uint endSid = ctx->GetU32(29) & 0x01FF_FFFFu;
-                uint recvSid = endSid + 4u <= 0x0200_0000u
+                uint endSid = ctx->GetU32(29) & CpuContext.RamMask;
+                uint recvSid = endSid + 4u <= CpuContext.RamSize
                     ? BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + endSid, 4))
                     : 0;
                 int result = SifRpc.CallRpc(ctx, ram,
@@ -194,7 +194,7 @@ namespace Castaway.Runtime
             // Message queue / queue counting semaphore.
             RuntimeDispatcher.RegisterHook(0x003E_1ED0, (ctx, ram) =>
             {
-                uint ptr = ctx->GetU32(4) & 0x01FF_FFFFu;
+                uint ptr = ctx->GetU32(4) & CpuContext.RamMask;
                 uint waitMode = ctx->GetU32(5);
                 int result = 0;
                 lock (Kernel.EaSemaLock)
@@ -252,7 +252,7 @@ namespace Castaway.Runtime
             });
             RuntimeDispatcher.RegisterHook(0x003E_1F98, (ctx, ram) =>
             {
-                uint ptr = ctx->GetU32(4) & 0x01FF_FFFFu;
+                uint ptr = ctx->GetU32(4) & CpuContext.RamMask;
                 int wakeSemaId = -1;
                 lock (Kernel.EaSemaLock)
                 {
@@ -279,7 +279,7 @@ namespace Castaway.Runtime
             // This is the same post as 0x003E_1F98, except v0 is left untouched.
             RuntimeDispatcher.RegisterHook(0x003E_2020, (ctx, ram) =>
             {
-                uint ptr = ctx->GetU32(4) & 0x01FF_FFFFu;
+                uint ptr = ctx->GetU32(4) & CpuContext.RamMask;
                 int wakeSemaId = -1;
                 lock (Kernel.EaSemaLock)
                 {
@@ -539,7 +539,7 @@ namespace Castaway.Runtime
                     // The virtual address is masked into the 32 MiB RAM, and segments that would
                     // end past it are skipped.
                     uint ramAddr = (uint)((ulong)pVaddr & ramMask);
-                    if (ramAddr + pMemSz <= 0x02000000 && (ulong)ramAddr + pFileSz <= 0x02000000)
+                    if (ramAddr + pMemSz <= CpuContext.RamSize && (ulong)ramAddr + pFileSz <= CpuContext.RamSize)
                     {
                         var memSpan = new Span<byte>(ram + ramAddr, (int)pMemSz);
                         // The full memory size is zeroed first, so the part beyond the file size
