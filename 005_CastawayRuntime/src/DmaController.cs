@@ -193,9 +193,9 @@ public sealed class DmaController
         if (ch.ChannelId == DmaChannelId.Vif1 && (ch.Chcr & 1u) == 0 && OnVif1ReadData != null)
         {
             uint bytes = qwc * 16u;
-            uint physMadr = ch.Madr & 0x1FFFFFF;
+            uint physMadr = ch.Madr & CpuContext.RamMask;
             // Outside 32 MiB nothing is read, yet MADR and QWC still advance as if it were.
-            if (physMadr + bytes <= 0x2000000)
+            if (physMadr + bytes <= CpuContext.RamSize)
             {
                 OnVif1ReadData(new Span<byte>((byte*)((nint)ram + physMadr), (int)bytes));
                 Console.WriteLine($"[DMA VIF1 READ] MADR=0x{ch.Madr:X8} QWC={qwc} bytes={bytes}");
@@ -505,7 +505,7 @@ public sealed class DmaController
         if (ctx == null || ctx->Scratchpad == null) return;
         int count = checked((int)(qwc * 16u));
         uint s = sadr & 0x3FF0u;
-        uint m = madr & 0x01FFFFFFu;
+        uint m = madr & CpuContext.RamMask;
         
         // The copy stops at the end of the 16 KiB scratchpad or 32 MiB RAM and does not wrap.
         // Example: s=0x3FF0, qwc=4 copies 16 of 64 bytes. Nothing is copied when there is no
@@ -521,7 +521,7 @@ public sealed class DmaController
     {
         if (ctx == null || ctx->Scratchpad == null) return;
         int count = checked((int)(qwc * 16u));
-        uint m = madr & 0x01FFFFFFu;
+        uint m = madr & CpuContext.RamMask;
         uint s = sadr & 0x3FF0u;
         
         int count1 = (int)Math.Min(count, Math.Min(32 * 1024 * 1024u - m, 16 * 1024u - s));
@@ -546,7 +546,7 @@ public sealed class DmaController
             }
         }
 
-        uint physOffset = dmacAddr & 0x01FFFFFFu;
+        uint physOffset = dmacAddr & CpuContext.RamMask;
         int size1 = Math.Min(byteCount, 32 * 1024 * 1024 - (int)physOffset);
         return new ReadOnlySpan<byte>(ram + physOffset, Math.Max(0, size1));
     }
