@@ -224,7 +224,7 @@ public sealed class PadService
     {
         // The mask keeps 25 bits, so any mirror of a RAM address maps into the 32 MB buffer. For
         // example, 0x20100000 becomes 0x00100000. Slot 1 sits 128 bytes after slot 0.
-        var slotGuestAddr = (padAreaGuestAddr + (uint)(slotIndex * SlotByteSize)) & 0x01FFFFFFu;
+        var slotGuestAddr = (padAreaGuestAddr + (uint)(slotIndex * SlotByteSize)) & CpuContext.RamMask;
         // Guarantee the slot is wholly within EE RAM; a malformed padAreaAddr near the end could
         // otherwise run past 32 MB. Skip the undersized tail itself as well as any crossing region.
         if ((ulong)slotGuestAddr + SlotByteSize > 0x02000000UL)
@@ -292,8 +292,8 @@ public sealed class PadService
 
     public unsafe int HandleRpc(uint sid, uint rpcNum, byte* ram, uint sendBufAddr, int sendSize, uint recvBufAddr, int recvSize)
     {
-        var sendGuestAddr = sendBufAddr & 0x01FFFFFFu;
-        var recvGuestAddr = recvBufAddr & 0x01FFFFFFu;
+        var sendGuestAddr = sendBufAddr & CpuContext.RamMask;
+        var recvGuestAddr = recvBufAddr & CpuContext.RamMask;
         // A null buffer is tested before masking. It returns without touching the reply.
         if (sendBufAddr == 0 || recvBufAddr == 0)
             return 0;
