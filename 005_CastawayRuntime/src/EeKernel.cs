@@ -341,10 +341,10 @@ public sealed partial class EeKernel
 
             case 74: // SetOsdConfigParam
             {
-                var dst = ctx->GetU32(4) & 0x01FFFFFFu;
+                var dst = ctx->GetU32(4) & CpuContext.RamMask;
                 // The address is masked below 32 MiB first, so dst + 4 cannot wrap. 0x01FFFFFE
                 // fails because it would cross 0x02000000.
-                if (dst + 4 <= 0x02000000u)
+                if (dst + 4 <= CpuContext.RamSize)
                     _osdConfigParam = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + dst, 4));
                 ctx->SetS32(2, 0);
                 break;
@@ -352,8 +352,8 @@ public sealed partial class EeKernel
 
             case 75:
             {
-                var dst = ctx->GetU32(4) & 0x01FFFFFFu;
-                if (dst + 4 <= 0x02000000u)
+                var dst = ctx->GetU32(4) & CpuContext.RamMask;
+                if (dst + 4 <= CpuContext.RamSize)
                     BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + dst, 4), _osdConfigParam);
                 ctx->SetS32(2, 0);
                 break;
@@ -444,11 +444,11 @@ public sealed partial class EeKernel
             case 110:
             case 111:
             {
-                var dst = ctx->GetU32(4) & 0x01FFFFFFu;
+                var dst = ctx->GetU32(4) & CpuContext.RamMask;
                 var size = (int)ctx->GetU32(5);
                 // Only 111 clears memory; 110 just returns 0. Address 0 and non-positive sizes are
                 // skipped.
-                if (abs == 111 && dst != 0 && size > 0 && dst + (uint)size <= 0x02000000u)
+                if (abs == 111 && dst != 0 && size > 0 && dst + (uint)size <= CpuContext.RamSize)
                     new Span<byte>(ram + dst, size).Clear();
                 ctx->SetS32(2, 0);
                 break;
@@ -470,9 +470,9 @@ public sealed partial class EeKernel
                 _vsyncFlagPtr1 = ctx->GetU32(4);
                 _vsyncFlagPtr2 = ctx->GetU32(5);
                 if (_vsyncFlagPtr1 != 0)
-                    BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr1 & 0x01FFFFFFu), 4), 1u);
+                    BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr1 & CpuContext.RamMask), 4), 1u);
                 if (_vsyncFlagPtr2 != 0)
-                    BinaryPrimitives.WriteUInt64LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr2 & 0x01FFFFFFu), 8), 0xFF00ul);
+                    BinaryPrimitives.WriteUInt64LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr2 & CpuContext.RamMask), 8), 0xFF00ul);
                 ctx->SetS32(2, 0);
                 break;
             case 116: // SetSyscall(id, func)
@@ -514,7 +514,7 @@ public sealed partial class EeKernel
                 ctx->SetS32(2, 0);
                 break;
             case 127:
-                ctx->SetU32(2, 0x02000000u);
+                ctx->SetU32(2, CpuContext.RamSize);
                 break;
             case 128:
                 ctx->SetU32(2, 0);
@@ -549,7 +549,7 @@ public sealed partial class EeKernel
     {
         uint stackTop;
         if (stack == 0xFFFFFFFFu)
-            stackTop = 0x02000000u; // Top of EE RAM.
+            stackTop = CpuContext.RamSize; // Top of EE RAM.
         else if (stackSize < 0)
             stackTop = stack; // Top of stack
         else
@@ -571,8 +571,8 @@ public sealed partial class EeKernel
         // Argument block: argc, argv[0] pointer, then the boot path at offset 16.
         if (argsAddr != 0)
         {
-            var block = argsAddr & 0x01FFFFFFu;
-            if (block + 64 <= 0x02000000u)
+            var block = argsAddr & CpuContext.RamMask;
+            if (block + 64 <= CpuContext.RamSize)
             {
                 var span = new Span<byte>(ram + block, 64);
                 // The clear zero-fills everything after the path. The copy throws if the path is
@@ -609,10 +609,10 @@ public sealed partial class EeKernel
 
     public unsafe int CreateThread(CpuContext* ctx, byte* ram, uint paramAddr)
     {
-        uint addr = paramAddr & 0x01FFFFFFu;
+        uint addr = paramAddr & CpuContext.RamMask;
         // Thread ids only grow from 2 and are never reused. New threads start Dormant until
         // StartThread.
-        if (addr + 48 > 0x02000000u) return -1;
+        if (addr + 48 > CpuContext.RamSize) return -1;
         var span = new ReadOnlySpan<byte>(ram + addr, 48);
         var entryPc = BinaryPrimitives.ReadUInt32LittleEndian(span.Slice(4, 4));
         var stackBase = BinaryPrimitives.ReadUInt32LittleEndian(span.Slice(8, 4));
@@ -816,8 +816,8 @@ public sealed partial class EeKernel
         lock (_syncLock)
         {
             if (!_threads.TryGetValue(actualTid, out var t)) return -1;
-            var dst = infoAddr & 0x01FFFFFFu;
-            if (infoAddr != 0 && dst + 48 <= 0x02000000u)
+            var dst = infoAddr & CpuContext.RamMask;
+            if (infoAddr != 0 && dst + 48 <= CpuContext.RamSize)
             {
                 var span = new Span<byte>(ram + dst, 48);
                 span.Clear();
@@ -1007,8 +1007,8 @@ public sealed partial class EeKernel
 
     public unsafe int CreateSema(byte* ram, uint paramAddr)
     {
-        var addr = paramAddr & 0x01FFFFFFu;
-        if (addr + 24 > 0x02000000u) return -1;
+        var addr = paramAddr & CpuContext.RamMask;
+        if (addr + 24 > CpuContext.RamSize) return -1;
         var span = new ReadOnlySpan<byte>(ram + addr, 24);
         // Offsets 0 and 12 of the 24-byte block are not read. A non-positive max becomes 1, and
         // the initial count is not clamped to it.
@@ -1255,8 +1255,8 @@ public sealed partial class EeKernel
         lock (_syncLock)
         {
             if (!_semas.TryGetValue(sid, out var s)) return -1;
-            var dst = statusAddr & 0x01FFFFFFu;
-            if (statusAddr != 0 && dst + 24 <= 0x02000000u)
+            var dst = statusAddr & CpuContext.RamMask;
+            if (statusAddr != 0 && dst + 24 <= CpuContext.RamSize)
             {
                 var span = new Span<byte>(ram + dst, 24);
                 BinaryPrimitives.WriteInt32LittleEndian(span.Slice(0, 4), s.Count);
@@ -1273,8 +1273,8 @@ public sealed partial class EeKernel
 
     public unsafe int CreateEventFlag(byte* ram, uint paramAddr)
     {
-        var addr = paramAddr & 0x01FFFFFFu;
-        if (addr + 12 > 0x02000000u) return -1;
+        var addr = paramAddr & CpuContext.RamMask;
+        if (addr + 12 > CpuContext.RamSize) return -1;
         var span = new ReadOnlySpan<byte>(ram + addr, 12);
         var attr = BinaryPrimitives.ReadUInt32LittleEndian(span.Slice(0, 4));
         var option = BinaryPrimitives.ReadUInt32LittleEndian(span.Slice(4, 4));
@@ -1305,8 +1305,8 @@ public sealed partial class EeKernel
             // value.
             if (resBitsPtr != 0)
             {
-                var dst = resBitsPtr & 0x01FFFFFFu;
-                if (dst + 4 <= 0x02000000u)
+                var dst = resBitsPtr & CpuContext.RamMask;
+                if (dst + 4 <= CpuContext.RamSize)
                     BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + dst, 4), e.Bits);
             }
 
@@ -1475,11 +1475,11 @@ public sealed partial class EeKernel
         }
 
         if (_vsyncFlagPtr1 != 0)
-            BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr1 & 0x01FFFFFFu), 4), 1u);
+            BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr1 & CpuContext.RamMask), 4), 1u);
         // The value written is the inverted upper byte of the IMR: _gsImr 0xFF00 gives 0, 0x0F00
         // gives 0xF000, and 0 gives 0xFF00.
         if (_vsyncFlagPtr2 != 0)
-            BinaryPrimitives.WriteUInt64LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr2 & 0x01FFFFFFu), 8), ~_gsImr & 0xFF00ul);
+            BinaryPrimitives.WriteUInt64LittleEndian(new Span<byte>(ram + (_vsyncFlagPtr2 & CpuContext.RamMask), 8), ~_gsImr & 0xFF00ul);
 
         if (ctx == null || _inTriggerVBlank) return;
         _inTriggerVBlank = true;
