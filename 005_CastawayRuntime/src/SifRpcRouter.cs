@@ -62,10 +62,10 @@ public sealed class SifRpcRouter
     /// </summary>
     public unsafe int BindRpc(byte* ram, uint clientPtr, uint sid, uint mode)
     {
-        uint cAddr = clientPtr & 0x01FFFFFFu;
+        uint cAddr = clientPtr & CpuContext.RamMask;
         // Only null or a 40-byte struct running past 32 MB is rejected. In that case nothing is
         // recorded or written.
-        if (clientPtr == 0 || cAddr + 40 > 0x02000000u)
+        if (clientPtr == 0 || cAddr + 40 > CpuContext.RamSize)
         {
             return -1;
         }
@@ -92,12 +92,12 @@ public sealed class SifRpcRouter
     /// </summary>
     public unsafe int CallRpc(CpuContext* ctx, byte* ram, uint clientPtr, uint rpcNum, uint mode, uint sendBuf, int sendSize, uint recvBuf, int recvSize, uint endFunc, uint endParam)
     {
-        uint cAddr = clientPtr & 0x01FFFFFFu;
+        uint cAddr = clientPtr & CpuContext.RamMask;
         uint sid = 0;
         // TryGetValue leaves sid at 0 on a miss. The struct word at offset 36, written by BindRpc,
         // is the second source. A null or out-of-range client keeps sid 0, which lands in the
         // zero-fill fallback.
-        if (!_boundClients.TryGetValue(cAddr, out sid) && clientPtr != 0 && (cAddr + 40 <= 0x02000000u))
+        if (!_boundClients.TryGetValue(cAddr, out sid) && clientPtr != 0 && (cAddr + 40 <= CpuContext.RamSize))
         {
             sid = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + cAddr + 36, 4));
         }
@@ -228,9 +228,9 @@ public sealed class SifRpcRouter
 
                     // The 32-byte cbuf is cleared before the read, and only when all of it lies
                     // inside RAM.
-                    if (cbufAddr != 0 && (cbufAddr & 0x01FFFFFFu) + 32 <= 0x02000000u)
+                    if (cbufAddr != 0 && (cbufAddr & CpuContext.RamMask) + 32 <= CpuContext.RamSize)
                     {
-                        new Span<byte>(ram + (int)(cbufAddr & 0x01FFFFFFu), 32).Clear();
+                        new Span<byte>(ram + (int)(cbufAddr & CpuContext.RamMask), 32).Clear();
                     }
 
                     res = _dvd.ReadToRam(fd, ram, dstAddr, size);
@@ -484,13 +484,13 @@ public sealed class SifRpcRouter
     /// </summary>
     public unsafe int HandleSifSetDma(CpuContext* ctx, byte* ram, uint sddAddr, uint count)
     {
-        uint sAddr = sddAddr & 0x01FFFFFFu;
+        uint sAddr = sddAddr & CpuContext.RamMask;
         for (uint i = 0; i < count; i++)
         {
             uint sddOffset = sAddr + i * 16;
             // Descriptors are 16 bytes each: src, dest, size, attr. The loop stops at the first
             // descriptor that would cross the 32 MB end of RAM.
-            if (sddOffset + 16 > 0x02000000u)
+            if (sddOffset + 16 > CpuContext.RamSize)
             {
                 break;
             }
@@ -507,8 +507,8 @@ public sealed class SifRpcRouter
                 continue;
             }
 
-            uint srcOffset = src & 0x01FFFFFFu;
-            if (srcOffset + size > 0x02000000u)
+            uint srcOffset = src & CpuContext.RamMask;
+            if (srcOffset + size > CpuContext.RamSize)
             {
                 continue;
             }
@@ -559,15 +559,15 @@ public sealed class SifRpcRouter
                 // the 4-byte mark at offset 8 is read, so only 12 bytes of that packet must lie
                 // inside RAM.
                 uint nextSddOffset = sAddr + (i + 1) * 16;
-                if (nextSddOffset + 16 <= 0x02000000u)
+                if (nextSddOffset + 16 <= CpuContext.RamSize)
                 {
                     var nextSdd = new ReadOnlySpan<byte>(ram + nextSddOffset, 16);
                     uint nextSrc = BinaryPrimitives.ReadUInt32LittleEndian(nextSdd.Slice(0, 4));
                     int nextSize = BinaryPrimitives.ReadInt32LittleEndian(nextSdd.Slice(8, 4));
                     uint nextAttr = BinaryPrimitives.ReadUInt32LittleEndian(nextSdd.Slice(12, 4));
 
-                    uint nextSrcOff = nextSrc & 0x01FFFFFFu;
-                    if ((nextAttr & 0x44) != 0 && nextSize >= 48 && nextSrcOff + 12 <= 0x02000000u)
+                    uint nextSrcOff = nextSrc & CpuContext.RamMask;
+                    if ((nextAttr & 0x44) != 0 && nextSize >= 48 && nextSrcOff + 12 <= CpuContext.RamSize)
                     {
                         uint nextCmdMark = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + nextSrcOff + 8, 4));
                         if (nextCmdMark == 0x8000000A)
@@ -594,9 +594,9 @@ public sealed class SifRpcRouter
 
     private static unsafe Span<byte> RamSpan(byte* ram, uint addr, int length)
     {
-        uint offset = addr & 0x01FFFFFFu;
+        uint offset = addr & CpuContext.RamMask;
         // Spans are clipped at 32 MB: address 0x01FFFFFE with length 16 yields 2 bytes.
-        int available = (int)(0x02000000u - offset);
+        int available = (int)(CpuContext.RamSize - offset);
         return new Span<byte>(ram + offset, Math.Min(length, available));
     }
 
