@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Buffers.Binary;
 using System.Text;
+using Castaway.Core;
 
 namespace Castaway.Runtime;
 
@@ -85,8 +86,8 @@ public sealed class MemoryCardService : IDisposable
 
         // Masking keeps the low 25 bits, so any address form lands inside the 32 MiB RAM window,
         // e.g. 0x20100000 becomes 0x00100000.
-        uint physSend = sendBufAddr & 0x01FFFFFF;
-        uint physRecv = recvBufAddr & 0x01FFFFFF;
+        uint physSend = sendBufAddr & CpuContext.RamMask;
+        uint physRecv = recvBufAddr & CpuContext.RamMask;
 
         const long ramSize = 0x02000000;
         // The receive buffer must hold at least the 4-byte result word written after dispatch.
@@ -134,7 +135,7 @@ public sealed class MemoryCardService : IDisposable
 
         // Wake up the thread waiting on the memory card exit semaphore
         uint semaAddr = 0x004a4c18;
-        if (semaAddr + 4 <= 0x02000000)
+        if (semaAddr + 4 <= CpuContext.RamSize)
         {
             // The semaphore id is read from guest memory on every call, and only positive ids are
             // signalled. The result word is stored before this, so the woken thread reads it.
@@ -190,9 +191,9 @@ public sealed class MemoryCardService : IDisposable
         //   offset 0:   type (int)
         //   offset 4:   totalClusters (int)
         //   offset 144: formatted (int)
-        uint phys = targetEndParam & 0x01FFFFFF;
+        uint phys = targetEndParam & CpuContext.RamMask;
         // The last field ends at offset 147, so 148 bytes must fit.
-        if (phys + 148 <= 0x02000000)
+        if (phys + 148 <= CpuContext.RamSize)
         {
             BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + phys, 4), 2); // PS2 standard memory card
             BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + phys + 4, 4), CardCapacityClusters);
@@ -205,12 +206,12 @@ public sealed class MemoryCardService : IDisposable
         uint p2 = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + 0x005abbb4 + 60, 4));
 
         // The same three values are mirrored through each pointer; null pointers are skipped.
-        if (p0 != 0 && (p0 & 0x01FFFFFF) + 4 <= 0x02000000)
-            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + (p0 & 0x01FFFFFF), 4), 2);
-        if (p1 != 0 && (p1 & 0x01FFFFFF) + 4 <= 0x02000000)
-            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + (p1 & 0x01FFFFFF), 4), CardCapacityClusters);
-        if (p2 != 0 && (p2 & 0x01FFFFFF) + 4 <= 0x02000000)
-            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + (p2 & 0x01FFFFFF), 4), 1);
+        if (p0 != 0 && (p0 & CpuContext.RamMask) + 4 <= CpuContext.RamSize)
+            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + (p0 & CpuContext.RamMask), 4), 2);
+        if (p1 != 0 && (p1 & CpuContext.RamMask) + 4 <= CpuContext.RamSize)
+            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + (p1 & CpuContext.RamMask), 4), CardCapacityClusters);
+        if (p2 != 0 && (p2 & CpuContext.RamMask) + 4 <= CpuContext.RamSize)
+            BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(ram + (p2 & CpuContext.RamMask), 4), 1);
 
         BinaryPrimitives.WriteInt32LittleEndian(recv.Slice(0, 4), 0);
         return 0;
@@ -296,9 +297,9 @@ public sealed class MemoryCardService : IDisposable
         if (!_openHandles.TryGetValue(fd, out var fs) || size < 0)
             return -5;
 
-        uint phys = dataPtr & 0x01FFFFFF;
+        uint phys = dataPtr & CpuContext.RamMask;
         // The whole destination must fit in RAM; otherwise nothing is read and -5 is returned.
-        if (phys + (uint)size > 0x02000000)
+        if (phys + (uint)size > CpuContext.RamSize)
             return -5;
 
         Span<byte> dest = new Span<byte>(ram + phys, size);
@@ -315,8 +316,8 @@ public sealed class MemoryCardService : IDisposable
         // Clear the entry at entryPtr if requested
         if (entryPtr != 0)
         {
-            uint entryPhys = entryPtr & 0x01FFFFFF;
-            if (entryPhys + EntryByteSize <= 0x02000000)
+            uint entryPhys = entryPtr & CpuContext.RamMask;
+            if (entryPhys + EntryByteSize <= CpuContext.RamSize)
             {
                 new Span<byte>(ram + entryPhys, EntryByteSize).Clear();
             }
@@ -339,7 +340,7 @@ public sealed class MemoryCardService : IDisposable
             return -5;
 
         // When size is positive a data pointer is required and the whole range must lie in RAM.
-        if (headSize > send.Length - 32 || (size > 0 && (dataPtr == 0 || (dataPtr & 0x01FFFFFF) + (uint)size > 0x02000000)))
+        if (headSize > send.Length - 32 || (size > 0 && (dataPtr == 0 || (dataPtr & CpuContext.RamMask) + (uint)size > CpuContext.RamSize)))
             return -5;
 
         int bytesWritten = 0;
@@ -354,8 +355,8 @@ public sealed class MemoryCardService : IDisposable
 
         if (size > 0 && dataPtr != 0)
         {
-            uint phys = dataPtr & 0x01FFFFFF;
-            if (phys + (uint)size <= 0x02000000)
+            uint phys = dataPtr & CpuContext.RamMask;
+            if (phys + (uint)size <= CpuContext.RamSize)
             {
                 fs.Write(new ReadOnlySpan<byte>(ram + phys, size));
                 bytesWritten += size;
@@ -411,9 +412,9 @@ public sealed class MemoryCardService : IDisposable
         // guest receives it even if the change fails.
         if (currDirPtr != 0)
         {
-            uint phys = currDirPtr & 0x01FFFFFF;
+            uint phys = currDirPtr & CpuContext.RamMask;
             byte[] curDirBytes = Encoding.ASCII.GetBytes(_currentPortDir[normalizedPort] + '\0');
-            if (phys + 32 <= 0x02000000 && (long)phys + curDirBytes.Length <= 0x02000000)
+            if (phys + 32 <= CpuContext.RamSize && (long)phys + curDirBytes.Length <= CpuContext.RamSize)
             {
                 curDirBytes.CopyTo(new Span<byte>(ram + phys, curDirBytes.Length));
             }
@@ -455,12 +456,12 @@ public sealed class MemoryCardService : IDisposable
         var entries = new DirectoryInfo(searchDir).GetFileSystemInfos(filter);
         // maxent of zero or less means no cap.
         int limit = maxent <= 0 ? entries.Length : Math.Min(maxent, entries.Length);
-        uint phys = tablePtr & 0x01FFFFFF;
+        uint phys = tablePtr & CpuContext.RamMask;
 
         for (int i = 0; i < limit; i++)
         {
             uint entryPhys = phys + (uint)(i * EntryByteSize);
-            if (entryPhys + EntryByteSize > 0x02000000) break;
+            if (entryPhys + EntryByteSize > CpuContext.RamSize) break;
 
             WriteMcTableEntry(new Span<byte>(ram + entryPhys, EntryByteSize), entries[i]);
         }
