@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Castaway.Core;
 
 namespace Castaway.Runtime;
 
@@ -316,10 +317,10 @@ public sealed class DvdVirtualFileSystem : IDisposable
     {
         // Guest addresses keep only their low 25 bits, so RAM is taken as 32 MiB: 0x20100000 and
         // 0x00100000 both land at offset 0x100000.
-        var phys = destGuestAddr & 0x01FFFFFF;
+        var phys = destGuestAddr & CpuContext.RamMask;
         int totalBytes = checked((int)(sectorCount * SectorSize));
         // Rejects a transfer that would run past the 32 MiB end instead of writing beyond it.
-        if (phys + totalBytes > 0x02000000) return false;
+        if (phys + totalBytes > CpuContext.RamSize) return false;
 
         var span = new Span<byte>(ram + phys, totalBytes);
         return ReadSectors(startLba, sectorCount, span);
@@ -380,8 +381,8 @@ public sealed class DvdVirtualFileSystem : IDisposable
     {
         if (byteCount <= 0) return 0;
 
-        var phys = destGuestAddr & 0x01FFFFFF;
-        if (phys + byteCount > 0x02000000) return -14;
+        var phys = destGuestAddr & CpuContext.RamMask;
+        if (phys + byteCount > CpuContext.RamSize) return -14;
 
         var span = new Span<byte>(ram + phys, byteCount);
         return Read(fd, span);
@@ -406,9 +407,9 @@ public sealed class DvdVirtualFileSystem : IDisposable
 
     public static unsafe string ReadGuestCString(byte* ram, uint guestAddr, int maxBytes = 256)
     {
-        var phys = guestAddr & 0x01FFFFFF;
+        var phys = guestAddr & CpuContext.RamMask;
         int n = 0;
-        while (n < maxBytes && phys + n < 0x02000000)
+        while (n < maxBytes && phys + n < CpuContext.RamSize)
         {
             if (*(ram + phys + n) == 0) break;
             n++;
@@ -421,7 +422,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
         var entry = FindFile(guestPath);
         if (entry is null) return false;
 
-        var phys = cdlFileStructAddr & 0x01FFFFFF;
+        var phys = cdlFileStructAddr & CpuContext.RamMask;
         var outBuf = new Span<byte>(ram + phys, 36);
 
         BinaryPrimitives.WriteUInt32LittleEndian(outBuf[..4], entry.StartLba);
@@ -460,7 +461,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
         int fd = Open(path, 1); // O_RDONLY
         if (fd < 0) return 0;
 
-        var sysPhys = cFileSysAddr & 0x01FFFFFF;
+        var sysPhys = cFileSysAddr & CpuContext.RamMask;
         var handles = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x18, 4));
         var count = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x1C, 4));
 
@@ -471,7 +472,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
             // it writes 1 there.
             for (uint i = 1; i < count; i++)
             {
-                var hPhys = (handles + i * 0x104) & 0x01FFFFFF;
+                var hPhys = (handles + i * 0x104) & CpuContext.RamMask;
                 if (BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + hPhys + 0x3C, 4)) == 0)
                 {
                     slot = i;
@@ -484,7 +485,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
 
         _eaSlotToFd[slot] = fd;
 
-        var handlePhys = (handles + slot * 0x104) & 0x01FFFFFF;
+        var handlePhys = (handles + slot * 0x104) & CpuContext.RamMask;
         var handleSpan = new Span<byte>(ram + handlePhys, 0x104);
         handleSpan[0x14..0x3C].Clear();
 
@@ -557,7 +558,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
 
     private unsafe int ReadEaFileSysSlotCore(byte* ram, uint cFileSysAddr, uint readReqAddr, byte[] spu2Ram)
     {
-        var reqPhys = readReqAddr & 0x01FFFFFF;
+        var reqPhys = readReqAddr & CpuContext.RamMask;
         var req = new ReadOnlySpan<byte>(ram + reqPhys, 40);
 
         var slot = BinaryPrimitives.ReadUInt32LittleEndian(req.Slice(0x04, 4));
@@ -568,14 +569,14 @@ public sealed class DvdVirtualFileSystem : IDisposable
         // A count with the top bit set turns negative here and reads nothing.
         var count = (int)BinaryPrimitives.ReadUInt32LittleEndian(req.Slice(0x24, 4));
 
-        var sysPhys = cFileSysAddr & 0x01FFFFFF;
+        var sysPhys = cFileSysAddr & CpuContext.RamMask;
         var handles = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x18, 4));
         var handleCount = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x1C, 4));
 
         if (slot == 0 || slot >= handleCount || !_eaSlotToFd.TryGetValue(slot, out int fd))
             return 0;
 
-        var handlePhys = (handles + slot * 0x104) & 0x01FFFFFF;
+        var handlePhys = (handles + slot * 0x104) & CpuContext.RamMask;
         var handleSpan = new Span<byte>(ram + handlePhys, 0x104);
         // A slot whose in-use word is zero reads nothing even while its descriptor is still
         // mapped.
@@ -635,7 +636,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
 
     private unsafe int CloseEaFileSysSlotCore(byte* ram, uint cFileSysAddr, uint slot)
     {
-        var sysPhys = cFileSysAddr & 0x01FFFFFF;
+        var sysPhys = cFileSysAddr & CpuContext.RamMask;
         var handles = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x18, 4));
         var count = BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + sysPhys + 0x1C, 4));
 
@@ -643,7 +644,7 @@ public sealed class DvdVirtualFileSystem : IDisposable
         // regardless.
         if (slot > 0 && slot < count && handles != 0)
         {
-            var hPhys = (handles + slot * 0x104) & 0x01FFFFFF;
+            var hPhys = (handles + slot * 0x104) & CpuContext.RamMask;
             var hSpan = new Span<byte>(ram + hPhys, 0x104);
             BinaryPrimitives.WriteUInt32LittleEndian(hSpan[0x04..0x08], 0xFFFF_FFFFu);
             BinaryPrimitives.WriteUInt32LittleEndian(hSpan[0x3C..0x40], 0u);
