@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using Castaway.Core;
 
 using Silk.NET.OpenAL;
 
@@ -140,8 +141,8 @@ public sealed class Spu2AudioService : IDisposable
         var addr = _heartbeatEeAddr;
         if (ram == null || addr == 0) return;
         // EE addresses are wrapped into 32 MiB, and a value that would cross the end is skipped.
-        uint offset = addr & 0x01FFFFFF;
-        if (offset > 0x02000000 - 4) return;
+        uint offset = addr & CpuContext.RamMask;
+        if (offset > CpuContext.RamSize - 4) return;
         // The counter is incremented before writing, so the first value the guest sees is 1.
         var seq = ++_heartbeatSeq;
         BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(ram + offset, 4), seq);
@@ -1081,12 +1082,12 @@ public sealed class Spu2AudioService : IDisposable
 
     public unsafe int HandleLibSdRpc(uint rpcNum, byte* ram, uint sendBufAddr, int sendSize, uint recvBufAddr, int recvSize)
     {
-        uint sendMask = sendBufAddr & 0x01FFFFFF;
-        uint recvMask = recvBufAddr & 0x01FFFFFF;
+        uint sendMask = sendBufAddr & CpuContext.RamMask;
+        uint recvMask = recvBufAddr & CpuContext.RamMask;
         // The view is at least 16 bytes even for a smaller sendSize, and it never extends past the
         // end of 32 MiB EE memory.
-        Span<byte> send = sendBufAddr != 0 ? new Span<byte>(ram + sendMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, sendSize), 0x02000000 - sendMask)) : Span<byte>.Empty;
-        Span<byte> recv = recvBufAddr != 0 ? new Span<byte>(ram + recvMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, recvSize), 0x02000000 - recvMask)) : Span<byte>.Empty;
+        Span<byte> send = sendBufAddr != 0 ? new Span<byte>(ram + sendMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, sendSize), CpuContext.RamSize - sendMask)) : Span<byte>.Empty;
+        Span<byte> recv = recvBufAddr != 0 ? new Span<byte>(ram + recvMask, (int)Math.Min(Math.Max(AdpcmBlockBytes, recvSize), CpuContext.RamSize - recvMask)) : Span<byte>.Empty;
 
         // Only bits 8..15 of the RPC number select the call, and the low byte is ignored.
         uint baseNum = rpcNum & 0xFF00;
@@ -1133,9 +1134,9 @@ public sealed class Spu2AudioService : IDisposable
                     // The SPU2 destination wraps into 2 MiB, and the copy is truncated at its end.
                     uint spuAddr = BinaryPrimitives.ReadUInt32LittleEndian(send.Slice(8, 4)) & (uint)(Spu2RamSize - 1);
                     int size = BinaryPrimitives.ReadInt32LittleEndian(send.Slice(12, 4));
-                    uint eeMask = eeAddr & 0x01FFFFFF;
+                    uint eeMask = eeAddr & CpuContext.RamMask;
                     int maxLen = (int)Math.Min(Math.Max(0, size), Spu2RamSize - spuAddr);
-                    if (maxLen > 0 && eeMask + maxLen <= 0x02000000)
+                    if (maxLen > 0 && eeMask + maxLen <= CpuContext.RamSize)
                     {
                         lock (_mixLock)
                         {
@@ -1168,8 +1169,8 @@ public sealed class Spu2AudioService : IDisposable
         // Send buffer: bounded EA/LibSd command batch.
         if (ram != null && sendBufAddr != 0 && sendSize >= 4)
         {
-            uint sndMask = sendBufAddr & 0x01FFFFFF;
-            int maxLen = (int)Math.Min(sendSize, 0x02000000 - sndMask);
+            uint sndMask = sendBufAddr & CpuContext.RamMask;
+            int maxLen = (int)Math.Min(sendSize, CpuContext.RamSize - sndMask);
             if (maxLen >= 4)
             {
                 ReadOnlySpan<byte> send = new ReadOnlySpan<byte>(ram + sndMask, maxLen);
@@ -1185,8 +1186,8 @@ public sealed class Spu2AudioService : IDisposable
         // Recv buffer: bounded LibSd status payload
         if (ram != null && recvBufAddr != 0 && recvSize >= 8)
         {
-            uint rcvMask = recvBufAddr & 0x01FFFFFF;
-            int maxLen = (int)Math.Min(recvSize, 0x02000000 - rcvMask);
+            uint rcvMask = recvBufAddr & CpuContext.RamMask;
+            int maxLen = (int)Math.Min(recvSize, CpuContext.RamSize - rcvMask);
             Span<byte> recv = new Span<byte>(ram + rcvMask, maxLen);
             // BuildStatusPacket takes the mix lock itself and advances the timer on every call
             // with a receive buffer.
@@ -1642,8 +1643,8 @@ public sealed class Spu2AudioService : IDisposable
         {
             if (ram != null && StreamFileReader != null && _pendingFileSize > 0)
             {
-                uint dst = _pendingEeDstAddr & 0x01FFFFFF;
-                int count = (int)Math.Min(_pendingFileSize, 0x02000000 - dst);
+                uint dst = _pendingEeDstAddr & CpuContext.RamMask;
+                int count = (int)Math.Min(_pendingFileSize, CpuContext.RamSize - dst);
                 if (count > 0)
                 {
                     var target = new Span<byte>(ram + dst, count);
