@@ -206,14 +206,14 @@ public sealed partial class EeKernel
             case 254:
             {
                 // The delay is truncated to 16 bits: 0x12345 is stored as 0x2345.
-                var us = (ushort)ctx->GetU32(4);
+                var ticks = (ushort)ctx->GetU32(4);
                 var pc = ctx->GetU32(5);
                 var arg = ctx->GetU32(6);
                 var id = _nextAlarmId++;
                 _alarms.Add(new EeAlarmEntry
                 {
                     Id = id,
-                    Ticks = us,
+                    Ticks = ticks,
                     HandlerPc = pc,
                     CommonArg = arg,
                     Gp = ctx->GetU32(28)
