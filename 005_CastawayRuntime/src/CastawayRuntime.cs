@@ -129,14 +129,14 @@ namespace Castaway.Runtime
                 Mmio.BindCaller(ctx, ram);
                 // The ninth argument does not fit in a0-a3 and t0-t3, so it is read from the word
                 // at sp. It becomes 0 when those four bytes would fall outside the 32 MiB RAM.
-                uint endSid = ctx->GetU32(29) & CpuContext.RamMask;
-                uint recvSid = endSid + 4u <= CpuContext.RamSize
-                    ? BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + endSid, 4))
+                uint stackAddr = ctx->GetU32(29) & CpuContext.RamMask;
+                uint endParam = stackAddr + 4u <= CpuContext.RamSize
+                    ? BinaryPrimitives.ReadUInt32LittleEndian(new ReadOnlySpan<byte>(ram + stackAddr, 4))
                     : 0;
                 int result = SifRpc.CallRpc(ctx, ram,
                     ctx->GetU32(4), ctx->GetU32(5), ctx->GetU32(6), ctx->GetU32(7),
                     (int)ctx->GetU32(8), ctx->GetU32(9), (int)ctx->GetU32(10),
-                    ctx->GetU32(11), recvSid);
+                    ctx->GetU32(11), endParam);
                 ctx->SetS32(2, result);
             });
             RuntimeDispatcher.RegisterHook(0x0048_5E18, (ctx, ram) => { ctx->SetS32(2, 0); });
