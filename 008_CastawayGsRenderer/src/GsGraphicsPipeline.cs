@@ -28,7 +28,7 @@ public sealed class GsGraphicsPipeline : IDisposable
     /// A 4 MiB mirror of GS VRAM. The copy length comes from this array, so Gs.Vram must be at
     /// least this large.
     /// </summary>
-    public byte[] FrontVram { get; } = new byte[4 * 1024 * 1024];
+    public byte[] FrontVram { get; } = new byte[GsSwizzle.VramByteSize];
     private readonly object _batchLock = new();
     /// <summary>
     /// Readers of FrontBatch or FrontVram must take this same lock to avoid seeing a half-finished

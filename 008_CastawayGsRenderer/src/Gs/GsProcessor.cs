@@ -333,7 +333,7 @@ public sealed partial class GsProcessor
     /// <summary>
     /// 4 MiB of VRAM; the decoders mask addresses with 0x3FFFFF, so addresses wrap within it.
     /// </summary>
-    public byte[] Vram { get; } = new byte[4 * 1024 * 1024];
+    public byte[] Vram { get; } = new byte[GsSwizzle.VramByteSize];
     public bool VramDirty { get; set; } = true;
     /// <summary>
     /// Starts at 1, so primitive attributes come from PRIM.
@@ -2227,7 +2227,7 @@ public sealed partial class GsProcessor
                 uint* dst = pixelPtr + y * w;
                 for (int x = 0; x < w; x++)
                 {
-                    int address = (rowBase + ((x >> 6) << 13) + Unsafe.Add(ref offsets, rowOffset + (x & 63))) & 0x3FFFFF;
+                    int address = (rowBase + ((x >> 6) << 13) + Unsafe.Add(ref offsets, rowOffset + (x & 63))) & GsSwizzle.VramByteMask;
                     dst[x] = *(uint*)(vramPtr + address);
                 }
             }
@@ -2253,7 +2253,7 @@ public sealed partial class GsProcessor
                 uint* dst = pixelPtr + y * w;
                 for (int x = 0; x < w; x++)
                 {
-                    int address = (rowBase + (x >> 7) * 8192 + Unsafe.Add(ref offsets, rowOffset + (x & 127))) & 0x3FFFFF;
+                    int address = (rowBase + (x >> 7) * 8192 + Unsafe.Add(ref offsets, rowOffset + (x & 127))) & GsSwizzle.VramByteMask;
                     dst[x] = clutPtr[vramPtr[address]];
                 }
             }
@@ -2281,7 +2281,7 @@ public sealed partial class GsProcessor
                 for (int x = 0; x < w; x++)
                 {
                     int nibbleAddress = ((rowBase + (x >> 7) * 8192) << 1) + Unsafe.Add(ref offsets, rowOffset + (x & 127));
-                    int index = (vramPtr[(nibbleAddress >> 1) & 0x3FFFFF] >> ((nibbleAddress & 1) << 2)) & 15;
+                    int index = (vramPtr[(nibbleAddress >> 1) & GsSwizzle.VramByteMask] >> ((nibbleAddress & 1) << 2)) & 15;
                     dst[x] = clutPtr[index];
                 }
             }
@@ -2312,7 +2312,7 @@ public sealed partial class GsProcessor
                     int blockInPage = Unsafe.Add(ref blockTable, blockRow + ((x & 63) >> 4));
                     int block = (pageBlock + ((x >> 6) << 5) + blockInPage) & 0x3FFF;
                     int halfword = Unsafe.Add(ref columnTable, columnRow + (x & 15));
-                    int address = (((block << 7) + halfword) << 1) & 0x3FFFFF;
+                    int address = (((block << 7) + halfword) << 1) & GsSwizzle.VramByteMask;
                     ushort pixel = *(ushort*)(vramPtr + address);
                     // 5-bit channels are shifted up to 8 bits without filling the low bits, so 31
                     // gives 248.
@@ -3166,7 +3166,7 @@ public sealed partial class GsProcessor
     /// </summary>
     private bool CanRetainTexture(in GsDrawContext dc, int startBlock, int endBlock, out int start, out int length)
     {
-        start = (startBlock * 256) & 0x3FFFFF;
+        start = (startBlock * 256) & GsSwizzle.VramByteMask;
         length = (endBlock - startBlock + 1) * 256;
         bool canRetain = EnableTextureContentReuse && Mode == GsRendererMode.OpenGl && length > 0
             && length <= TextureReuseMaxSource && (!IsPalettedPsm(dc.Psm) || dc.ClutTable != null);

@@ -577,7 +577,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         // indexes in.
         gl.NamedBufferStorage(
             _vramSsbo,
-            (nuint)(4 * 1024 * 1024),
+            (nuint)GsSwizzle.VramByteSize,
             null,
             BufferStorageMask.DynamicStorageBit);
 
@@ -1147,7 +1147,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 _gl.NamedBufferSubData(
                     _vramSsbo,
                     0,
-                    (nuint)(4 * 1024 * 1024),
+                    (nuint)GsSwizzle.VramByteSize,
                     vramPtr);
             }
 
