@@ -616,7 +616,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         // batch must not exceed this.
         gl.NamedBufferStorage(
             _primitiveVbo,
-            (nuint)(300_000 * sizeof(GsGlVertex)),
+            (nuint)(GsPrimitiveBatch.MaxVertices * sizeof(GsGlVertex)),
             null,
             BufferStorageMask.DynamicStorageBit);
 
