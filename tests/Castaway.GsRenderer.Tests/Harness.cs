@@ -63,7 +63,7 @@ internal sealed unsafe class PipelineHost : IDisposable
 {
     public CastawayRuntime Runtime { get; }
     public GsGraphicsPipeline Pipeline { get; } = new();
-    public byte* Ram { get; } = (byte*)NativeMemory.AllocZeroed(0x02000000);
+    public byte* Ram { get; } = (byte*)NativeMemory.AllocZeroed(CpuContext.RamSize);
     public CpuContext* Ctx { get; } = (CpuContext*)NativeMemory.AllocZeroed((nuint)sizeof(CpuContext));
     private readonly string _dir = Directory.CreateTempSubdirectory("castaway-gs-").FullName;
 
