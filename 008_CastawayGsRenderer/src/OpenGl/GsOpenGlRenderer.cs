@@ -693,11 +693,11 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             (uint)OutputWidth,
             (uint)OutputHeight);
         int nearest = (int)TextureMinFilter.Nearest;
-        int repeat = (int)TextureWrapMode.ClampToEdge;
+        int clampToEdge = (int)TextureWrapMode.ClampToEdge;
         _gl.TextureParameter(_displayTexture, TextureParameterName.TextureMinFilter, nearest);
         _gl.TextureParameter(_displayTexture, TextureParameterName.TextureMagFilter, nearest);
-        _gl.TextureParameter(_displayTexture, TextureParameterName.TextureWrapS, repeat);
-        _gl.TextureParameter(_displayTexture, TextureParameterName.TextureWrapT, repeat);
+        _gl.TextureParameter(_displayTexture, TextureParameterName.TextureWrapS, clampToEdge);
+        _gl.TextureParameter(_displayTexture, TextureParameterName.TextureWrapT, clampToEdge);
     }
 
     /// <summary>
@@ -1333,11 +1333,11 @@ public sealed partial class GsOpenGlRenderer : IDisposable
         gl.CreateTextures(TextureTarget.Texture2D, 1, out _fpsFontTex);
         gl.TextureStorage2D(_fpsFontTex, 1, SizedInternalFormat.Rgba8, (uint)atlasW, atlasH);
         int nearest = (int)TextureMinFilter.Nearest;
-        int repeat = (int)TextureWrapMode.ClampToEdge;
+        int clampToEdge = (int)TextureWrapMode.ClampToEdge;
         gl.TextureParameter(_fpsFontTex, TextureParameterName.TextureMinFilter, nearest);
         gl.TextureParameter(_fpsFontTex, TextureParameterName.TextureMagFilter, nearest);
-        gl.TextureParameter(_fpsFontTex, TextureParameterName.TextureWrapS, repeat);
-        gl.TextureParameter(_fpsFontTex, TextureParameterName.TextureWrapT, repeat);
+        gl.TextureParameter(_fpsFontTex, TextureParameterName.TextureWrapS, clampToEdge);
+        gl.TextureParameter(_fpsFontTex, TextureParameterName.TextureWrapT, clampToEdge);
         fixed (uint* pixelsPtr = pixels)
         {
             gl.TextureSubImage2D(_fpsFontTex, 0, 0, 0, (uint)atlasW, atlasH, PixelFormat.Rgba, PixelType.UnsignedByte, pixelsPtr);
