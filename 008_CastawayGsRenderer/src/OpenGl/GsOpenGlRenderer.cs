@@ -1004,18 +1004,18 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             // The index Wms + 2 * Wmt picks the sampler built with matching wrap: bit 0 clamps S
             // and bit 1 clamps T. Sampler 0 leaves the texture's own state, which the texelFetch
             // paths in the shader ignore anyway.
-            uint optSamp = (uint)(linearFilter ? _linearSamplers[ctx.Wms + 2 * ctx.Wmt] : 0);
-            if (optSamp != boundSampler) { _gl.BindSampler(0, optSamp); boundSampler = optSamp; }
+            uint sampler = (uint)(linearFilter ? _linearSamplers[ctx.Wms + 2 * ctx.Wmt] : 0);
+            if (sampler != boundSampler) { _gl.BindSampler(0, sampler); boundSampler = sampler; }
 
-            uint optTexId = _dummyWhiteTex;
+            uint texId = _dummyWhiteTex;
             // Textured draws with an index outside the batch's texture list fall back to the 1x1
             // white texture.
             if (ctx.Tme && ctx.TexIndex >= 0 && ctx.TexIndex < batch.Textures.Count)
             {
                 var bt = batch.Textures[ctx.TexIndex];
-                optTexId = GetOrUploadBatchTexture(bt);
+                texId = GetOrUploadBatchTexture(bt);
             }
-            if (optTexId != boundTexId) { _gl.BindTextureUnit(0, optTexId); boundTexId = optTexId; }
+            if (texId != boundTexId) { _gl.BindTextureUnit(0, texId); boundTexId = texId; }
 
             // AfailMode tells the shader how to treat an alpha test failure: 0 discards failing
             // fragments, 1 discards passing ones and 2 skips the test. Atst 0 fails every
@@ -1064,7 +1064,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 Wmt = ctx.Wmt, MinU = (int)ctx.MinU, MaxU = (int)ctx.MaxU, MinV = (int)ctx.MinV,
                 MaxV = (int)ctx.MaxV, LinearFilter = ctx.LinearFilter ? 1 : 0,
                 AfailMode = glAfailMode, Fba = ctx.Fba ? 1 : 0, Date = ctx.Date ? 1 : 0, Datm = ctx.Datm,
-                CustomSize = !linearFilter ? (_customSized.Count!=0&&_customSized.Contains(optTexId)?1:0) : 2
+                CustomSize = !linearFilter ? (_customSized.Count!=0&&_customSized.Contains(texId)?1:0) : 2
             };
             // Compares the whole struct byte for byte and uploads the draw parameters only when
             // something differs, so runs of draws with the same settings reuse the buffer
