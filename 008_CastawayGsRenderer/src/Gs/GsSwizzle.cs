@@ -615,10 +615,10 @@ public static partial class GsSwizzle
             {
                 // The page base is recomputed per pixel because a row can cross into the next
                 // page.
-                int pageBase5 = baseBlock + pageY * bwPages * 32 + (x >> 6) * 32;
+                int pageBase = baseBlock + pageY * bwPages * 32 + (x >> 6) * 32;
                 int blockInPageX = (x & 63) >> 4;
                 int blkOff = Unsafe.Add(ref blockBaseRef, blockColBase + blockInPageX);
-                int block = (pageBase5 + blkOff) & 0x3FFF;
+                int block = (pageBase + blkOff) & 0x3FFF;
                 int hw = Unsafe.Add(ref halfwordRow, x & 15);
                 int addr = ((block << 7) + hw) << 1 & VramByteMask;
                 Unsafe.WriteUnaligned(
@@ -653,16 +653,16 @@ public static partial class GsSwizzle
         int px = trxPixelX, py = trxPixelY;
 
         // Page base and offset-table row are constant per scan line.
-        ref byte  outRef2  = ref MemoryMarshal.GetArrayDataReference(vram);
-        ref byte  inRef2   = ref MemoryMarshal.GetReference(buf);
-        ref ushort offTab2 = ref MemoryMarshal.GetArrayDataReference(OffsetTable8);
+        ref byte   dstRef       = ref MemoryMarshal.GetArrayDataReference(vram);
+        ref byte   srcRef       = ref MemoryMarshal.GetReference(buf);
+        ref ushort offTableBase = ref MemoryMarshal.GetArrayDataReference(OffsetTable8);
 
         while (py < rrh && bytesConsumed < bufLen)
         {
             int y         = dsay + py;
             int pageY     = y >> 6;
             int basePage  = baseBlock * 256 + pageY * bwPages * 8192;
-            ref ushort rowOff = ref Unsafe.Add(ref offTab2, (y & 63) << 7);
+            ref ushort rowOff = ref Unsafe.Add(ref offTableBase, (y & 63) << 7);
 
             int fastCount = Math.Min(rrw - px, bufLen - bytesConsumed);
 
@@ -670,7 +670,7 @@ public static partial class GsSwizzle
             for (int i = 0; i < fastCount; i++, x++)
             {
                 int addr = (basePage + (x >> 7) * 8192 + Unsafe.Add(ref rowOff, x & 127)) & VramByteMask;
-                Unsafe.Add(ref outRef2, addr) = Unsafe.Add(ref inRef2, bytesConsumed + i);
+                Unsafe.Add(ref dstRef, addr) = Unsafe.Add(ref srcRef, bytesConsumed + i);
             }
             bytesConsumed += fastCount;
             px += fastCount;
@@ -698,16 +698,16 @@ public static partial class GsSwizzle
         int px = trxPixelX, py = trxPixelY;
 
         // Each source byte holds two texels; pairs are written through the per-row offset table.
-        ref byte  outRefE  = ref MemoryMarshal.GetArrayDataReference(vram);
-        ref byte  inRefE   = ref MemoryMarshal.GetReference(buf);
-        ref ushort off4TabE = ref MemoryMarshal.GetArrayDataReference(OffsetTable4);
+        ref byte   dstRef       = ref MemoryMarshal.GetArrayDataReference(vram);
+        ref byte   srcRef       = ref MemoryMarshal.GetReference(buf);
+        ref ushort offTableBase = ref MemoryMarshal.GetArrayDataReference(OffsetTable4);
 
         while (py < rrh && bytesConsumed < bufLen)
         {
             int y        = dsay + py;
             int pageY    = y >> 7;
             int pageBase = baseBlock * 256 + pageY * bwPages * 8192;
-            ref ushort rowOff = ref Unsafe.Add(ref off4TabE, (y & 127) << 7);
+            ref ushort rowOff = ref Unsafe.Add(ref offTableBase, (y & 127) << 7);
             // Bit 0 of every OffsetTable4 entry equals bit 1 of y, so all texels of one scan line
             // sit in the same nibble half: low when y & 2 is 0, high otherwise. That is why one
             // shift and one keep-mask serve the whole row.
@@ -726,7 +726,7 @@ public static partial class GsSwizzle
                 if (pairsInFrame == 0)
                 {
                     // The pair straddles a page boundary.
-                    byte b = Unsafe.Add(ref inRefE, bytesConsumed++);
+                    byte b = Unsafe.Add(ref srcRef, bytesConsumed++);
                     // The low nibble of the source byte is texel x, the high nibble texel x + 1.
                     WriteTexel4(vram, baseBlock, effectiveBw, x, y, (byte)(b & 0xF));
                     WriteTexel4(vram, baseBlock, effectiveBw, x + 1, y, (byte)(b >> 4));
@@ -738,12 +738,12 @@ public static partial class GsSwizzle
                     int pageVramBase = pageBase + (x >> 7) * 8192 & VramByteMask;
                     for (int j = 0; j < pairsInFrame; j++)
                     {
-                        byte b     = Unsafe.Add(ref inRefE, bytesConsumed + j);
+                        byte b     = Unsafe.Add(ref srcRef, bytesConsumed + j);
                         int addrLo = xInPage + 2 * j;
                         // Shifting the entry right by one gives the byte offset; the dropped
                         // nibble bit is the row-wide shift.
-                        ref byte bl = ref Unsafe.Add(ref outRefE, pageVramBase + (Unsafe.Add(ref rowOff, addrLo) >> 1) & VramByteMask);
-                        ref byte bh = ref Unsafe.Add(ref outRefE, pageVramBase + (Unsafe.Add(ref rowOff, addrLo + 1) >> 1) & VramByteMask);
+                        ref byte bl = ref Unsafe.Add(ref dstRef, pageVramBase + (Unsafe.Add(ref rowOff, addrLo) >> 1) & VramByteMask);
+                        ref byte bh = ref Unsafe.Add(ref dstRef, pageVramBase + (Unsafe.Add(ref rowOff, addrLo + 1) >> 1) & VramByteMask);
                         bl = (byte)((bl & keepM) | ((b & 0xF) << shift));
                         bh = (byte)((bh & keepM) | ((b >> 4) << shift));
                     }
@@ -760,7 +760,7 @@ public static partial class GsSwizzle
             else if (bytesConsumed < bufLen)
             {
                 // Odd row width: the byte's second texel wraps onto the next row.
-                byte b = Unsafe.Add(ref inRefE, bytesConsumed++);
+                byte b = Unsafe.Add(ref srcRef, bytesConsumed++);
                 WriteTexel4(vram, baseBlock, effectiveBw, dsax + px, dsay + py, (byte)(b & 0xF));
                 px++;
                 // The while loops also cover a row width of 1.
