@@ -620,9 +620,9 @@ public sealed partial class VifUnit
                 // Each pass copies up to the end of MicroMem. Later passes restart at 0.
                 while (readOff < left)
                 {
-                    var cp2 = Math.Min(left - readOff, MicroMem.Length - copyPos);
-                    var srcChunk = payload.Slice(readOff, cp2);
-                    var dstChunk = MicroMem.AsSpan(copyPos, cp2);
+                    var chunkLength = Math.Min(left - readOff, MicroMem.Length - copyPos);
+                    var srcChunk = payload.Slice(readOff, chunkLength);
+                    var dstChunk = MicroMem.AsSpan(copyPos, chunkLength);
                     // Comparing before copying means re-uploading identical code fires no change
                     // callbacks.
                     if (!srcChunk.SequenceEqual(dstChunk))
@@ -630,7 +630,7 @@ public sealed partial class VifUnit
                         srcChunk.CopyTo(dstChunk);
                         changed = true;
                     }
-                    readOff += cp2;
+                    readOff += chunkLength;
                     copyPos = 0;
                 }
                 TotalMpgBytesUploaded += payload.Length;
