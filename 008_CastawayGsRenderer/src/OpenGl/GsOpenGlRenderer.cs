@@ -1012,8 +1012,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             // white texture.
             if (ctx.Tme && ctx.TexIndex >= 0 && ctx.TexIndex < batch.Textures.Count)
             {
-                var bt = batch.Textures[ctx.TexIndex];
-                texId = GetOrUploadBatchTexture(bt);
+                texId = GetOrUploadBatchTexture(batch.Textures[ctx.TexIndex]);
             }
             if (texId != boundTexId) { _gl.BindTextureUnit(0, texId); boundTexId = texId; }
 

@@ -984,13 +984,11 @@ public sealed partial class VifUnit
             // give 64 bytes at the end and 64 bytes at 0.
             int firstPass = Math.Min(totalBytes, ((dstQwordMask + 1) * 16) - dstOffset);
 
-            var firstSlice = payload.Slice(0, firstPass);
-            firstSlice.CopyTo(DataMem.AsSpan(dstOffset, firstPass));
+            payload.Slice(0, firstPass).CopyTo(DataMem.AsSpan(dstOffset, firstPass));
 
             if (firstPass < totalBytes)
             {
-                var secondSlice = payload.Slice(firstPass, totalBytes - firstPass);
-                secondSlice.CopyTo(DataMem.AsSpan(0, totalBytes - firstPass));
+                payload.Slice(firstPass, totalBytes - firstPass).CopyTo(DataMem.AsSpan(0, totalBytes - firstPass));
             }
 
             TotalUnpackQuadwordsWritten += dstVectors;
@@ -1281,8 +1279,7 @@ public sealed partial class VifUnit
                             // ROW advances only in lanes that take data. ROW-masked lanes then
                             // write the current ROW.
                             rowVec = Vector128.ConditionalSelect(mi.DataMask, linearSums, rowVec);
-                            var colRow = linearSums;
-                            finalValue = ((colRow & mi.DataMask) | (rowVec & mi.RowMask) | (mi.ColVec & mi.ColMask));
+                            finalValue = ((linearSums & mi.DataMask) | (rowVec & mi.RowMask) | (mi.ColVec & mi.ColMask));
                         }
                         break;
                     default: // Mode 3: ROW = data where data is written
