@@ -1004,7 +1004,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             // The index Wms + 2 * Wmt picks the sampler built with matching wrap: bit 0 clamps S
             // and bit 1 clamps T. Sampler 0 leaves the texture's own state, which the texelFetch
             // paths in the shader ignore anyway.
-            uint sampler = (uint)(linearFilter ? _linearSamplers[ctx.Wms + 2 * ctx.Wmt] : 0);
+            uint sampler = linearFilter ? _linearSamplers[ctx.Wms + 2 * ctx.Wmt] : 0;
             if (sampler != boundSampler) { _gl.BindSampler(0, sampler); boundSampler = sampler; }
 
             uint texId = _dummyWhiteTex;
