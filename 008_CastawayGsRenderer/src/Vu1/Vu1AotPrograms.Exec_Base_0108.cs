@@ -59,7 +59,7 @@ internal static partial class Vu1AotPrograms
         // Lanes with a zero exponent are cut to a signed zero by clearing everything but the sign
         // bit, so a denormal product such as 1e-40 becomes +0. The w lane takes part in the test
         // even though only x, y and z are kept.
-        Vector128<float> tempResult1 = (Vector128<float>)(Vector128.Equals(exponent1, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> tempResult1 = (Vector128.Equals(exponent1, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf04, vf04, 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp3, Vector128.Equals(exponent1, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf07 = Sse41.IsSupported ? Sse41.Blend(vf07, tempResult1, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), tempResult1, vf07);
@@ -73,7 +73,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp5 = Vector128.Shuffle(vf07, Vector128.Create(0));
         Vector128<uint> vfTemp6 = Vector128.AsUInt32(vfTemp4 * vfTemp5);
         Vector128<uint> exponent2 = vfTemp6 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp7 = (Vector128<float>)(Vector128.Equals(exponent2, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp7 = (Vector128.Equals(exponent2, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf01, Vector128.Shuffle(vf07, Vector128.Create(0)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp6, Vector128.Equals(exponent2, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         // Mask 8 writes only the w lane, so ACC x, y and z pass through unchanged.
@@ -90,7 +90,7 @@ internal static partial class Vu1AotPrograms
         // to ACC, and the sum is flushed the same way. If either the product or the sum has an
         // all-ones exponent in any lane, the whole step is redone by VecMadd from the unflushed
         // inputs. Only ACC.w keeps the result.
-        Vector128<float> vfTemp12 = (Vector128<float>)((Vector128.Equals(sumExponent3, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent3, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp12 = ((Vector128.Equals(sumExponent3, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent3, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
             VecMadd(acc, vf01, Vector128.Shuffle(vf07, Vector128.Create(1)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp11, Vector128.Equals(sumExponent3, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         acc = Sse41.IsSupported ? Sse41.Blend(acc, vfTemp12, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp12, acc);
@@ -102,7 +102,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> tempResult6 = Vector128.AsSingle(Vector128.AndNot(vfTemp15, Vector128.Equals(exponent4, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)));
         Vector128<uint> vfTemp16 = Vector128.AsUInt32(acc + tempResult6);
         Vector128<uint> sumExponent4 = vfTemp16 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp17 = (Vector128<float>)((Vector128.Equals(sumExponent4, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent4, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp17 = ((Vector128.Equals(sumExponent4, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent4, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
             VecMadd(acc, vf01, Vector128.Shuffle(vf07, Vector128.Create(2)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp16, Vector128.Equals(sumExponent4, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf08 = Sse41.IsSupported ? Sse41.Blend(vf08, vfTemp17, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp17, vf08);
@@ -111,7 +111,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp19 = vf02;
         Vector128<uint> vfTemp20 = Vector128.AsUInt32(vfTemp18 * vfTemp19);
         Vector128<uint> exponent5 = vfTemp20 & Vector128.Create(0x7F800000u);
-        Vector128<float> tempResult7 = (Vector128<float>)(Vector128.Equals(exponent5, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> tempResult7 = (Vector128.Equals(exponent5, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf02, vf02, 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp20, Vector128.Equals(exponent5, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf05 = Sse41.IsSupported ? Sse41.Blend(vf05, tempResult7, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), tempResult7, vf05);
@@ -124,7 +124,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp22 = vf03;
         Vector128<uint> vfTemp23 = Vector128.AsUInt32(vfTemp21 * vfTemp22);
         Vector128<uint> exponent6 = vfTemp23 & Vector128.Create(0x7F800000u);
-        Vector128<float> tempResult8 = (Vector128<float>)(Vector128.Equals(exponent6, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> tempResult8 = (Vector128.Equals(exponent6, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf03, vf03, 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp23, Vector128.Equals(exponent6, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf06 = Sse41.IsSupported ? Sse41.Blend(vf06, tempResult8, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), tempResult8, vf06);
@@ -141,7 +141,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp25 = Vector128.Shuffle(vf06, Vector128.Create(0));
         Vector128<uint> vfTemp26 = Vector128.AsUInt32(vfTemp24 * vfTemp25);
         Vector128<uint> exponent7 = vfTemp26 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp27 = (Vector128<float>)(Vector128.Equals(exponent7, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp27 = (Vector128.Equals(exponent7, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf01, Vector128.Shuffle(vf06, Vector128.Create(0)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp26, Vector128.Equals(exponent7, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         acc = Sse41.IsSupported ? Sse41.Blend(acc, vfTemp27, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp27, acc);
@@ -154,7 +154,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> tempResult9 = Vector128.AsSingle(Vector128.AndNot(vfTemp30, Vector128.Equals(exponent8, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)));
         Vector128<uint> vfTemp31 = Vector128.AsUInt32(acc + tempResult9);
         Vector128<uint> sumExponent8 = vfTemp31 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp32 = (Vector128<float>)((Vector128.Equals(sumExponent8, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent8, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp32 = ((Vector128.Equals(sumExponent8, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent8, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
             VecMadd(acc, vf01, Vector128.Shuffle(vf06, Vector128.Create(1)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp31, Vector128.Equals(sumExponent8, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         acc = Sse41.IsSupported ? Sse41.Blend(acc, vfTemp32, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp32, acc);
@@ -167,7 +167,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> tempResult10 = Vector128.AsSingle(Vector128.AndNot(vfTemp35, Vector128.Equals(exponent9, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)));
         Vector128<uint> vfTemp36 = Vector128.AsUInt32(acc + tempResult10);
         Vector128<uint> sumExponent9 = vfTemp36 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp37 = (Vector128<float>)((Vector128.Equals(sumExponent9, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent9, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp37 = ((Vector128.Equals(sumExponent9, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent9, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
             VecMadd(acc, vf01, Vector128.Shuffle(vf06, Vector128.Create(2)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp36, Vector128.Equals(sumExponent9, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf08 = Sse41.IsSupported ? Sse41.Blend(vf08, vfTemp37, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp37, vf08);
@@ -187,7 +187,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp39 = Vector128.Shuffle(vf05, Vector128.Create(0));
         Vector128<uint> vfTemp40 = Vector128.AsUInt32(vfTemp38 * vfTemp39);
         Vector128<uint> exponent10 = vfTemp40 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp41 = (Vector128<float>)(Vector128.Equals(exponent10, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp41 = (Vector128.Equals(exponent10, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf01, Vector128.Shuffle(vf05, Vector128.Create(0)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp40, Vector128.Equals(exponent10, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         acc = Sse41.IsSupported ? Sse41.Blend(acc, vfTemp41, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp41, acc);
@@ -205,7 +205,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> tempResult11 = Vector128.AsSingle(Vector128.AndNot(vfTemp44, Vector128.Equals(exponent11, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)));
         Vector128<uint> vfTemp45 = Vector128.AsUInt32(acc + tempResult11);
         Vector128<uint> sumExponent11 = vfTemp45 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp46 = (Vector128<float>)((Vector128.Equals(sumExponent11, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent11, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp46 = ((Vector128.Equals(sumExponent11, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent11, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
             VecMadd(acc, vf01, Vector128.Shuffle(vf05, Vector128.Create(1)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp45, Vector128.Equals(sumExponent11, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         acc = Sse41.IsSupported ? Sse41.Blend(acc, vfTemp46, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp46, acc);
@@ -226,7 +226,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> tempResult12 = Vector128.AsSingle(Vector128.AndNot(vfTemp49, Vector128.Equals(exponent12, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)));
         Vector128<uint> vfTemp50 = Vector128.AsUInt32(acc + tempResult12);
         Vector128<uint> sumExponent12 = vfTemp50 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp51 = (Vector128<float>)((Vector128.Equals(sumExponent12, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent12, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp51 = ((Vector128.Equals(sumExponent12, Vector128.Create(0x7F800000u)) | Vector128.Equals(exponent12, Vector128.Create(0x7F800000u))).ExtractMostSignificantBits() != 0u ?
             VecMadd(acc, vf01, Vector128.Shuffle(vf05, Vector128.Create(2)), 1) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp50, Vector128.Equals(sumExponent12, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf08 = Sse41.IsSupported ? Sse41.Blend(vf08, vfTemp51, 8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), vfTemp51, vf08);
@@ -253,7 +253,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp53 = Vector128.Create(vu.Q);
         Vector128<uint> vfTemp54 = Vector128.AsUInt32(vfTemp52 * vfTemp53);
         Vector128<uint> exponent13 = vfTemp54 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp55 = (Vector128<float>)(Vector128.Equals(exponent13, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp55 = (Vector128.Equals(exponent13, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf04, Vector128.Create(vu.Q), 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp54, Vector128.Equals(exponent13, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf04 = Sse41.IsSupported ? Sse41.Blend(vf04, vfTemp55, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), vfTemp55, vf04);
@@ -278,7 +278,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp57 = Vector128.Create(vu.Q);
         Vector128<uint> vfTemp58 = Vector128.AsUInt32(vfTemp56 * vfTemp57);
         Vector128<uint> exponent14 = vfTemp58 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp59 = (Vector128<float>)(Vector128.Equals(exponent14, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp59 = (Vector128.Equals(exponent14, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf03, Vector128.Create(vu.Q), 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp58, Vector128.Equals(exponent14, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf03 = Sse41.IsSupported ? Sse41.Blend(vf03, vfTemp59, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), vfTemp59, vf03);
@@ -289,7 +289,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp61 = Vector128.Create(vu.Q);
         Vector128<uint> vfTemp62 = Vector128.AsUInt32(vfTemp60 * vfTemp61);
         Vector128<uint> exponent15 = vfTemp62 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp63 = (Vector128<float>)(Vector128.Equals(exponent15, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp63 = (Vector128.Equals(exponent15, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf02, Vector128.Create(vu.Q), 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp62, Vector128.Equals(exponent15, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf02 = Sse41.IsSupported ? Sse41.Blend(vf02, vfTemp63, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), vfTemp63, vf02);
@@ -297,7 +297,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp65 = Vector128.Create(vu.I);
         Vector128<uint> vfTemp66 = Vector128.AsUInt32(vfTemp64 * vfTemp65);
         Vector128<uint> exponent16 = vfTemp66 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp67 = (Vector128<float>)(Vector128.Equals(exponent16, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp67 = (Vector128.Equals(exponent16, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf04, Vector128.Create(vu.I), 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp66, Vector128.Equals(exponent16, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf04 = Sse41.IsSupported ? Sse41.Blend(vf04, vfTemp67, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), vfTemp67, vf04);
@@ -307,7 +307,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp69 = Vector128.Create(vu.I);
         Vector128<uint> vfTemp70 = Vector128.AsUInt32(vfTemp68 * vfTemp69);
         Vector128<uint> exponent17 = vfTemp70 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp71 = (Vector128<float>)(Vector128.Equals(exponent17, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp71 = (Vector128.Equals(exponent17, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf03, Vector128.Create(vu.I), 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp70, Vector128.Equals(exponent17, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf03 = Sse41.IsSupported ? Sse41.Blend(vf03, vfTemp71, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), vfTemp71, vf03);
@@ -317,7 +317,7 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vfTemp73 = Vector128.Create(vu.I);
         Vector128<uint> vfTemp74 = Vector128.AsUInt32(vfTemp72 * vfTemp73);
         Vector128<uint> exponent18 = vfTemp74 & Vector128.Create(0x7F800000u);
-        Vector128<float> vfTemp75 = (Vector128<float>)(Vector128.Equals(exponent18, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
+        Vector128<float> vfTemp75 = (Vector128.Equals(exponent18, Vector128.Create(0x7F800000u)).ExtractMostSignificantBits() != 0u ?
             VecMul(vf02, Vector128.Create(vu.I), 14) :
             Vector128.AsSingle(Vector128.AndNot(vfTemp74, Vector128.Equals(exponent18, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu))));
         vf02 = Sse41.IsSupported ? Sse41.Blend(vf02, vfTemp75, 7) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, -1, 0)), vfTemp75, vf02);

@@ -62,17 +62,17 @@ namespace Castaway.GsRenderer.Vu1
             // Once 65536 cycles have built up since the last event, state is written back and the
             // fragment stops. Tpc is left unchanged, unlike at the normal end.
             if (cyclesSinceLastEvent >= 65536) { vu.ACC = acc; vu.TotalInstructionsExecuted += cyclesSinceLastEvent; vu.VF[1] = vf1; vu.VF[2] = vf2; vu.VF[3] = vf3; vu.VF[4] = vf4; vu.VF[5] = vf5; vu.VF[6] = vf6; vu.VF[7] = vf7; vu.VF[8] = vf8; vu.VI[12] = vi12; vu.VI[14] = vi14; vu.VI[15] = vi15; return; }
-            vf5 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((30)) & 1023) * 16));
-            vf6 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((31)) & 1023) * 16));
-            vf7 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((32)) & 1023) * 16));
-            vf8 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((33)) & 1023) * 16));
+            vf5 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((30)) & 1023) * 16));
+            vf6 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((31)) & 1023) * 16));
+            vf7 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((32)) & 1023) * 16));
+            vf8 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((33)) & 1023) * 16));
             vi14 = unchecked((ushort)(254));
             cyclesSinceLastEvent += 6;
             if (cyclesSinceLastEvent >= 65536) { vu.ACC = acc; vu.TotalInstructionsExecuted += cyclesSinceLastEvent; vu.VF[1] = vf1; vu.VF[2] = vf2; vu.VF[3] = vf3; vu.VF[4] = vf4; vu.VF[5] = vf5; vu.VF[6] = vf6; vu.VF[7] = vf7; vu.VF[8] = vf8; vu.VI[12] = vi12; vu.VI[14] = vi14; vu.VI[15] = vi15; return; }
-            vf1 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((63)) & 1023) * 16));
-            vf2 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((64)) & 1023) * 16));
-            vf3 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((65)) & 1023) * 16));
-            vf4 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((66)) & 1023) * 16));
+            vf1 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((63)) & 1023) * 16));
+            vf2 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((64)) & 1023) * 16));
+            vf3 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((65)) & 1023) * 16));
+            vf4 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((66)) & 1023) * 16));
             vi12 = unchecked((ushort)(67));
             vi15 = unchecked((ushort)(212));
             cyclesSinceLastEvent += 7;
@@ -137,21 +137,21 @@ namespace Castaway.GsRenderer.Vu1
             {
                 // Each pass spreads one source quadword over the w lanes of four quadwords: x to
                 // 931+vi2, y to 932+vi2, z to 933+vi2, w to 934+vi2. vf1 ends as (z,z,z,z).
-                vf1 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)((vi1) & 1023) * 16));
-                ref var dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((short)(vi2 + 934)) & 1023) * 16));
+                vf1 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, ((vi1) & 1023) * 16));
+                ref var dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((short)(vi2 + 934)) & 1023) * 16));
                 // Blend mask 8 and the fallback mask (0,0,0,-1) must pick the same lane. Only w of
                 // the target quadword is overwritten.
                 dst = Sse41.IsSupported ? Sse41.Blend(dst, vf1, (byte)8) : Vector128.ConditionalSelect(Vector128.Create(0, 0, 0, -1).AsSingle(), vf1, dst);
                 // Mask 11 takes x, y and w from the rotated vector (y,z,w,x) and keeps z. So
                 // (x,y,z,w) becomes (y,z,z,x), and the next store writes the old x.
                 vf1 = Sse41.IsSupported ? Sse41.Blend(vf1, Vector128.Shuffle(vf1, Vector128.Create(1, 2, 3, 0)), (byte)11) : Vector128.ConditionalSelect(Vector128.Create(-1, -1, 0, -1).AsSingle(), Vector128.Shuffle(vf1, Vector128.Create(1, 2, 3, 0)), vf1);
-                dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((short)(vi2 + 931)) & 1023) * 16));
+                dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((short)(vi2 + 931)) & 1023) * 16));
                 dst = Sse41.IsSupported ? Sse41.Blend(dst, vf1, (byte)8) : Vector128.ConditionalSelect(Vector128.Create(0, 0, 0, -1).AsSingle(), vf1, dst);
                 vf1 = Sse41.IsSupported ? Sse41.Blend(vf1, Vector128.Shuffle(vf1, Vector128.Create(1, 2, 3, 0)), (byte)11) : Vector128.ConditionalSelect(Vector128.Create(-1, -1, 0, -1).AsSingle(), Vector128.Shuffle(vf1, Vector128.Create(1, 2, 3, 0)), vf1);
-                dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((short)(vi2 + 932)) & 1023) * 16));
+                dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((short)(vi2 + 932)) & 1023) * 16));
                 dst = Sse41.IsSupported ? Sse41.Blend(dst, vf1, (byte)8) : Vector128.ConditionalSelect(Vector128.Create(0, 0, 0, -1).AsSingle(), vf1, dst);
                 vf1 = Sse41.IsSupported ? Sse41.Blend(vf1, Vector128.Shuffle(vf1, Vector128.Create(1, 2, 3, 0)), (byte)11) : Vector128.ConditionalSelect(Vector128.Create(-1, -1, 0, -1).AsSingle(), Vector128.Shuffle(vf1, Vector128.Create(1, 2, 3, 0)), vf1);
-                dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((short)(vi2 + 933)) & 1023) * 16));
+                dst = ref Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((short)(vi2 + 933)) & 1023) * 16));
                 dst = Sse41.IsSupported ? Sse41.Blend(dst, vf1, (byte)8) : Vector128.ConditionalSelect(Vector128.Create(0, 0, 0, -1).AsSingle(), vf1, dst);
                 vi2 += unchecked((ushort)(4));
                 vi1 += unchecked((ushort)(1));
@@ -202,15 +202,15 @@ namespace Castaway.GsRenderer.Vu1
             var vf11 = vu.VF[11];
             var vf12 = vu.VF[12];
             var vf13 = vu.VF[13];
-            vf5 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((945)) & 1023) * 16));
-            vf12 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((946)) & 1023) * 16));
+            vf5 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((945)) & 1023) * 16));
+            vf12 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((946)) & 1023) * 16));
             { var x = vf0; var y = vf0; var z = (x - y).AsUInt32(); var exp = z & Vector128.Create(0x7F800000u); vf13 = Vector128.ExtractMostSignificantBits(Vector128.Equals(exp, Vector128.Create(0x7F800000u))) != 0u ? Ps2Float.VecSub(vf0, vf0) : Vector128.AndNot(z, Vector128.Equals(exp, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)).AsSingle(); }
-            vf6 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((939)) & 1023) * 16));
-            vf7 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((940)) & 1023) * 16));
-            vf11 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((938)) & 1023) * 16));
+            vf6 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((939)) & 1023) * 16));
+            vf7 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((940)) & 1023) * 16));
+            vf11 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((938)) & 1023) * 16));
             { var x = vf0; var y = vf12; var z = (x - y).AsUInt32(); var exp = z & Vector128.Create(0x7F800000u); var sub = Vector128.ExtractMostSignificantBits(Vector128.Equals(exp, Vector128.Create(0x7F800000u))) != 0u ? Ps2Float.VecSub(vf0, vf12, 12u) : Vector128.AndNot(z, Vector128.Equals(exp, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)).AsSingle(); vf12 = Sse41.IsSupported ? Sse41.Blend(vf12, sub, (byte)3) : Vector128.ConditionalSelect(Vector128.Create(-1, -1, 0, 0).AsSingle(), sub, vf12); }
-            vf9 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((942)) & 1023) * 16));
-            vf10 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((944)) & 1023) * 16));
+            vf9 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((942)) & 1023) * 16));
+            vf10 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((944)) & 1023) * 16));
             // Both Ovl1 entries end at Tpc 5672 (0x1628).
             cyclesSinceLastEvent += 9;
             vu.ACC = acc; vu.Tpc = 5672;
@@ -241,14 +241,14 @@ namespace Castaway.GsRenderer.Vu1
             var vf13 = vu.VF[13];
             // Entering 8 bytes after Exec_Ovl1_15E0 skips its load of vf5 from quadword 945. The
             // fragment costs 8 cycles instead of 9, and vu.VF[5] is never written.
-            vf12 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((946)) & 1023) * 16));
+            vf12 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((946)) & 1023) * 16));
             { var x = vf0; var y = vf0; var z = (x - y).AsUInt32(); var exp = z & Vector128.Create(0x7F800000u); vf13 = Vector128.ExtractMostSignificantBits(Vector128.Equals(exp, Vector128.Create(0x7F800000u))) != 0u ? Ps2Float.VecSub(vf0, vf0) : Vector128.AndNot(z, Vector128.Equals(exp, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)).AsSingle(); }
-            vf6 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((939)) & 1023) * 16));
-            vf7 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((940)) & 1023) * 16));
-            vf11 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((938)) & 1023) * 16));
+            vf6 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((939)) & 1023) * 16));
+            vf7 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((940)) & 1023) * 16));
+            vf11 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((938)) & 1023) * 16));
             { var x = vf0; var y = vf12; var z = (x - y).AsUInt32(); var exp = z & Vector128.Create(0x7F800000u); var sub = Vector128.ExtractMostSignificantBits(Vector128.Equals(exp, Vector128.Create(0x7F800000u))) != 0u ? Ps2Float.VecSub(vf0, vf12, 12u) : Vector128.AndNot(z, Vector128.Equals(exp, Vector128<uint>.Zero) & Vector128.Create(0x7FFFFFFFu)).AsSingle(); vf12 = Sse41.IsSupported ? Sse41.Blend(vf12, sub, (byte)3) : Vector128.ConditionalSelect(Vector128.Create(-1, -1, 0, 0).AsSingle(), sub, vf12); }
-            vf9 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((942)) & 1023) * 16));
-            vf10 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (int)(((944)) & 1023) * 16));
+            vf9 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((942)) & 1023) * 16));
+            vf10 = Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataMem0, (((944)) & 1023) * 16));
             cyclesSinceLastEvent += 8;
             vu.ACC = acc; vu.Tpc = 5672;
             vu.TotalInstructionsExecuted += cyclesSinceLastEvent;

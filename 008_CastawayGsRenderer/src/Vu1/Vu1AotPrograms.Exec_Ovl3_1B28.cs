@@ -367,22 +367,22 @@ internal static partial class Vu1AotPrograms
         // 1024.
         ushort storeAddr = vi02;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataBase, ((storeAddr) & 1023) * 16)) = vf28;
-        vi02 = (ushort)(((ushort)(storeAddr) + 1) & 1023);
+        vi02 = (ushort)((storeAddr + 1) & 1023);
         storeAddr = vi02;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataBase, ((storeAddr) & 1023) * 16)) = vf29;
-        vi02 = (ushort)(((ushort)(storeAddr) + 1) & 1023);
+        vi02 = (ushort)((storeAddr + 1) & 1023);
         storeAddr = vi02;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataBase, ((storeAddr) & 1023) * 16)) = vf3;
-        vi02 = (ushort)(((ushort)(storeAddr) + 1) & 1023);
+        vi02 = (ushort)((storeAddr + 1) & 1023);
         storeAddr = vi02;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataBase, ((storeAddr) & 1023) * 16)) = vf8;
-        vi02 = (ushort)(((ushort)(storeAddr) + 1) & 1023);
+        vi02 = (ushort)((storeAddr + 1) & 1023);
         storeAddr = vi02;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataBase, ((storeAddr) & 1023) * 16)) = vf29;
-        vi02 = (ushort)(((ushort)(storeAddr) + 1) & 1023);
+        vi02 = (ushort)((storeAddr + 1) & 1023);
         storeAddr = vi02;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref dataBase, ((storeAddr) & 1023) * 16)) = vf6;
-        vi02 = (ushort)(((ushort)(storeAddr) + 1) & 1023);
+        vi02 = (ushort)((storeAddr + 1) & 1023);
         // The packet-only path submits from vi05 directly and leaves the cached registers
         // unsynced. The other path flushes them first and reloads them afterwards, because
         // ExecXgKick can read and change VU state.

@@ -506,9 +506,9 @@ internal static partial class Vu1AotPrograms
             // culled path.
             vu.ExecClip(vf7, vf7);
             vi11 = 63;
-            vi10 = (ushort)(((uint)(vu.ClipFlags)) & 4095U);
+            vi10 = (ushort)(vu.ClipFlags & 4095U);
             vi11 = (ushort)(((uint)(vi11)) & ((uint)(vi10)));
-            bool t746 = (((int)(vi11)) == (((int)(0))));
+            bool t746 = (((int)(vi11)) == (0));
             remaining += 32;
             if (!t746)
             {
@@ -739,7 +739,7 @@ internal static partial class Vu1AotPrograms
             vf15 = System.Runtime.Intrinsics.X86.Sse41.IsSupported ? System.Runtime.Intrinsics.X86.Sse41.Blend(vf15, System.Runtime.Intrinsics.Vector128.Create(vu.P), 2) : Vector128.ConditionalSelect<float>(Vector128.AsSingle<int>(Vector128.Create(0, -1, 0, 0)), System.Runtime.Intrinsics.Vector128.Create(vu.P), vf15);
             // vi14 is the per-vertex integer read from vi4 + 1. When it is nonzero, vf15.x and
             // vf15.y are replaced by vf0 minus themselves. When it is zero they stay as they are.
-            bool t892 = (((int)(vi14)) == (((int)(0))));
+            bool t892 = (((int)(vi14)) == (0));
             remaining += 10;
             if (!t892)
             {

@@ -55,19 +55,19 @@ internal static partial class Vu1AotPrograms
         Vector128<float> vf15 = vu.VF[15];
         Vector128<float> vf16 = vu.VF[16];
         Vector128<float> vf17 = vu.VF[17];
-        ushort vi1 = (ushort)vu.VI[1];
-        ushort vi2 = (ushort)vu.VI[2];
-        ushort vi3 = (ushort)vu.VI[3];
-        ushort vi4 = (ushort)vu.VI[4];
-        ushort vi5 = (ushort)vu.VI[5];
-        ushort vi6 = (ushort)vu.VI[6];
-        ushort vi7 = (ushort)vu.VI[7];
-        ushort vi10 = (ushort)vu.VI[10];
-        ushort vi11 = (ushort)vu.VI[11];
-        ushort vi12 = (ushort)vu.VI[12];
-        ushort vi13 = (ushort)vu.VI[13];
-        ushort vi14 = (ushort)vu.VI[14];
-        ushort vi15 = (ushort)vu.VI[15];
+        ushort vi1 = vu.VI[1];
+        ushort vi2 = vu.VI[2];
+        ushort vi3 = vu.VI[3];
+        ushort vi4 = vu.VI[4];
+        ushort vi5 = vu.VI[5];
+        ushort vi6 = vu.VI[6];
+        ushort vi7 = vu.VI[7];
+        ushort vi10 = vu.VI[10];
+        ushort vi11 = vu.VI[11];
+        ushort vi12 = vu.VI[12];
+        ushort vi13 = vu.VI[13];
+        ushort vi14 = vu.VI[14];
+        ushort vi15 = vu.VI[15];
         // vi2 holds the input base (Top). The header word at that quadword gives the vertex count
         // for the first loop.
         vi2 = vu.Top;
@@ -1145,7 +1145,7 @@ internal static partial class Vu1AotPrograms
         // If the kick needs only the packet address, the register spill and reload are skipped.
         // Otherwise everything goes through vu, because ExecXgKick reads from there.
         if (vu.XgKickUsesOnlyPacketData) {
-            vu.ExecXgKickAddress((ushort)vi3);
+            vu.ExecXgKickAddress(vi3);
         } else {
             vu.VF[1] = vf1;
             vu.VF[2] = vf2;
@@ -1436,7 +1436,7 @@ internal static partial class Vu1AotPrograms
                 packetSlot = Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), vf1, packetSlot);
             }
             if (vu.XgKickUsesOnlyPacketData) {
-                vu.ExecXgKickAddress((ushort)vi1);
+                vu.ExecXgKickAddress(vi1);
             } else {
                 vu.VF[1] = vf1;
                 vu.VF[2] = vf2;

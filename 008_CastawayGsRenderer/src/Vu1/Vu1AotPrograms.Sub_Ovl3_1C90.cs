@@ -38,10 +38,10 @@ internal static partial class Vu1AotPrograms
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 18);
             // Shuffle with index 0 in every lane broadcasts vf16.x into all four lanes. Indices 1,
             // 2 and 3 broadcast y, z and w elsewhere in this section.
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
             // 0x7F800000, written here as 2139095040, is the IEEE single-precision exponent field.
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
@@ -54,7 +54,7 @@ internal static partial class Vu1AotPrograms
             {
                 // Field mask 8u selects x. The operands are read from vf again; they hold the same
                 // values as lhsBc and rhsABc at this point.
-                resultBc = Ps2Float.VecAdd(Unsafe.Add<Vector128<float>>(ref vf, 18), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create((int)0)), 8u);
+                resultBc = Ps2Float.VecAdd(Unsafe.Add<Vector128<float>>(ref vf, 18), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create(0)), 8u);
             }
             else
             {
@@ -62,7 +62,7 @@ internal static partial class Vu1AotPrograms
                 // with 0x7FFFFFFF keeps only their sign bit. For example, raw 0x00000003 becomes
                 // 0x00000000 and raw 0x80000003 becomes 0x80000000, a negative zero. A normal
                 // value such as 0x3F800000 passes unchanged because its mask lane is zero.
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             // MacFlags is refreshed only through this call. When updateFlags is false, the IAND
             // test below reads the flags left by earlier code rather than flags from this add. The
@@ -95,19 +95,19 @@ internal static partial class Vu1AotPrograms
             // vf6.x = vf16 * vf26.x
             {
                 Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 16);
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create((int)0));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create(0));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create((int)0)), 8u);
+                    resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create(0)), 8u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 Unsafe.Add<Vector128<float>>(ref vf, 6) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 6), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 6));
             }
@@ -126,19 +126,19 @@ internal static partial class Vu1AotPrograms
             // vf19.y = vf18 + vf16.x
             {
                 Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 18);
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create((int)0));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create(0));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecAdd(Unsafe.Add<Vector128<float>>(ref vf, 18), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create((int)0)), 4u);
+                    resultBc = Ps2Float.VecAdd(Unsafe.Add<Vector128<float>>(ref vf, 18), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create(0)), 4u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 if (updateFlags)
                 {
@@ -163,19 +163,19 @@ internal static partial class Vu1AotPrograms
                     // vf19 now carries lane x from the first add and lane y from the second. The
                     // multiply covers all four lanes, but only x lands in vf6.
                     Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 19);
-                    Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create((int)1));
+                    Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create(1));
                     Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-                    Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                    Vector128<uint> maskBc = Vector128.Create(2139095040u);
                     Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                     Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                     Vector128<float> resultBc;
                     if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                     {
-                        resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 19), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create((int)1)), 8u);
+                        resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 19), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create(1)), 8u);
                     }
                     else
                     {
-                        resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                        resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                     }
                     Unsafe.Add<Vector128<float>>(ref vf, 6) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 6), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 6));
                 }
@@ -190,19 +190,19 @@ internal static partial class Vu1AotPrograms
                 // vf6.y = vf19 * vf26.z
                 {
                     Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 19);
-                    Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create((int)2));
+                    Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create(2));
                     Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-                    Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                    Vector128<uint> maskBc = Vector128.Create(2139095040u);
                     Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                     Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                     Vector128<float> resultBc;
                     if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                     {
-                        resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 19), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create((int)2)), 4u);
+                        resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 19), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 26), Vector128.Create(2)), 4u);
                     }
                     else
                     {
-                        resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                        resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                     }
                     // vf6.y has to be written before the next step, which broadcasts the new vf6.y
                     // into the add that fills vf6.x.
@@ -217,19 +217,19 @@ internal static partial class Vu1AotPrograms
                     // vf is the reference to element 0 of VF, so reading it directly gives vf0.
                     // Only lane x of the sum is kept.
                     Vector128<float> lhsBc = vf;
-                    Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create((int)1));
+                    Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create(1));
                     Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-                    Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                    Vector128<uint> maskBc = Vector128.Create(2139095040u);
                     Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                     Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                     Vector128<float> resultBc;
                     if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                     {
-                        resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create((int)1)), 8u);
+                        resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create(1)), 8u);
                     }
                     else
                     {
-                        resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                        resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                     }
                     Unsafe.Add<Vector128<float>>(ref vf, 6) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 6), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 6));
                 }
@@ -239,19 +239,19 @@ internal static partial class Vu1AotPrograms
         // vf19.z = vf18 + vf16.x
         {
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 18);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
             if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
             {
-                resultBc = Ps2Float.VecAdd(Unsafe.Add<Vector128<float>>(ref vf, 18), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create((int)0)), 2u);
+                resultBc = Ps2Float.VecAdd(Unsafe.Add<Vector128<float>>(ref vf, 18), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Create(0)), 2u);
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             if (updateFlags)
             {
@@ -271,19 +271,19 @@ internal static partial class Vu1AotPrograms
             // vf7.x = vf16 * vf30.x
             {
                 Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 16);
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)0));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(0));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)0)), 8u);
+                    resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 16), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(0)), 8u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 Unsafe.Add<Vector128<float>>(ref vf, 7) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 7), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 7));
             }
@@ -294,19 +294,19 @@ internal static partial class Vu1AotPrograms
                 // On this arm vf28 stays as loaded, and only vf29.x takes the sum of vf0.x and
                 // vf28.y.
                 Vector128<float> lhsBc = vf;
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create((int)1));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create(1));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create((int)1)), 8u);
+                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create(1)), 8u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 Unsafe.Add<Vector128<float>>(ref vf, 29) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 29), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 29));
             }
@@ -317,19 +317,19 @@ internal static partial class Vu1AotPrograms
             // vf7.z = vf19 * vf30.y
             {
                 Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 19);
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)1));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(1));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 19), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)1)), 2u);
+                    resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 19), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(1)), 2u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 // The vf7.z written here is read back by the vf7.x step further down this arm, so
                 // the two must stay in this order.
@@ -340,19 +340,19 @@ internal static partial class Vu1AotPrograms
             // vf28.x = vf0 + vf28.y
             {
                 Vector128<float> lhsBc = vf;
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create((int)1));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create(1));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create((int)1)), 8u);
+                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create(1)), 8u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 // Only this arm replaces vf28.x, setting it to vf0.x plus vf28.y, while the z-set
                 // arm leaves vf28 as loaded. MSUBA and MADD below use all four lanes of vf28, so
@@ -364,38 +364,38 @@ internal static partial class Vu1AotPrograms
                 // This step reads vf28.z, which the previous step left untouched, so its result
                 // does not depend on the overwrite of vf28.x.
                 Vector128<float> lhsBc = vf;
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create((int)2));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create(2));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create((int)2)), 8u);
+                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Create(2)), 8u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 Unsafe.Add<Vector128<float>>(ref vf, 29) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 29), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 29));
             }
             // vf7.x = vf0 + vf7.z
             {
                 Vector128<float> lhsBc = vf;
-                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)2));
+                Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(2));
                 Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-                Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+                Vector128<uint> maskBc = Vector128.Create(2139095040u);
                 Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
                 Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
                 Vector128<float> resultBc;
                 if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
                 {
-                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)2)), 8u);
+                    resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(2)), 8u);
                 }
                 else
                 {
-                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                    resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
                 }
                 Unsafe.Add<Vector128<float>>(ref vf, 7) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 7), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 7));
             }
@@ -406,9 +406,9 @@ internal static partial class Vu1AotPrograms
         // MULA: acc = vf29 * vf7.x
         {
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 29);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
@@ -416,11 +416,11 @@ internal static partial class Vu1AotPrograms
             {
                 // This VecMul overload takes no field mask, which matches the full-vector write to
                 // acc.
-                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 29), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)0)));
+                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 29), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(0)));
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             // MULA replaces all four lanes of acc, with no field mask and no flag update, so any
             // accumulator contents held on entry are lost.
@@ -429,14 +429,14 @@ internal static partial class Vu1AotPrograms
         // MSUBA: acc = acc - vf28 * vf7.x
         {
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 28);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             // The product is flushed of denormals before it enters the subtraction, and the
             // difference is flushed again afterwards, so each stage is rounded and flushed on its
             // own. Both flushes are discarded if the slow path below is taken.
-            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             Vector128<uint> lhsRawB = Vector128.AsUInt32(acc - productBc);
             Vector128<uint> expB = lhsRawB & maskBc;
             Vector128<float> accumulatorResultB;
@@ -447,11 +447,11 @@ internal static partial class Vu1AotPrograms
             {
                 // VecMsub receives the raw operands and redoes both the product and the
                 // difference, so nothing computed above is carried into its result.
-                accumulatorResultB = Ps2Float.VecMsub(acc, Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)0)));
+                accumulatorResultB = Ps2Float.VecMsub(acc, Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(0)));
             }
             else
             {
-                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             acc = accumulatorResultB;
         }
@@ -460,21 +460,21 @@ internal static partial class Vu1AotPrograms
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 28);
             // Shuffle index 3 broadcasts vf0.w into every lane, so each lane of vf28 is multiplied
             // by the same value.
-            Vector128<float> rhsABc = Vector128.Shuffle(vf, Vector128.Create((int)3));
+            Vector128<float> rhsABc = Vector128.Shuffle(vf, Vector128.Create(3));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
-            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             Vector128<uint> lhsRawB = Vector128.AsUInt32(acc + productBc);
             Vector128<uint> expB = lhsRawB & maskBc;
             Vector128<float> accumulatorResultB;
             if (Vector128.ExtractMostSignificantBits(Vector128.Equals(expB, maskBc) | Vector128.Equals(exponentBitsBc, maskBc)) != 0)
             {
-                accumulatorResultB = Ps2Float.VecMadd(acc, Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Shuffle(vf, Vector128.Create((int)3)));
+                accumulatorResultB = Ps2Float.VecMadd(acc, Unsafe.Add<Vector128<float>>(ref vf, 28), Vector128.Shuffle(vf, Vector128.Create(3)));
             }
             else
             {
-                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             // MADD writes all four lanes of vf7 and does not store into acc, so acc still holds
             // the MSUBA result.
@@ -483,19 +483,19 @@ internal static partial class Vu1AotPrograms
         // MULA: acc = vf25 * vf6.x
         {
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 25);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
             if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
             {
-                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 25), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create((int)0)));
+                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 25), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create(0)));
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             // The accumulator built by the first MULA and MSUBA pair is discarded here. Only its
             // effect on vf7 through the MADD remains.
@@ -504,21 +504,21 @@ internal static partial class Vu1AotPrograms
         // MSUBA: acc = acc - vf24 * vf6.x
         {
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 24);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
-            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             Vector128<uint> lhsRawB = Vector128.AsUInt32(acc - productBc);
             Vector128<uint> expB = lhsRawB & maskBc;
             Vector128<float> accumulatorResultB;
             if (Vector128.ExtractMostSignificantBits(Vector128.Equals(expB, maskBc) | Vector128.Equals(exponentBitsBc, maskBc)) != 0)
             {
-                accumulatorResultB = Ps2Float.VecMsub(acc, Unsafe.Add<Vector128<float>>(ref vf, 24), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create((int)0)));
+                accumulatorResultB = Ps2Float.VecMsub(acc, Unsafe.Add<Vector128<float>>(ref vf, 24), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 6), Vector128.Create(0)));
             }
             else
             {
-                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             // This is the last write to acc in the section. The caller's acc therefore ends as
             // vf25 times vf6.x minus vf24 times vf6.x, each step flushed, and the MADD below
@@ -528,21 +528,21 @@ internal static partial class Vu1AotPrograms
         // MADD: vf10 = acc + vf24 * vf0.w
         {
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 24);
-            Vector128<float> rhsABc = Vector128.Shuffle(vf, Vector128.Create((int)3));
+            Vector128<float> rhsABc = Vector128.Shuffle(vf, Vector128.Create(3));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
-            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+            Vector128<float> productBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             Vector128<uint> lhsRawB = Vector128.AsUInt32(acc + productBc);
             Vector128<uint> expB = lhsRawB & maskBc;
             Vector128<float> accumulatorResultB;
             if (Vector128.ExtractMostSignificantBits(Vector128.Equals(expB, maskBc) | Vector128.Equals(exponentBitsBc, maskBc)) != 0)
             {
-                accumulatorResultB = Ps2Float.VecMadd(acc, Unsafe.Add<Vector128<float>>(ref vf, 24), Vector128.Shuffle(vf, Vector128.Create((int)3)));
+                accumulatorResultB = Ps2Float.VecMadd(acc, Unsafe.Add<Vector128<float>>(ref vf, 24), Vector128.Shuffle(vf, Vector128.Create(3)));
             }
             else
             {
-                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                accumulatorResultB = Vector128.AsSingle(Vector128.AndNot(lhsRawB, Vector128.Equals(expB, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             Unsafe.Add<Vector128<float>>(ref vf, 10) = accumulatorResultB;
         }
@@ -551,19 +551,19 @@ internal static partial class Vu1AotPrograms
             // vf7.x from the MADD is broadcast and added to vf0. The sum lands in x and y (field
             // mask 12u, blend 3), while z and w keep the MADD result.
             Vector128<float> lhsBc = vf;
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)0));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(0));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc + rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
             if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
             {
-                resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create((int)0)), 12u);
+                resultBc = Ps2Float.VecAdd(vf, Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Create(0)), 12u);
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             Unsafe.Add<Vector128<float>>(ref vf, 7) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 7), resultBc, (byte)3) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, -1, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 7));
         }
@@ -573,7 +573,7 @@ internal static partial class Vu1AotPrograms
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 10);
             Vector128<float> rhsABc = Vector128.Create(vu.I);
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
@@ -583,7 +583,7 @@ internal static partial class Vu1AotPrograms
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             // Blend 7 writes lanes x, y and z. Lane w keeps the MADD result until the second MULi
             // scales it.
@@ -595,19 +595,19 @@ internal static partial class Vu1AotPrograms
             // and y lanes are replaced. Those adds must therefore stay before this point. vf16.z
             // and vf16.w are kept.
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 7);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)2));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(2));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
             if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
             {
-                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)2)), 8u);
+                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(2)), 8u);
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             Unsafe.Add<Vector128<float>>(ref vf, 16) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 16), resultBc, (byte)1) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(-1, 0, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 16));
         }
@@ -616,19 +616,19 @@ internal static partial class Vu1AotPrograms
             // vf7 here is the vector produced by the vf7.xy step, so this y product and the x
             // product above read the same x and y lanes.
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 7);
-            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)3));
+            Vector128<float> rhsABc = Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(3));
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
             if (Vector128.ExtractMostSignificantBits(specialMaskBc) != 0)
             {
-                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create((int)3)), 4u);
+                resultBc = Ps2Float.VecMul(Unsafe.Add<Vector128<float>>(ref vf, 7), Vector128.Shuffle(Unsafe.Add<Vector128<float>>(ref vf, 30), Vector128.Create(3)), 4u);
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             Unsafe.Add<Vector128<float>>(ref vf, 16) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 16), resultBc, (byte)2) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, -1, 0, 0)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 16));
         }
@@ -642,7 +642,7 @@ internal static partial class Vu1AotPrograms
             Vector128<float> lhsBc = Unsafe.Add<Vector128<float>>(ref vf, 10);
             Vector128<float> rhsABc = Vector128.Create(vu.I);
             Vector128<uint> structuralPatternBcRawBits = Vector128.AsUInt32(lhsBc * rhsABc);
-            Vector128<uint> maskBc = Vector128.Create(unchecked((uint)2139095040u));
+            Vector128<uint> maskBc = Vector128.Create(2139095040u);
             Vector128<uint> exponentBitsBc = structuralPatternBcRawBits & maskBc;
             Vector128<uint> specialMaskBc = Vector128.Equals(exponentBitsBc, maskBc);
             Vector128<float> resultBc;
@@ -652,7 +652,7 @@ internal static partial class Vu1AotPrograms
             }
             else
             {
-                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(unchecked((uint)2147483647u))));
+                resultBc = Vector128.AsSingle(Vector128.AndNot(structuralPatternBcRawBits, Vector128.Equals(exponentBitsBc, Vector128<uint>.Zero) & Vector128.Create(2147483647u)));
             }
             Unsafe.Add<Vector128<float>>(ref vf, 10) = Sse41.IsSupported ? Sse41.Blend(Unsafe.Add<Vector128<float>>(ref vf, 10), resultBc, (byte)8) : Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, 0, 0, -1)), resultBc, Unsafe.Add<Vector128<float>>(ref vf, 10));
         }

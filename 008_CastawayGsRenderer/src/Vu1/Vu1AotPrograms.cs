@@ -306,7 +306,7 @@ internal static partial class Vu1AotPrograms
         ref var VI = ref MemoryMarshal.GetArrayDataReference(vu.VI);
         ref var DataMem = ref MemoryMarshal.GetArrayDataReference(vu.DataMem);
 
-        Unsafe.Add(ref VI, 12) = (ushort)vu.LoadInt16(72, 1);
+        Unsafe.Add(ref VI, 12) = vu.LoadInt16(72, 1);
         Unsafe.Add(ref VI, 11) = 772;
         Unsafe.Add(ref VI, 10) = 613;
 

@@ -549,7 +549,7 @@ public sealed class Vu1Recompiler
             // MTIR keeps only the low 16 bits of the chosen lane's raw bits.
             case 0x3C: vu.WriteVi(it, (ushort)vu.ReadVf(isReg).AsUInt32().GetElement(fsf)); break; // MTIR
             case 0x3D: vu.WriteVfNoFlags(it, Vector128.Create((int)vu.ReadViSigned(isReg)).AsSingle(), dest); break; // MFIR
-            case 0x3E: vu.WriteVi(it, (ushort)vu.LoadInt16(vu.ReadVi(isReg) & 0x3FF, dest)); break; // ILWR
+            case 0x3E: vu.WriteVi(it, vu.LoadInt16(vu.ReadVi(isReg) & 0x3FF, dest)); break; // ILWR
             case 0x3F: vu.StoreInt16(vu.ReadVi(isReg) & 0x3FF, vu.ReadVi(it), dest); break; // ISWR
             case 0x40: vu.WriteVfNoFlags(it, vu.ExecRnext(), dest); break; // RNEXT
             case 0x41: vu.WriteVfNoFlags(it, vu.ExecRget(), dest); break; // RGET
