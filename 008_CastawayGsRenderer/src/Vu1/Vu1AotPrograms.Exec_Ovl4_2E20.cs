@@ -1120,7 +1120,7 @@ internal static partial class Vu1AotPrograms
         } else {
             packetSlot = Vector128.ConditionalSelect(Vector128.AsSingle(Vector128.Create(0, -1, -1, -1)), vf0, packetSlot);
         }
-        vi5 = vi5; vi5 += 4;
+        vi5 += 4;
         Unsafe.As<byte, Vector128<float>>(ref Unsafe.Add(ref mem, (vi1 & 1023) << 4)) = vf2;
         // The word at vi1 + 2 is the header word at quadword 0 plus the vertex count read from
         // Top.
@@ -1507,7 +1507,7 @@ internal static partial class Vu1AotPrograms
         // advanced twice during this block.
         vi2 = vu.LoadInt16(72, 1);
         vi3 = 931;
-        vi2 = vi2; vi2 += 159;
+        vi2 += 159;
         vi1 = 613;
         vu.StoreInt16(72, vi2, 1);
         executed += 6;
