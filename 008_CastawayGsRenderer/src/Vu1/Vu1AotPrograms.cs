@@ -137,7 +137,7 @@ internal static partial class Vu1AotPrograms
         if ((dirtyRegionMask & (1u << 0)) != 0)
         {
             mask &= ~(1u << 0);
-            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl1StartByte)) == 3294271701937UL &&
+            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl1StartByte)) == Ovl1HeadQ0 &&
                 Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl1StartByte + Ovl1MidOffset)) == Ovl1MidQ0)
             {
                 if (Vu1Crc32.Compute(microMem.AsSpan(Ovl1StartByte, Ovl1ByteLength)) == Ovl1Crc32)
@@ -148,7 +148,7 @@ internal static partial class Vu1AotPrograms
         if ((dirtyRegionMask & (1u << 1)) != 0)
         {
             mask &= ~(1u << 1);
-            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl2StartByte)) == 3294271701937UL &&
+            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl2StartByte)) == Ovl2HeadQ0 &&
                 Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl2StartByte + Ovl2MidOffset)) == Ovl2MidQ0)
             {
                 if (Vu1Crc32.Compute(microMem.AsSpan(Ovl2StartByte, Ovl2ByteLength)) == Ovl2Crc32)
@@ -170,7 +170,7 @@ internal static partial class Vu1AotPrograms
         if ((dirtyRegionMask & (1u << 3)) != 0)
         {
             mask &= ~(1u << 3);
-            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl3StartByte)) == 0UL &&
+            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl3StartByte)) == Ovl3HeadQ0 &&
                 Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl3StartByte + Ovl3MidOffset)) == Ovl3MidQ0)
             {
                 if (Vu1Crc32.Compute(microMem.AsSpan(Ovl3StartByte, Ovl3ByteLength)) == Ovl3Crc32)
@@ -181,7 +181,7 @@ internal static partial class Vu1AotPrograms
         if ((dirtyRegionMask & (1u << 4)) != 0)
         {
             mask &= ~(1u << 4);
-            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Base1StartByte)) == 0UL &&
+            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Base1StartByte)) == Base1HeadQ0 &&
                 Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Base1StartByte + Base1MidOffset)) == Base1MidQ0)
             {
                 if (Vu1Crc32.Compute(microMem.AsSpan(Base1StartByte, Base1ByteLength)) == Base1Crc32)
@@ -192,7 +192,7 @@ internal static partial class Vu1AotPrograms
         if ((dirtyRegionMask & (1u << 5)) != 0)
         {
             mask &= ~(1u << 5);
-            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl4StartByte)) == 0UL &&
+            if (Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl4StartByte)) == Ovl4HeadQ0 &&
                 Unsafe.ReadUnaligned<ulong>(ref Unsafe.Add(ref memRef, Ovl4StartByte + Ovl4MidOffset)) == Ovl4MidQ0)
             {
                 if (Vu1Crc32.Compute(microMem.AsSpan(Ovl4StartByte, Ovl4ByteLength)) == Ovl4Crc32)
