@@ -371,32 +371,32 @@ public sealed partial class Vu1State
     public void UpdateMacAndStatusFlags(Vector128<float> res, uint destMask)
     {
         var u = res.AsUInt32();
-        var oz = Vector128.Equals(u & ExpMaskVec, Vector128<uint>.Zero);
+        var zeroLanes = Vector128.Equals(u & ExpMaskVec, Vector128<uint>.Zero);
         // AndNot clears the lanes already flagged zero, so -0 and negative denormals set the zero
         // flag but not the sign flag.
-        var us = Vector128.AndNot(u, oz) & SignMaskVec;
+        var signLanes = Vector128.AndNot(u, zeroLanes) & SignMaskVec;
 
         // The SIMD mask has x in bit 0; NibbleReverse moves it to bit 3 so destMask can be applied
         // directly. Example: only x zero gives 0b0001, then 0b1000, which survives only if
         // destMask has x.
-        var oSum = NibbleReverse[Vector128.ExtractMostSignificantBits(oz.AsSingle())] & destMask;
-        var uSum = NibbleReverse[Vector128.ExtractMostSignificantBits(us.AsSingle())] & destMask;
+        var zeroFlags = NibbleReverse[Vector128.ExtractMostSignificantBits(zeroLanes.AsSingle())] & destMask;
+        var signFlags = NibbleReverse[Vector128.ExtractMostSignificantBits(signLanes.AsSingle())] & destMask;
 
         // MAC layout: zero bits in 0-3, sign bits in 4-7, both in xyzw order.
-        var macOut = (ushort)(oSum | (uSum << 4));
+        var macOut = (ushort)(zeroFlags | (signFlags << 4));
         MacFlags = macOut;
 
         // Bits 6-11 carry over from earlier updates and only the low six bits are rebuilt, so the
         // upper bits accumulate until something else clears StatusFlags.
         var statOut = (ushort)(StatusFlags & 0xFC0);
 
-        if (oSum != 0)
+        if (zeroFlags != 0)
         {
             // Sets the zero bit (bit 0) and its accumulating copy (bit 6).
             statOut |= 0x41;
         }
 
-        if (uSum != 0)
+        if (signFlags != 0)
         {
             // Sets the sign bit (bit 1) and its accumulating copy (bit 7).
             statOut |= 0x82;
