@@ -319,14 +319,14 @@ public sealed class Vu1Recompiler
                                        uint op, ref int pendingReg, ref Vector128<float> pendingVal, ref uint pendingMask)
     {
         var srcVal = vu.ReadVf(fs);
-        var s1Lane = vu.ReadVf(ft);
+        var ftVal = vu.ReadVf(ft);
         if (op >= 60)
         {
             // Extended ops (op 60..63) take their sub-op from bits 6..10 plus bits 0..1. The low
             // two bits double as the broadcast lane, which is why four sub-ops share each case.
             uint sub = ((upper >> 4) & 0x7C) | (upper & 3);
             uint bc = upper & 3;
-            var splatBc = Ps2Vu0.BroadcastBc(s1Lane, bc);
+            var splatBc = Ps2Vu0.BroadcastBc(ftVal, bc);
             var ivec = Vector128.Create(vu.I);
             var qvec = Vector128.Create(vu.Q);
             switch (sub)
@@ -349,7 +349,7 @@ public sealed class Vu1Recompiler
                 case 0x1C: vu.WriteAcc(Ps2Float.VecMul(srcVal, qvec), dest); break;
                 case 0x1D: pendingReg = ft; pendingVal = Vu1State.ExecAbs(srcVal); pendingMask = dest; break;
                 case 0x1E: vu.WriteAcc(Ps2Float.VecMul(srcVal, ivec), dest); break;
-                case 0x1F: vu.ExecClip(srcVal, s1Lane); break;
+                case 0x1F: vu.ExecClip(srcVal, ftVal); break;
                 case 0x20: vu.WriteAcc(Ps2Float.VecAdd(srcVal, qvec), dest); break;
                 case 0x21: vu.WriteAcc(Ps2Float.VecAdd(vu.ACC, Ps2Float.VecMul(srcVal, qvec)), dest); break;
                 case 0x22: vu.WriteAcc(Ps2Float.VecAdd(srcVal, ivec), dest); break;
@@ -358,18 +358,18 @@ public sealed class Vu1Recompiler
                 case 0x25: vu.WriteAcc(Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, qvec)), dest); break;
                 case 0x26: vu.WriteAcc(Ps2Float.VecSub(srcVal, ivec), dest); break;
                 case 0x27: vu.WriteAcc(Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, ivec)), dest); break;
-                case 0x28: vu.WriteAcc(Ps2Float.VecAdd(srcVal, s1Lane), dest); break;
-                case 0x29: vu.WriteAcc(Ps2Float.VecAdd(vu.ACC, Ps2Float.VecMul(srcVal, s1Lane)), dest); break;
-                case 0x2A: vu.WriteAcc(Ps2Float.VecMul(srcVal, s1Lane), dest); break;
-                case 0x2C: vu.WriteAcc(Ps2Float.VecSub(srcVal, s1Lane), dest); break;
-                case 0x2D: vu.WriteAcc(Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, s1Lane)), dest); break;
-                case 0x2E: vu.ExecOpmula(srcVal, s1Lane, true); break;
+                case 0x28: vu.WriteAcc(Ps2Float.VecAdd(srcVal, ftVal), dest); break;
+                case 0x29: vu.WriteAcc(Ps2Float.VecAdd(vu.ACC, Ps2Float.VecMul(srcVal, ftVal)), dest); break;
+                case 0x2A: vu.WriteAcc(Ps2Float.VecMul(srcVal, ftVal), dest); break;
+                case 0x2C: vu.WriteAcc(Ps2Float.VecSub(srcVal, ftVal), dest); break;
+                case 0x2D: vu.WriteAcc(Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, ftVal)), dest); break;
+                case 0x2E: vu.ExecOpmula(srcVal, ftVal, true); break;
             }
             return;
         }
         // Computation slot (op 0x00-0x2F but not >= 60)
         uint bc2 = op & 3;
-        var splat = Ps2Vu0.BroadcastBc(s1Lane, bc2);
+        var splat = Ps2Vu0.BroadcastBc(ftVal, bc2);
         var iv2 = Vector128.Create(vu.I);
         var qv2 = Vector128.Create(vu.Q);
         Vector128<float> computed;
@@ -394,14 +394,14 @@ public sealed class Vu1Recompiler
             case 0x25: computed = Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, qv2)); break;
             case 0x26: computed = Ps2Float.VecSub(srcVal, iv2); break;
             case 0x27: computed = Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, iv2)); break;
-            case 0x28: computed = Ps2Float.VecAdd(srcVal, s1Lane); break;
-            case 0x29: computed = Ps2Float.VecAdd(vu.ACC, Ps2Float.VecMul(srcVal, s1Lane)); break;
-            case 0x2A: computed = Ps2Float.VecMul(srcVal, s1Lane); break;
-            case 0x2B: computed = Ps2Vu0.VecMax(srcVal, s1Lane); break;
-            case 0x2C: computed = Ps2Float.VecSub(srcVal, s1Lane); break;
-            case 0x2D: computed = Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, s1Lane)); break;
-            case 0x2E: computed = vu.ExecOpmsub(srcVal, s1Lane); break;
-            case 0x2F: computed = Ps2Vu0.VecMin(srcVal, s1Lane); break;
+            case 0x28: computed = Ps2Float.VecAdd(srcVal, ftVal); break;
+            case 0x29: computed = Ps2Float.VecAdd(vu.ACC, Ps2Float.VecMul(srcVal, ftVal)); break;
+            case 0x2A: computed = Ps2Float.VecMul(srcVal, ftVal); break;
+            case 0x2B: computed = Ps2Vu0.VecMax(srcVal, ftVal); break;
+            case 0x2C: computed = Ps2Float.VecSub(srcVal, ftVal); break;
+            case 0x2D: computed = Ps2Float.VecSub(vu.ACC, Ps2Float.VecMul(srcVal, ftVal)); break;
+            case 0x2E: computed = vu.ExecOpmsub(srcVal, ftVal); break;
+            case 0x2F: computed = Ps2Vu0.VecMin(srcVal, ftVal); break;
             default: computed = srcVal; break;
         }
         // MAC and status flags update even when fd is 0, and the result is then discarded. OPMSUB
