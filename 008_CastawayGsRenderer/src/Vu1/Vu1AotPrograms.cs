@@ -66,23 +66,23 @@ internal static partial class Vu1AotPrograms
         // every region.
         if (length <= 0)
             return 0u;
-        if (length >= 16384)
+        if (length >= Vu1State.MicroMemSize)
             return 0x3Fu; // 0b111111
 
         // Micro memory is treated as 16 KiB with wraparound, so a write running past the end
         // continues at byte 0. For example, start 16000 with length 1000 covers [16000,16384) plus
         // [0,616), which marks BASE0 dirty.
-        int addrStart = startByte & 0x3FFF;
+        int addrStart = startByte & Vu1State.MicroMemMask;
         int addrEnd = addrStart + length;
         
         int seg1Start = 0;
         int seg1End = 0;
 
-        if (addrEnd > 16384)
+        if (addrEnd > Vu1State.MicroMemSize)
         {
             seg1Start = 0;
-            seg1End = addrEnd - 16384;
-            addrEnd = 16384;
+            seg1End = addrEnd - Vu1State.MicroMemSize;
+            addrEnd = Vu1State.MicroMemSize;
         }
 
         // Each test below is a half-open overlap check of [start, start+length) against both

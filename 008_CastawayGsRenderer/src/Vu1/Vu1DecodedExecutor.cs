@@ -377,7 +377,7 @@ internal sealed class Vu1DecodedExecutor
                 {
                     // If the branch is taken, TPC is the target; otherwise it is the slot after
                     // the delay slot. Either way it is a byte address masked to 16 KB.
-                    vu.Tpc = (ushort)((branchTaken ? branchTarget << 3 : ((nextSlotIdx + 1) & 0x7FF) << 3) & 0x3FFF);
+                    vu.Tpc = (ushort)((branchTaken ? branchTarget << 3 : ((nextSlotIdx + 1) & 0x7FF) << 3) & Vu1State.MicroMemMask);
                     break;
                 }
 
