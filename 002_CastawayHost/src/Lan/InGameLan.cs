@@ -78,7 +78,7 @@ internal sealed partial class InGameLan : IDisposable
         FullMode = BoundedChannelFullMode.DropOldest,
         SingleReader = true,
     });
-    private PanelStatus _status = new("Fora de uma sala.", false, "", 21664, "", 0, 0, Array.Empty<string>(), "Sim", false);
+    private PanelStatus _status = new("Fora de uma sala.", false, "", LanWire.DefaultPort, "", 0, 0, Array.Empty<string>(), "Sim", false);
     private GameReading _reading = new(GameScreen.Inicializando, 0);
 
     public bool PanelOpen => _dialog is { IsCompleted: false };
@@ -315,7 +315,7 @@ internal sealed partial class InGameLan : IDisposable
             while (await proc.StandardOutput.ReadLineAsync(_stop.Token) is { } line)
             {
                 var cmd = JsonSerializer.Deserialize<PanelCommand>(line) ??
-                    new("status", "", 21664, "", "Sim", -1);
+                    new("status", "", LanWire.DefaultPort, "", "Sim", -1);
                 var result = await Command(cmd);
                 await proc.StandardInput.WriteLineAsync(JsonSerializer.Serialize(result));
             }

@@ -18,7 +18,7 @@ internal sealed class LanPeer : IDisposable
 	{
 		await _socket.ConnectAsync(address, port, token);
 		NetworkStream stream = _socket.GetStream();
-		await LanWire.Write(stream, new Hello(2, code, profile), token);
+		await LanWire.Write(stream, new Hello(LanWire.Version, code, profile), token);
 		return await LanWire.Read<Reply>(stream, token);
 	}
 	public async Task<Reply> Send(Request request, CancellationToken token)

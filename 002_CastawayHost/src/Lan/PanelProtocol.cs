@@ -3,7 +3,7 @@ using System.Text.Json.Serialization;
 namespace Castaway.Host.Lan;
 
 /// <summary>Messages sent from the configuration panel (this player's PC) to the host runner.</summary>
-internal sealed record PanelCommand(string Action, string Ip = "", int Port = 21664, string Code = "",
+internal sealed record PanelCommand(string Action, string Ip = "", int Port = LanWire.DefaultPort, string Code = "",
                                     string Avatar = "Sim", int Entry = -1);
 
 /// <summary>Live state the host runner reports back to the panel.</summary>
