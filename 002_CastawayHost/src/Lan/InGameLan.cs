@@ -348,12 +348,12 @@ internal sealed partial class InGameLan : IDisposable
             throw new InvalidDataException("O anfitrião precisa salvar na área atual antes da visita.");
         // 28 pages of 32,768 bytes make 917,504.
         var bytes = new byte[917_504];
-        for (var i = 0; i < 28; i++)
+        for (var i = 0; i < IslandSave.Count; i++)
         {
             var page = await peer.Send(new("lot", 0, i, 0, default, default, 0,
                 null, info.Version, null, null, 0, default, null, null, 0), token);
-            if (!page.Ok || page.Payload?.Length != 32768) throw new InvalidDataException(page.Message);
-            page.Payload.CopyTo(bytes, i * 32768);
+            if (!page.Ok || page.Payload?.Length != IslandSave.Size) throw new InvalidDataException(page.Message);
+            page.Payload.CopyTo(bytes, i * IslandSave.Size);
         }
         var snapshot = new IslandSave(bytes);
         // A version mismatch means the pages came from a different save.

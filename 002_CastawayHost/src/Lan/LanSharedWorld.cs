@@ -115,7 +115,7 @@ internal sealed class LanWorld
             {
                 // The lot must come from the same island version returned by "islands", with an
                 // index from 0 to 27.
-                var current = _islands != null && _islands.Version == request.Text && request.Area is >= 0 and < 28;
+                var current = _islands != null && _islands.Version == request.Text && request.Area is >= 0 and < IslandSave.Count;
                 return current
                     ? new(true, "OK", null, _islands!.Block(request.Area))
                     : new(false, "Ilha alterada. Conecte novamente.");
