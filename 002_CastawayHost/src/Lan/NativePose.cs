@@ -15,7 +15,7 @@ internal sealed record NativePose(int Lot, uint Actor, Place Position, Vector3 E
     /// The block of n bytes at p must lie between 0x100000 and 0x0200_0000; for n = 0x5F4 the
     /// highest accepted p is 0x01FFFA0C.
     /// </summary>
-    static bool Range(uint p, uint n) => p >= 0x100000 && p <= 0x0200_0000 - n;
+    static bool Range(uint p, uint n) => p >= 0x100000 && p <= RuntimeConstants.Ps2MemorySize - n;
 
     internal static unsafe NativePose? Read(CpuContext* c, byte* ram, uint flow, bool movie) {
         uint U(uint p) => Ps2Memory.Read32(c, ram, p);
