@@ -94,7 +94,7 @@ internal sealed record IslandMesh(SkinPoint[] Points, ushort[] Indices, SkinAtla
             for (int n = 0; n < i.Length; n++) { i[n] = r.ReadUInt16(); if (i[n] >= points) return null; }
             for (int m = 0; m < materials; m++)
             {
-                uint[] texture = new uint[64 * 64];
+                uint[] texture = new uint[SkinAtlas.Side * SkinAtlas.Side];
                 for (int n = 0; n < texture.Length; n++) texture[n] = SkinAtlas.Decode(r.ReadUInt16());
                 a[m] = new SkinAtlas(texture);
             }
@@ -122,10 +122,10 @@ internal sealed class MeshCapture
         // A known hash is returned before the limit check, so repeats never use a slot. Refusals
         // return 255 uncached.
         if (_textures.Count >= 9 || h <= 0 || w <= 0 || pixels.Length < (long)w * h) return 255;
-        uint[] compact = new uint[64 * 64];
+        uint[] compact = new uint[SkinAtlas.Side * SkinAtlas.Side];
         // This samples pixel centres. For w = 256, x = 0 reads column 2 and x = 63 reads column
         // 254.
-        for (int y = 0; y < 64; y++) for (int x = 0; x < 64; x++) compact[y * 64 + x] = pixels[((2 * y + 1) * h / 128) * w + (2 * x + 1) * w / 128];
+        for (int y = 0; y < SkinAtlas.Side; y++) for (int x = 0; x < SkinAtlas.Side; x++) compact[y * SkinAtlas.Side + x] = pixels[((2 * y + 1) * h / 128) * w + (2 * x + 1) * w / 128];
         material = (byte)_textures.Count;
         _materials[hash] = material;
         _textures.Add(new SkinAtlas(compact));
