@@ -286,9 +286,9 @@ internal sealed partial class IslandScene(GsGraphicsPipeline graphics)
         }
 
         int rigidIndex = 0;
-        for (int day = 0; day < batch.DrawCallCount; day++)
+        for (int drawIndex = 0; drawIndex < batch.DrawCallCount; drawIndex++)
         {
-            var draw = batch.DrawCalls[day];
+            var draw = batch.DrawCalls[drawIndex];
             var dc = draw.DrawContext;
             if (draw.PrimType != GsPrimitiveType.Triangle || !dc.Tme || dc.Fst || !dc.Zte
                 || dc.FbpBlock != _ref.DrawContext.FbpBlock || dc.ZbpBlock != _ref.DrawContext.ZbpBlock
