@@ -102,7 +102,7 @@ internal static class ChimpModel
             texels[i] = System.BitConverter.ToUInt32(pictureCode, 0x4042 + pictureCode[0x42 + i] * 4);
         var capture = new MeshCapture();
         var material = capture.Material(1, texels, 128, 128);
-        bool color = false;
+        bool hasWeights = false;
         var influences = new Dictionary<SkinPoint, ChimpAnimation.Weights>();
         var palette = new[] { 0, 1, 2, 3 };
         var loaded = 0;
@@ -126,7 +126,7 @@ internal static class ChimpModel
             {
                 // 2 and 4 mean per-vertex weight words follow. 4 also fixes four slots and keeps
                 // the palette across blocks.
-                color = command == 2 || command == 4;
+                hasWeights = command == 2 || command == 4;
                 if (command == 4)
                 {
                     loaded = 4;
@@ -159,14 +159,14 @@ internal static class ChimpModel
             }
             Seek(count * 4);
             // Four bone indices, one per byte; each is below 57, so it fits.
-            uint identity = (uint)(palette[0] | (palette[1] << 8) | (palette[2] << 16) | (palette[3] << 24));
+            uint bones = (uint)(palette[0] | (palette[1] << 8) | (palette[2] << 16) | (palette[3] << 24));
             int slots = System.Math.Clamp(loaded, 1, 4);
             for (int i = 0; i < count; i++)
             {
-                uint weighted = color ? r.ReadUInt32() : 255;
+                uint weighted = hasWeights ? r.ReadUInt32() : 255;
                 // Keeps one weight byte per loaded slot. Example: slots 2 masks to 0xFFFF.
                 if (slots < 4) weighted &= (1u << (8 * slots)) - 1;
-                influences[points[i]] = new ChimpAnimation.Weights(identity, weighted);
+                influences[points[i]] = new ChimpAnimation.Weights(bones, weighted);
             }
             // Without command 4, each block must reload its palette entries.
             if (multipleObjects) loaded = 0;
