@@ -79,7 +79,7 @@ internal static class ChimpModel
     internal static IslandMesh Load(string dvd)
     {
         var model = AssetPacks.ReadNamed(dvd, "Models", "mchimp");
-        var pictureCode = AssetPacks.ReadNamed(dvd, "Textures", "chimp_default");
+        var textureData = AssetPacks.ReadNamed(dvd, "Textures", "chimp_default");
         using var r = new BinaryReader(new MemoryStream(model));
         if (r.ReadUInt32() != 69 || r.ReadUInt32() != 0x4D4F444C || r.ReadInt32() != -1)
             throw new InvalidDataException("Malha do macaco incompatível.");
@@ -96,10 +96,10 @@ internal static class ChimpModel
         Seek(r.ReadInt32() + 0x34);
         // Exact size: 16384 one-byte indices from 0x42, then 256 four-byte colours from 0x4042.
         // 0x4042+1024 = 17474.
-        if (pictureCode.Length != 17474) throw new InvalidDataException("Textura do macaco desconhecida.");
+        if (textureData.Length != 17474) throw new InvalidDataException("Textura do macaco desconhecida.");
         var texels = new uint[128 * 128];
         for (int i = 0; i < texels.Length; i++)
-            texels[i] = System.BitConverter.ToUInt32(pictureCode, 0x4042 + pictureCode[0x42 + i] * 4);
+            texels[i] = System.BitConverter.ToUInt32(textureData, 0x4042 + textureData[0x42 + i] * 4);
         var capture = new MeshCapture();
         var material = capture.Material(1, texels, 128, 128);
         bool hasWeights = false;
