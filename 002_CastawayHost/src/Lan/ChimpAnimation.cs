@@ -83,11 +83,11 @@ internal sealed class ChimpAnimation
         return values;
     }
 
-    private static (int Frames, int Delta, int Scale, int Width) Header(ref Bits b, int frames) {
-        int channelFrames = b.Take(20), delta = b.Take(5), scale = b.Take(5), width = b.Take(5);
+    private static (int Frames, int Delta, int Skip, int Width) Header(ref Bits b, int frames) {
+        int channelFrames = b.Take(20), delta = b.Take(5), skip = b.Take(5), width = b.Take(5);
         if (channelFrames < 1 || channelFrames > frames + 1)
             throw new InvalidDataException("Invalid animation channel.");
-        return (channelFrames, delta, scale, width);
+        return (channelFrames, delta, skip, width);
     }
 
     private static Quaternion[] Rotations(int index, int frames, float[] constants, uint[] words) {
