@@ -104,12 +104,12 @@ internal sealed class ChimpAnimation
         Vector3 axis = local ? new(b.Float(), b.Float(), b.Float()) : default;
         var (channelFrames, delta, skip, width) = Header(ref b, frames);
         int angleWidth = width == 0 ? 32 : width;
-        float min = 0, scale = 0;
+        float step = 0, min = 0;
         if (local && angleWidth != 32) {
             // Angle = second float + raw × (first float / (2^w − 1)). Raw 0 gives the second
             // float, and raw all-ones gives their sum.
-            min = b.Float() / ((1u << angleWidth) - 1);
-            scale = b.Float();
+            step = b.Float() / ((1u << angleWidth) - 1);
+            min = b.Float();
         }
         var keys = new List<(int Frame, Quaternion Value)>(channelFrames);
         int frame = -1;
@@ -121,7 +121,7 @@ internal sealed class ChimpAnimation
             b.Take(skip);
             Quaternion q;
             if (local) {
-                float angle = angleWidth == 32 ? b.Float() : scale + min * b.Take(angleWidth);
+                float angle = angleWidth == 32 ? b.Float() : min + step * b.Take(angleWidth);
                 q = Quaternion.CreateFromAxisAngle(axis, angle);
             } else {
                 b.Take(1);
@@ -145,11 +145,11 @@ internal sealed class ChimpAnimation
         var b = new Bits(words, -index);
         var (channelFrames, delta, skip, width) = Header(ref b, frames);
         int vectorWidth = width == 0 ? 32 : width;
-        Vector3 max = default, min = default;
+        Vector3 step = default, min = default;
         for (int i = 0; i < 3; i++) {
             // Per axis: value = second float + raw × first float / (2^w − 1). For 32-bit width the
             // raw value is itself a float.
-            max[i] = b.Float() / (float)(vectorWidth == 32 ? 1u : (1u << vectorWidth) - 1);
+            step[i] = b.Float() / (float)(vectorWidth == 32 ? 1u : (1u << vectorWidth) - 1);
             min[i] = b.Float();
         }
         var keys = new List<(int Frame, Vector3 Value)>(channelFrames);
@@ -160,7 +160,7 @@ internal sealed class ChimpAnimation
             b.Take(1);
             Vector3 value = default;
             for (int i = 0; i < 3; i++)
-                value[i] = min[i] + max[i] * (vectorWidth == 32 ? b.Float() : b.Take(vectorWidth));
+                value[i] = min[i] + step[i] * (vectorWidth == 32 ? b.Float() : b.Take(vectorWidth));
             keys.Add((frame, value));
         }
         return Expand(frames, keys, Vector3.Lerp);
