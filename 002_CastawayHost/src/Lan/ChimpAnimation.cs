@@ -259,22 +259,22 @@ internal sealed class ChimpAnimation
 
     internal ChimpAnimation(string dvd, IslandMesh mesh, Weights[] weights) {
         Joint[] bones = Skeleton(AssetPacks.ReadNamed(dvd, "Characters", "mchimp"));
-        var fingers = new bool[bones.Length];
+        var arm = new bool[bones.Length];
         CarryArm = new float[weights.Length];
         for (int i = 0; i < bones.Length; i++)
-            fingers[i] = bones[i].Name == "r_clavicle" || (bones[i].Parent >= 0 && fingers[bones[i].Parent]);
+            arm[i] = bones[i].Name == "r_clavicle" || (bones[i].Parent >= 0 && arm[bones[i].Parent]);
         for (int i = 0; i < weights.Length; i++) {
-            int total = 0, finger = 0;
-            for (int weight = 0; weight < 4; weight++) {
-                int value = (byte)(weights[i].Values >> weight * 8);
+            int total = 0, armWeight = 0;
+            for (int slot = 0; slot < 4; slot++) {
+                int value = (byte)(weights[i].Values >> slot * 8);
                 if (value != 0) {
                     total += value;
-                    if (fingers[(byte)(weights[i].Bones >> weight * 8)])
-                        finger += value;
+                    if (arm[(byte)(weights[i].Bones >> slot * 8)])
+                        armWeight += value;
                 }
             }
             // Share of the vertex's weight on the carrying arm, from 0 to 1.
-            CarryArm[i] = total > 0 ? (float)finger / total : 0;
+            CarryArm[i] = total > 0 ? (float)armWeight / total : 0;
         }
         Vector3[] rest = mesh.Points.Select(p => p.Position).ToArray();
         Clip Load(string name) {
