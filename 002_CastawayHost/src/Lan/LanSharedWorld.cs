@@ -76,8 +76,8 @@ internal sealed class LanWorld
                 throw new InvalidDataException("Esta mochila tem alterações diferentes em duas salas. As duas cópias foram preservadas.");
             if (incoming.Revision <= existing.Avatar.Revision) return existing;
         }
-        var item = incoming with { Inventory = new(incoming.Inventory) };
-        var member = new Member(hash, item, Guid.Empty);
+        var avatar = incoming with { Inventory = new(incoming.Inventory) };
+        var member = new Member(hash, avatar, Guid.Empty);
         Persist(_data with
         {
             Members = new(_data.Members) { [incoming.Id] = member },
