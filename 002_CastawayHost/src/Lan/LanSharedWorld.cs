@@ -407,9 +407,9 @@ internal sealed class NativeArrival
         {
             // The call is redirected only when all of these register and memory checks match, and
             // only once until rearmed.
-            var host = !_attempted && c->GetU32(4) == Engine && c->GetU32(31) == 0x3513D8u
+            var initialLoad = !_attempted && c->GetU32(4) == Engine && c->GetU32(31) == 0x3513D8u
                 && Ps2Memory.Read32(c, ram, 0x492908u) is 9 or 10 && c->GetU32(5) == Ps2Memory.Read32(c, ram, CurrentLot);
-            if (host)
+            if (initialLoad)
             {
                 int targetLot = _liveTarget?.Invoke() ?? ReadTarget();
                 // Any target outside 1 to 30, including 0 from a missing file or -1 from an empty
