@@ -407,8 +407,8 @@ internal sealed class NativeArrival
         {
             // The call is redirected only when all of these register and memory checks match, and
             // only once until rearmed.
-            var initialLoad = !_attempted && c->GetU32(4) == Engine && c->GetU32(31) == 0x3513D8u
-                && Ps2Memory.Read32(c, ram, 0x492908u) is 9 or 10 && c->GetU32(5) == Ps2Memory.Read32(c, ram, CurrentLot);
+            var initialLoad = !_attempted && c->GetU32(MipsReg.A0) == Engine && c->GetU32(MipsReg.Ra) == 0x3513D8u
+                && Ps2Memory.Read32(c, ram, 0x492908u) is 9 or 10 && c->GetU32(MipsReg.A1) == Ps2Memory.Read32(c, ram, CurrentLot);
             if (initialLoad)
             {
                 int targetLot = _liveTarget?.Invoke() ?? ReadTarget();
@@ -418,9 +418,9 @@ internal sealed class NativeArrival
                 {
                     _attempted = true;
                     LoadedTarget = targetLot;
-                    Console.WriteLine($"[LAN] Carregamento inicial da campanha. Lote local {c->GetU32(5)}, lote solicitado {targetLot}.");
+                    Console.WriteLine($"[LAN] Carregamento inicial da campanha. Lote local {c->GetU32(MipsReg.A1)}, lote solicitado {targetLot}.");
                     // The argument and the stored current lot are both rewritten so they agree.
-                    c->SetU32(5, (uint)targetLot);
+                    c->SetU32(MipsReg.A1, (uint)targetLot);
                     Ps2Memory.Write32(c, ram, CurrentLot, (uint)targetLot);
                 }
             }
