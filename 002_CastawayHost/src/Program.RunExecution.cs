@@ -110,7 +110,7 @@ public static partial class Program
         if (debugHooks)
         {
             RuntimeDispatcher.MissingDispatch += (pc, c, r) =>
-                Console.WriteLine($"[Hooks] Missing 0x{pc:X8} from RA=0x{c->GetU32(MipsReg.Ra):X8} a0=\"{ex(r, c->GetU32(MipsReg.A0), 64)}\"");
+                Console.WriteLine($"[Hooks] Missing 0x{pc:X8} from RA=0x{c->GetU32(MipsReg.Ra):X8} a0=\"{ReadGuestString(r, c->GetU32(MipsReg.A0), 64)}\"");
         }
         using var trace = string.IsNullOrEmpty(traceBinaryPath) ? null : new BinaryTraceRecorder(traceBinaryPath, maxTraceRecords);
         trace?.Attach();
@@ -261,7 +261,7 @@ public static partial class Program
                 }
                 Volatile.Write(ref frame, frame + 1);
                 if (debugHooks && frame == 1)
-                    Console.WriteLine($"[Hooks] Boot path {(ew(ram, BootPath, "cdrom0:\\SLUS_216.64;1"u8) ? "seeded" : "not seeded yet")}.");
+                    Console.WriteLine($"[Hooks] Boot path {(GuestStringEquals(ram, BootPath, "cdrom0:\\SLUS_216.64;1"u8) ? "seeded" : "not seeded yet")}.");
 
                 uint flow = Ps2Memory.Read32(ctx, ram, FlowState);
                 var keyboard = input is { Keyboards.Count: > 0 } ? input.Keyboards[0] : null;

@@ -291,7 +291,7 @@ public static partial class Program
     /// Only an exact match counts: the byte after the expected text must be zero, so a longer
     /// string with the same prefix fails. Address zero and ranges past 32 MiB are rejected.
     /// </summary>
-    private unsafe static bool ew(byte* ram, uint addr, ReadOnlySpan<byte> expected)
+    private unsafe static bool GuestStringEquals(byte* ram, uint addr, ReadOnlySpan<byte> expected)
     {
         uint a = addr & 0x1FFFFFFF;
         return a > 0 && a <= 0x2000000 - expected.Length - 1
@@ -303,7 +303,7 @@ public static partial class Program
     /// Reads a zero-terminated ASCII string of at most maxLen bytes, stopping at the end of the 32
     /// MiB RAM.
     /// </summary>
-    private unsafe static string ex(byte* r, uint addr, int maxLen = 512)
+    private unsafe static string ReadGuestString(byte* r, uint addr, int maxLen = 512)
     {
         if (addr == 0) return "<null>";
         uint a = addr & 0x01FFFFFF;
