@@ -43,7 +43,7 @@ public static partial class Program
 
         string? elfPath = null;
         string? dvdPath = null;
-        string? border = null;
+        string? savesPath = null;
         bool vsync = true;
         bool fullscreen = false;
         bool showFps = true;
@@ -68,7 +68,7 @@ public static partial class Program
             {
                 case "--elf" when i + 1 < args.Length: elfPath = args[++i]; break;
                 case "--dvd" when i + 1 < args.Length: dvdPath = args[++i]; break;
-                case "--saves" when i + 1 < args.Length: border = args[++i]; break;
+                case "--saves" when i + 1 < args.Length: savesPath = args[++i]; break;
                 // The value is consumed only when it parses, so a non-number is read next as an
                 // option.
                 case "--window-height" when i + 1 < args.Length && int.TryParse(args[i+1], out int wh):
@@ -164,7 +164,7 @@ public static partial class Program
         if (headless)
         {
             // Headless runs get no window, GL, input or LAN room.
-            return RunExecution(elfPath, dvdPath, border, showFps, nativeNames, fastStartup, traceBinaryPath, maxTraceRecords, maxFrames, autoStartFrame, snapshotFrame, overrideOpts, dumpVram, debugHooks, useRealTimeTimers, null, null, null, null);
+            return RunExecution(elfPath, dvdPath, savesPath, showFps, nativeNames, fastStartup, traceBinaryPath, maxTraceRecords, maxFrames, autoStartFrame, snapshotFrame, overrideOpts, dumpVram, debugHooks, useRealTimeTimers, null, null, null, null);
         }
 
         // Scale is capped at 4 for the window. For example, scale 2 gives a height of 896.
@@ -180,14 +180,14 @@ public static partial class Program
 
         // Saves live under `Saves` unless `--saves` names another folder;
         // CASTAWAY_LAN_SESSAO suppresses the in-game LAN room.
-        string flow = Path.GetFullPath(border ?? "Saves");
-        string next = flow;
+        string savesRoot = Path.GetFullPath(savesPath ?? "Saves");
+        string next = savesRoot;
         // With the variable set, room is null and the loop below runs exactly once.
         using var room = Environment.GetEnvironmentVariable("CASTAWAY_LAN_SESSAO") is { Length: > 0 }
-            ? null : new InGameLan(flow, null, true);
+            ? null : new InGameLan(savesRoot, null, true);
         // Under a LAN session the game plays on the player's campaign, copied once from these saves.
         if (room is null && Guid.TryParseExact(Environment.GetEnvironmentVariable(LanCampaign.PlayerVariable), "N", out var player))
-            next = LanCampaign.Prepare(flow, LanCampaign.Folder(player));
+            next = LanCampaign.Prepare(savesRoot, LanCampaign.Folder(player));
         while (true)
         {
             room?.NewInstance(next);
