@@ -205,7 +205,7 @@ public static partial class Program
             using var window = Silk.NET.Windowing.Window.Create(win);
             Silk.NET.OpenGL.GL? gl = null;
             Silk.NET.Input.IInputContext? input = null;
-            var score = 0;
+            var exitCode = 0;
             window.Load += () =>
             {
                 // The GL and input contexts can only be made once the window exists, so they are
@@ -217,7 +217,7 @@ public static partial class Program
             window.Initialize();
             try
             {
-                score = RunExecution(elfPath, dvdPath, active, showFps, nativeNames, fastStartup,
+                exitCode = RunExecution(elfPath, dvdPath, active, showFps, nativeNames, fastStartup,
                     traceBinaryPath, maxTraceRecords, maxFrames, autoStartFrame, snapshotFrame,
                     overrideOpts, dumpVram, debugHooks, useRealTimeTimers, window, gl, input, room);
             }
@@ -227,7 +227,7 @@ public static partial class Program
                 gl?.Dispose();
                 window.Reset();
             }
-            return score;
+            return exitCode;
         }
     }
 
