@@ -213,8 +213,8 @@ internal static partial class IslandMenus
             return new(true, 0, x < panel.X(0.14) ? Ps2PadButtons.Left : Ps2PadButtons.Right);
         }
 
-        int horizontalPointerRow = -1;
-        int horizontalInk = 0;
+        int firstListRow = -1;
+        int lastListRow = 0;
         int left = panel.X(0.045);
         int right = panel.X(0.240);
 
@@ -233,22 +233,22 @@ internal static partial class IslandMenus
 
             if (neutral >= (right - left) * 0.32)
             {
-                if (horizontalPointerRow < 0)
+                if (firstListRow < 0)
                 {
-                    horizontalPointerRow = yr;
+                    firstListRow = yr;
                 }
 
-                horizontalInk = yr;
+                lastListRow = yr;
             }
         }
 
-        if (horizontalPointerRow < 0 || horizontalInk - horizontalPointerRow < 30)
+        if (firstListRow < 0 || lastListRow - firstListRow < 30)
         {
             return default;
         }
 
         // The list is split into 5 equal rows. Example: rows 40..89 give a pitch of 10.
-        double pitch = (horizontalInk - horizontalPointerRow + 1) / 5.0;
+        double pitch = (lastListRow - firstListRow + 1) / 5.0;
         int pointer = -1, marked = -1, markedInk = 2;
 
         for (int i = 0; i < 10; i++)
@@ -256,8 +256,8 @@ internal static partial class IslandMenus
             // Ten cells in 2 columns: column i%2, row i/2.
             double xa = 0.041 + (0.102 * (i % 2));
             int xLeft = panel.X(xa), xRight = panel.X(xa + 0.101);
-            int ya = horizontalPointerRow + (int)Math.Round(pitch * (i / 2));
-            int yb = horizontalPointerRow + (int)Math.Round(pitch * ((i / 2) + 1));
+            int ya = firstListRow + (int)Math.Round(pitch * (i / 2));
+            int yb = firstListRow + (int)Math.Round(pitch * ((i / 2) + 1));
             int pointerPixels = 0;
             int editionPixels = 0;
 
