@@ -249,7 +249,7 @@ internal static partial class IslandMenus
 
         // The list is split into 5 equal rows. Example: rows 40..89 give a pitch of 10.
         double pitch = (lastListRow - firstListRow + 1) / 5.0;
-        int pointer = -1, marked = -1, markedInk = 2;
+        int pointer = -1, marked = -1, pointerInk = 2;
 
         for (int i = 0; i < 10; i++)
         {
@@ -280,10 +280,10 @@ internal static partial class IslandMenus
                 }
             }
 
-            // markedInk starts at 2, so a pointer needs at least 3 matching pixels.
-            if (pointerPixels > markedInk)
+            // pointerInk starts at 2, so a pointer needs at least 3 matching pixels.
+            if (pointerPixels > pointerInk)
             {
-                markedInk = pointerPixels;
+                pointerInk = pointerPixels;
                 pointer = i;
             }
 
