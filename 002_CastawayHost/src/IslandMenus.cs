@@ -259,7 +259,7 @@ internal static partial class IslandMenus
             int ya = firstListRow + (int)Math.Round(pitch * (i / 2));
             int yb = firstListRow + (int)Math.Round(pitch * ((i / 2) + 1));
             int pointerPixels = 0;
-            int editionPixels = 0;
+            int contentPixels = 0;
 
             for (int yr = ya; yr < yb; yr++)
             {
@@ -275,7 +275,7 @@ internal static partial class IslandMenus
 
                     if (r < 126 && g < 145 && b < 146)
                     {
-                        editionPixels++;
+                        contentPixels++;
                     }
                 }
             }
@@ -288,7 +288,7 @@ internal static partial class IslandMenus
             }
 
             // The hovered cell counts only if it has dark content or pointer pixels.
-            if (x >= xLeft && x < xRight && y >= ya && y < yb && (editionPixels >= 1 || pointerPixels > 2))
+            if (x >= xLeft && x < xRight && y >= ya && y < yb && (contentPixels >= 1 || pointerPixels > 2))
             {
                 marked = i;
             }
