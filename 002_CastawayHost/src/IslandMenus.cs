@@ -513,7 +513,7 @@ internal static partial class IslandMenus
             int xb = grid.X((double)(col + 1) / cols);
             int ya = grid.Y((double)row / rows);
             int yb = grid.Y((double)(row + 1) / rows);
-            int pixels2 = 0, body = 0;
+            int pointerPixels = 0, body = 0;
             for (int py = ya; py < yb; py++)
             {
                 for (int px = xa; px < xb; px++)
@@ -525,7 +525,7 @@ internal static partial class IslandMenus
                         Math.Min(py - ya, (yb - 1) - py) < ((yb - ya) + 2) / 3 &&
                         g - r >= 30 && b - r >= 26 && Math.Abs(g - b) < 28 && r < 181)
                     {
-                        pixels2++;
+                        pointerPixels++;
                     }
 
                     // Dark pixels inside the one-pixel border mark a cell with content. Only such
@@ -537,9 +537,9 @@ internal static partial class IslandMenus
                 }
             }
 
-            if (pixels2 > pointerInk)
+            if (pointerPixels > pointerInk)
             {
-                pointerInk = pixels2;
+                pointerInk = pointerPixels;
                 pointer = i;
             }
 
