@@ -309,8 +309,8 @@ internal static partial class IslandMenus
             return false;
         }
 
-        int y2 = g - b;
-        return y2 > 8 && y2 < 81;
+        int greenOverBlue = g - b;
+        return greenOverBlue > 8 && greenOverBlue < 81;
     }
 
     static HoverTarget Map(uint[] pixels, int x, int y, bool nativeMap)
@@ -576,8 +576,8 @@ internal static partial class IslandMenus
                     }
                     else if (g >= 218 && b >= 215)
                     {
-                        int y2 = g - r;
-                        if (y2 is >= 4 and <= 54 && Math.Abs(g - b) < 22)
+                        int greenOverRed = g - r;
+                        if (greenOverRed is >= 4 and <= 54 && Math.Abs(g - b) < 22)
                         {
                             blue++;
                         }
