@@ -564,7 +564,7 @@ internal static partial class IslandMenus
         // Samples 12 pixels per row, at 65..70 and 90..95, on both sides of the screen centre.
         for (int py = 18; py < 108; py++)
         {
-            int red = 0, blue = 0;
+            int green = 0, pale = 0;
             for (int i = 10; i <= 15; i++)
             {
                 for (int sign = -1; sign <= 1; sign += 2)
@@ -572,14 +572,14 @@ internal static partial class IslandMenus
                     (int r, int g, int b) = Pixel(s, 80 + i * sign, py);
                     if (g >= 154 && g - r >= 22 && g - b >= 54)
                     {
-                        red++;
+                        green++;
                     }
                     else if (g >= 218 && b >= 215)
                     {
                         int greenOverRed = g - r;
                         if (greenOverRed is >= 4 and <= 54 && Math.Abs(g - b) < 22)
                         {
-                            blue++;
+                            pale++;
                         }
                     }
                 }
@@ -587,7 +587,7 @@ internal static partial class IslandMenus
 
             // A row is tagged 2 when at least 7 samples pass the first colour test, else 1 when at
             // least 7 pass the second, else 0.
-            tags[py] = red >= 7 ? (byte)2 : blue >= 7 ? (byte)1 : (byte)0;
+            tags[py] = green >= 7 ? (byte)2 : pale >= 7 ? (byte)1 : (byte)0;
         }
 
         // Fills a one-row break between two rows carrying the same nonzero tag.
