@@ -85,7 +85,7 @@ internal static partial class IslandMenus
     internal static HoverTarget Hit(uint[] pixels, uint flow, int x, int y, bool nativeMap = false)
     {
         // The uint casts also reject negative coordinates.
-        if (pixels.Length != 160 * 112 || (uint)x >= 160 || (uint)y >= 112)
+        if (pixels.Length != W * H || (uint)x >= W || (uint)y >= H)
         {
             return default;
         }
