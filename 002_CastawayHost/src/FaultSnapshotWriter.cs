@@ -45,8 +45,8 @@ internal sealed class FaultSnapshotWriter
             uint pc = ctx->PC, ra = ctx->GetU32(31), sp = ctx->GetU32(29);
             // All guest state is copied before any file work, so the bundle reflects the fault
             // moment: 32 MB of RAM, plus 16 KB of scratchpad when present.
-            var memory = new ReadOnlySpan<byte>(ram, 0x2000000).ToArray();
-            var scratchpad = ctx->Scratchpad == null ? null : new ReadOnlySpan<byte>(ctx->Scratchpad, 0x4000).ToArray();
+            var memory = new ReadOnlySpan<byte>(ram, CpuContext.RamSize).ToArray();
+            var scratchpad = ctx->Scratchpad == null ? null : new ReadOnlySpan<byte>(ctx->Scratchpad, CpuContext.ScratchpadSize).ToArray();
             // Io is typed object so the serializer writes the properties of its runtime type.
             var snapshot = new
             {
