@@ -92,7 +92,7 @@ internal sealed class ActionMenuNavigation
         uint menu = _pendingMenu;
         _pendingMenu = 0;
         if (Frame - _pendingFrame > 3 || menu != _updatingMenu || !ValidMenu(menu) ||
-            _pendingApt is < 0x100000 or >= 0x2000000 ||
+            _pendingApt is < 0x100000 or >= RuntimeConstants.Ps2MemorySize ||
             Ps2Memory.Read32(ctx, ram, menu + 356) == 0 ||
             Ps2Memory.Read32(ctx, ram, menu + 136) != _pendingCount ||
             Ps2Memory.Read32(ctx, ram, menu + 140) != _pendingSelection ||

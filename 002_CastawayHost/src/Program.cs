@@ -294,7 +294,7 @@ public static partial class Program
     private unsafe static bool GuestStringEquals(byte* ram, uint addr, ReadOnlySpan<byte> expected)
     {
         uint a = addr & 0x1FFFFFFF;
-        return a > 0 && a <= 0x2000000 - expected.Length - 1
+        return a > 0 && a <= CpuContext.RamSize - expected.Length - 1
             && ram[a + expected.Length] == 0
             && new ReadOnlySpan<byte>(ram + a, expected.Length).SequenceEqual(expected);
     }
@@ -306,10 +306,10 @@ public static partial class Program
     private unsafe static string ReadGuestString(byte* r, uint addr, int maxLen = 512)
     {
         if (addr == 0) return "<null>";
-        uint a = addr & 0x01FFFFFF;
-        if (a >= 0x02000000) return $"<0x{addr:X8}>";
+        uint a = addr & CpuContext.RamMask;
+        if (a >= CpuContext.RamSize) return $"<0x{addr:X8}>";
         int len = 0;
-        while (len < maxLen && a + len < 0x02000000 && r[a + len] != 0) len++;
+        while (len < maxLen && a + len < CpuContext.RamSize && r[a + len] != 0) len++;
         return System.Text.Encoding.ASCII.GetString(r + a, len);
     }
 }
