@@ -31,7 +31,7 @@ internal sealed class ActionMenuNavigation
             // update's menu and wrap flag intact.
             uint outer = _updatingMenu;
             bool outerWrapped = _wrappedThisUpdate;
-            _updatingMenu = ctx->GetU32(4);
+            _updatingMenu = ctx->GetU32(MipsReg.A0);
             _wrappedThisUpdate = false;
             _seen = Frame;
             _visible = ValidMenu(_updatingMenu) &&
@@ -77,7 +77,7 @@ internal sealed class ActionMenuNavigation
         _pendingSelection = compatSelection;
         _pendingGroup = group;
         _pendingContainer = Ps2Memory.Read32(ctx, ram, menu + 240 + group * 4);
-        _pendingApt = ctx->GetU32(4);
+        _pendingApt = ctx->GetU32(MipsReg.A0);
         _pendingFrame = Frame;
         // Returns false so the original Tab handling still runs. The recorded state is replayed
         // later by FinishPending.

@@ -22,7 +22,7 @@ internal static class Compatibility
 
     private static unsafe void ReturnFromEmptyCallback(CpuContext* ctx, byte* ram)
     {
-        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(31));
+        RuntimeDispatcher.OnReturn(ctx, ctx->GetU32(MipsReg.Ra));
     }
 
     public static unsafe void Install(CastawayRuntime runtime)
@@ -31,7 +31,7 @@ internal static class Compatibility
         {
             // Only the call that returns to 0x0014AE48 is changed. The original still runs, then
             // its float result is replaced by 0.5 or 0 depending on the sprint key.
-            bool analog = cpu->GetU32(31) == 0x0014AE48;
+            bool analog = cpu->GetU32(MipsReg.Ra) == 0x0014AE48;
             RuntimeDispatcher.Call(0x00308258, cpu, ram);
             if (analog)
                 cpu->F[0] = runtime.Pad.SprintHeld ? 0.5f : 0f;
@@ -83,7 +83,7 @@ internal static class Compatibility
             {
                 foreach (uint callback in callbacks)
                 {
-                    ctx->SetU32(4, callback);
+                    ctx->SetU32(MipsReg.A0, callback);
                     RuntimeDispatcher.Call(RegisterAtExit, ctx, ram);
                     // A nonzero v0 means the registration failed. It is logged, and the remaining
                     // callbacks are still registered.
@@ -104,13 +104,13 @@ internal static class Compatibility
 
     private static unsafe void RegisterExitCallback(CpuContext* ctx, byte* ram)
     {
-        uint returnAddress = ctx->GetU32(31);
+        uint returnAddress = ctx->GetU32(MipsReg.Ra);
         // Deferred only for the two call sites inside the allocator. The caller is told success
         // (v0 = 0) before the real registration has run.
         if (deferredCallbacks is not null &&
             returnAddress is 0x003BD2D0 or 0x003BD310)
         {
-            deferredCallbacks.Add(ctx->GetU32(4));
+            deferredCallbacks.Add(ctx->GetU32(MipsReg.A0));
             ctx->SetS32(2, 0);
             RuntimeDispatcher.OnReturn(ctx, returnAddress);
         }
@@ -122,7 +122,7 @@ internal static class Compatibility
 
     private static unsafe void AdvanceBoatPhoto(CpuContext* ctx, byte* ram, bool skip)
     {
-        uint stage = ctx->GetU32(4);
+        uint stage = ctx->GetU32(MipsReg.A0);
         // Applies only while both globals read 7 and 33 and the stage word at +0x10C is zero.
         // Otherwise tracking resets, so re-entry restarts the clock.
         bool normalBoat = Ps2Memory.Read32(ctx, ram, 0x00492908) == 7 &&

@@ -18,7 +18,7 @@ internal static unsafe class RadioControls
         audio.OpenRadio(dvd);
         RuntimeDispatcher.RegisterHook(Primitive, (c, r) =>
         {
-            var id = AuthoredEvent(c, r, c->GetU32(6));
+            var id = AuthoredEvent(c, r, c->GetU32(MipsReg.A2));
             // The flag is saved and restored rather than cleared, so a nested Primitive call
             // cannot change the outer call's state. ThreadStatic keeps it per thread.
             var outer = _matchedPrimitive;
@@ -31,7 +31,7 @@ internal static unsafe class RadioControls
             // Fallback path: a sound resolved from the call site that returns to 0x00234EAC plays
             // only when the enclosing Primitive call matched no authored cue, so one cue is never
             // played twice.
-            if (!_matchedPrimitive && c->GetU32(31) == 0x00234EACu) audio.RadioEvent(c->GetU32(5));
+            if (!_matchedPrimitive && c->GetU32(MipsReg.Ra) == 0x00234EACu) audio.RadioEvent(c->GetU32(MipsReg.A1));
             RuntimeDispatcher.Call(ResolveSound, c, r);
         });
     }

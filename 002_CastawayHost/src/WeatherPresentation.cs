@@ -21,7 +21,7 @@ internal sealed class WeatherPresentation
     {
         RuntimeDispatcher.RegisterHook(WeatherUpdate, (ctx, ram) =>
         {
-            var weather = ctx->GetU32(4);
+            var weather = ctx->GetU32(MipsReg.A0);
             var flow = Ps2Memory.Read32(ctx, ram, FlowState);
             if (flow is MainMenu or CreateASim)
             {
@@ -43,14 +43,14 @@ internal sealed class WeatherPresentation
         });
         RuntimeDispatcher.RegisterHook(LightningStart, (ctx, ram) =>
         {
-            var weather = ctx->GetU32(4);
+            var weather = ctx->GetU32(MipsReg.A0);
             // Clamps after the original runs, because the original is what sets the new intensity.
             RuntimeDispatcher.Call(LightningStart, ctx, ram);
             LimitFlash(ctx, ram, weather);
         });
         RuntimeDispatcher.RegisterHook(LightningUpdate, (ctx, ram) =>
         {
-            var weather = ctx->GetU32(4);
+            var weather = ctx->GetU32(MipsReg.A0);
             // Clamps both before and after, so neither the value the update reads nor the value it
             // leaves exceeds the limit.
             LimitFlash(ctx, ram, weather);
