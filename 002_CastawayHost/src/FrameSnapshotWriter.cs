@@ -472,10 +472,10 @@ public static class FrameSnapshotWriter {
         for (int y = 0; y < swH; y++) {
             // Nearest-neighbour sampling at pixel centres. With viewport.H = 896 and swH = 448,
             // row y = 0 maps to (0.5 * 896 / 448) = 1, then flips to GL row viewport.Y + 895 - 1.
-            int yInViewportTopDown = (int)(((double)(y + 0.5)) * viewport.H / swH);
+            int yInViewportTopDown = (int)((y + 0.5) * viewport.H / swH);
             int glRowBottomUp = viewport.Y + (viewport.H - 1) - yInViewportTopDown;
             for (int x = 0; x < swW; x++) {
-                int xInViewport = viewport.X + (int)(((double)(x + 0.5)) * viewport.W / swW);
+                int xInViewport = viewport.X + (int)((x + 0.5) * viewport.W / swW);
                 // The viewport must lie inside the glW x glH buffer, and glRgba must hold glW *
                 // glH * 4 bytes. Otherwise this offset indexes past the array and throws.
                 int glOffset = (glRowBottomUp * glW + xInViewport) * 4;
