@@ -19,19 +19,19 @@ public static class VramDumper
     {
         int pixels = width * height;
         int dataSize = pixels * 4;
-        byte[] header = new byte[54 + dataSize];
-        header[0] = (byte)'B'; header[1] = (byte)'M';
+        byte[] bmp = new byte[54 + dataSize];
+        bmp[0] = (byte)'B'; bmp[1] = (byte)'M';
         // The 54-byte header is a 14-byte file header plus a 40-byte info header. Size, pixel
         // offset, width, height, one plane, 32 bpp and image size sit at offsets 2, 10, 18, 22,
         // 26, 28 and 34.
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(header.AsSpan(2, 4), 54 + dataSize);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(header.AsSpan(10, 4), 54);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(header.AsSpan(14, 4), 40);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(header.AsSpan(18, 4), width);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(header.AsSpan(22, 4), -height);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt16LittleEndian(header.AsSpan(26, 2), 1);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt16LittleEndian(header.AsSpan(28, 2), 32);
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(header.AsSpan(34, 4), dataSize);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(bmp.AsSpan(2, 4), 54 + dataSize);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(bmp.AsSpan(10, 4), 54);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(bmp.AsSpan(14, 4), 40);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(bmp.AsSpan(18, 4), width);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(bmp.AsSpan(22, 4), -height);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt16LittleEndian(bmp.AsSpan(26, 2), 1);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt16LittleEndian(bmp.AsSpan(28, 2), 32);
+        System.Buffers.Binary.BinaryPrimitives.WriteInt32LittleEndian(bmp.AsSpan(34, 4), dataSize);
 
         // Pixels past the end of vram stay black but opaque, so a short buffer still gives a
         // full-size image. Trailing bytes that do not fill a whole pixel are ignored.
@@ -43,20 +43,20 @@ public static class VramDumper
             {
                 int vOffset = i * 4;
                 // BMP stores channels as B, G, R, A. The source alpha is replaced with 255.
-                header[offset + 0] = vram[vOffset + 2]; // B
-                header[offset + 1] = vram[vOffset + 1]; // G
-                header[offset + 2] = vram[vOffset + 0]; // R
-                header[offset + 3] = 255;
+                bmp[offset + 0] = vram[vOffset + 2]; // B
+                bmp[offset + 1] = vram[vOffset + 1]; // G
+                bmp[offset + 2] = vram[vOffset + 0]; // R
+                bmp[offset + 3] = 255;
             }
             else
             {
-                header[offset + 3] = 255;
+                bmp[offset + 3] = 255;
             }
         }
 
         // Only IOException is caught, for example a file held open by a viewer. Other exceptions
         // reach the caller.
-        try { File.WriteAllBytes(path, header); Console.WriteLine($"[VRAM Dump] Written {width}x{height} linear VRAM BMP to {path}"); }
+        try { File.WriteAllBytes(path, bmp); Console.WriteLine($"[VRAM Dump] Written {width}x{height} linear VRAM BMP to {path}"); }
         catch (IOException ex) { Console.WriteLine($"[VRAM Dump] Skipped locked file {path}: {ex.Message}"); }
     }
 
