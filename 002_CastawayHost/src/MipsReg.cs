@@ -1,3 +1,5 @@
+using Castaway.Core;
+
 namespace Castaway.Host;
 
 /// <summary>MIPS general-purpose register numbers used by the host hooks.</summary>
@@ -9,5 +11,5 @@ internal static class MipsReg
 internal static class RuntimeConstants
 {
     /// <summary>The 32 MiB of EE main RAM.</summary>
-    public const uint Ps2MemorySize = 0x2000000;
+    public const uint Ps2MemorySize = CpuContext.RamSize;
 }

@@ -62,7 +62,7 @@ public unsafe class DispatcherTests
     public void GsPrivilegedRegisterWritesGoToMmioAndLeaveRamAlone()
     {
         var ctx = new CpuContext();
-        var ram = new byte[0x02000000];
+        var ram = new byte[CpuContext.RamSize];
         var writes = new List<(uint Addr, uint Value)>();
         RuntimeDispatcher.CustomMmioWrite32 = (c, r, addr, value) => writes.Add((addr, value));
         try

@@ -10,7 +10,7 @@ namespace Castaway.Runtime.Tests;
 /// <summary>32 MiB of guest RAM and one CPU context, as the host allocates them.</summary>
 internal sealed unsafe class GuestMemory : IDisposable
 {
-    public byte* Ram { get; } = (byte*)NativeMemory.AllocZeroed(0x02000000);
+    public byte* Ram { get; } = (byte*)NativeMemory.AllocZeroed(CpuContext.RamSize);
     public CpuContext* Ctx { get; } = (CpuContext*)NativeMemory.AllocZeroed((nuint)sizeof(CpuContext));
 
     public void Write32(uint addr, uint value) => BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(Ram + addr, 4), value);
