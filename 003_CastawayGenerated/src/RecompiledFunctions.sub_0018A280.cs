@@ -235,6 +235,7 @@ public static partial class RecompiledFunctions {
             ctx->SetU64(31, unchecked((ulong)1614984L));                       // __return_address
             ctx->SetU64(5, (ulong)(long)((long)ctx->GetU64(22) + (long)ctx->GetU64(0)));// daddu $5, $22, $zero
             sub_003BFF60(ctx, ram);                           // jal 0x3BFF60
+        }
             L3:
             ctx->SetS32(2, unchecked((int)131072));                             // lui $2, 2
             ctx->SetS32(1, unchecked((int)1065353216));                         // lui $1, 16256
@@ -256,7 +257,6 @@ public static partial class RecompiledFunctions {
                 ctx->SetS32(4, ctx->GetS32(5) + ctx->GetS32(4));                            // addu $4, $5, $4
                 RuntimeDispatcher.CallIndirect(n, ctx, ram);      // jalr $2
             }
-        }
         // Saved registers are restored in the frame layout used at entry, with $31 at offset 0.
         ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 144));                 // lq $16, 144($29)
         ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 128));                 // lq $17, 128($29)

@@ -97,4 +97,32 @@ public unsafe class RecompiledFunctionsTests
             }
         }
     }
+
+    [Fact]
+    public void Call_MakesTheFollowUpHandlerCallWhenTheListCountIsZero()
+    {
+        RecompiledFunctions.RegisterAll();
+        byte[] ram = GC.AllocateArray<byte>(CpuContext.RamSize, pinned: true);
+        CpuContext context = default;
+        context.Initialize();
+        CpuContext* ctx = &context;
+        void Word(int at, uint value) => BitConverter.TryWriteBytes(ram.AsSpan(at), value);
+        fixed (byte* r = ram)
+        {
+            // sub_0018A280: object 0x200000, its count at +0x28000+13648 stays 0. The handler object at
+            // +0x28000+13832 has its table at +96; the table's +620 names sub_0017A368, which clears +192.
+            Word(0x00228000 + 13832, 0x00300000);
+            Word(0x00300000 + 96, 0x00300100);
+            Word(0x00300100 + 620, 0x0017A368);
+            Word(0x00300000 + 192, 0x12345678);
+            ctx->SetU32(4, 0x00200000);
+            ctx->SetU32(29, 0x01F00000);
+            ctx->SetU32(31, 0x00100123);
+
+            RuntimeDispatcher.Call(0x0018A280, ctx, r);
+
+            Assert.Equal(0u, BitConverter.ToUInt32(ram, 0x00300000 + 192));
+            Assert.Equal(0x00100123u, ctx->PC);
+        }
+    }
 }
