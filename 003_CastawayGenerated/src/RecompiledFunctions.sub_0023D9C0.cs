@@ -7,7 +7,7 @@ public static partial class RecompiledFunctions
     /// <summary>
     /// Returns in register 2 the result of sub_00262CD8 for the record at the sign-extended 16-bit
     /// index in register 4, or 0. The table header sits at 5308416+2272 and holds words begin (+0),
-    /// end (+4) and capacity (+8). An empty table is first filled with five records.
+    /// end (+4) and capacity (+8). An empty table is first filled with six records.
     /// </summary>
     public static unsafe void sub_0023D9C0(CpuContext* ctx, byte* ram)
     {
@@ -39,8 +39,8 @@ public static partial class RecompiledFunctions
         ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(17) + 4));
         ctx->SetS32(2, ctx->GetS32(2) - ctx->GetS32(6));
         // Count = (end - begin) / 72, done as an exact division. The low 32 bits of span times
-        // this multiplier give span/9, and the shift by 3 then divides by 8. Five records make a
-        // span of 360, which gives 40 and then 5. The result is exact only when the span is a
+        // this multiplier give span/9, and the shift by 3 then divides by 8. Six records make a
+        // span of 432, which gives 48 and then 6. The result is exact only when the span is a
         // multiple of 72. LO/HI are set as the multiply would leave them.
         var product = (long)ctx->GetS32(2) * (long)ctx->GetS32(5);
         ctx->LO = (ulong)(int)product;
@@ -52,8 +52,8 @@ public static partial class RecompiledFunctions
         ctx->SetS32(19, ctx->GetS32(4) >> 16);
         if (!bne26)
         {
-            // s0 is the first source address. The five sources lie 8 bytes apart, from offset
-            // -20120 to -20088.
+            // s0 is the first source address. The six sources lie 8 bytes apart, from offset
+            // -20120 to -20080.
             ctx->SetS32(16, 4980736);
             // The temporary at sp is built once (a1 = sp+8, a2 = 64). Each later record reuses it
             // by reloading it instead of rebuilding it.

@@ -74,9 +74,9 @@ public static partial class RecompiledFunctions
         ctx->SetS32(2, 5439488);
         if (cond_85) goto label_29;
         ctx->SetS32(4, (int)(Ps2Memory.Read32(ctx, ram, ctx->GetU32(17) + 8)));
-        // A negative value at +8 goes straight to the handler. Otherwise, an object whose +76
+        // A non-negative value at +8 goes straight to the handler. Otherwise, an object whose +76
         // field is zero also goes ahead. A nonzero +76 requires the object's +24 field to equal
-        // the negated +8 value, else the entry is skipped. Example: +8 = 3 needs +24 = -3.
+        // the negated +8 value, else the entry is skipped. Example: +8 = -3 needs +24 = 3.
         bool cond_99 = !(ctx->GetS64(4) < 0);
         if (!cond_99) goto label_89;
         ctx->SetS32(4, ctx->GetS32(20) + -26280);
