@@ -236,27 +236,27 @@ public static partial class RecompiledFunctions {
             ctx->SetU64(5, (ulong)(long)((long)ctx->GetU64(22) + (long)ctx->GetU64(0)));// daddu $5, $22, $zero
             sub_003BFF60(ctx, ram);                           // jal 0x3BFF60
         }
-            L3:
-            ctx->SetS32(2, unchecked((int)131072));                             // lui $2, 2
-            ctx->SetS32(1, unchecked((int)1065353216));                         // lui $1, 16256
-            // The raw bit pattern moves into $f12 without conversion.
-            ctx->SetFpuBits(12, ctx->GetU32(1));                     // mtc1 $1, $f12
-            ctx->SetU64(2, ctx->GetU64(2) | 32768);                             // ori $2, $2, 32768
-            ctx->SetS32(2, (int)ctx->GetU64(20) + ctx->GetS32(2));             // addu $2, $20, $2
-            ctx->SetS32(5, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + 13832));                // lw $5, 13832($2)
-            ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(5) + 96));                   // lw $3, 96($5)
-            // The signed halfword at +616 is added to the object from +13832 to form $4. The
-            // target comes from +620 of the table that object points to at +96.
-            ctx->SetS32(4, (int)(short)Ps2Memory.Read16(ctx, ram, ctx->GetU32(3) + 616));      // lh $4, 616($3)
-            ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 620));                  // lw $2, 620($3)
-            {
-                uint n = ctx->GetU32(2);
-                // The return address is set before the indirect call so that a return lands after
-                // it.
-                ctx->SetU64(31, unchecked((ulong)1615028L));                   // __return_address
-                ctx->SetS32(4, ctx->GetS32(5) + ctx->GetS32(4));                            // addu $4, $5, $4
-                RuntimeDispatcher.CallIndirect(n, ctx, ram);      // jalr $2
-            }
+        L3:
+        ctx->SetS32(2, unchecked((int)131072));                             // lui $2, 2
+        ctx->SetS32(1, unchecked((int)1065353216));                         // lui $1, 16256
+        // The raw bit pattern moves into $f12 without conversion.
+        ctx->SetFpuBits(12, ctx->GetU32(1));                     // mtc1 $1, $f12
+        ctx->SetU64(2, ctx->GetU64(2) | 32768);                             // ori $2, $2, 32768
+        ctx->SetS32(2, (int)ctx->GetU64(20) + ctx->GetS32(2));             // addu $2, $20, $2
+        ctx->SetS32(5, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(2) + 13832));                // lw $5, 13832($2)
+        ctx->SetS32(3, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(5) + 96));                   // lw $3, 96($5)
+        // The signed halfword at +616 is added to the object from +13832 to form $4. The
+        // target comes from +620 of the table that object points to at +96.
+        ctx->SetS32(4, (int)(short)Ps2Memory.Read16(ctx, ram, ctx->GetU32(3) + 616));      // lh $4, 616($3)
+        ctx->SetS32(2, (int)Ps2Memory.Read32(ctx, ram, ctx->GetU32(3) + 620));                  // lw $2, 620($3)
+        {
+            uint n = ctx->GetU32(2);
+            // The return address is set before the indirect call so that a return lands after
+            // it.
+            ctx->SetU64(31, unchecked((ulong)1615028L));                   // __return_address
+            ctx->SetS32(4, ctx->GetS32(5) + ctx->GetS32(4));                            // addu $4, $5, $4
+            RuntimeDispatcher.CallIndirect(n, ctx, ram);      // jalr $2
+        }
         // Saved registers are restored in the frame layout used at entry, with $31 at offset 0.
         ctx->SetVec(16, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 144));                 // lq $16, 144($29)
         ctx->SetVec(17, Ps2Memory.Read128(ctx, ram, ctx->GetU32(29) + 128));                 // lq $17, 128($29)
