@@ -146,6 +146,30 @@ public sealed class PipelineTests
             }
     }
 
+    [Fact]
+    public void LocalToLocalCopyBetweenFourBitBuffersMovesTexels()
+    {
+        using var host = new PipelineHost();
+        byte[] data = new byte[32 * 16 / 2];
+        new Random(4).NextBytes(data);
+        const int Src = 512, Dst = 1024;
+        // Upload 32x16 PSMT4 texels to Src, then copy them local to local to (32,16) of Dst.
+        host.Dma(DmaChannelId.Gif, new GifPacket()
+            .AD(false, (0x50, (ulong)Src << 32 | 2UL << 48 | 20UL << 56), (0x51, 0), (0x52, 32UL | 16UL << 32), (0x53, 0))
+            .Image(data)
+            .AD(true, (0x50, (ulong)Src | 2UL << 16 | 20UL << 24 | (ulong)Dst << 32 | 2UL << 48 | 20UL << 56),
+                (0x51, 32UL << 32 | 16UL << 48), (0x52, 32UL | 16UL << 32), (0x53, 2))
+            .ToArray());
+
+        byte[] vram = host.Pipeline.Gs.Vram;
+        for (int y = 0; y < 16; y++)
+            for (int x = 0; x < 32; x++)
+            {
+                int i = y * 32 + x;
+                Assert.Equal((data[i >> 1] >> ((i & 1) * 4)) & 15, GsSwizzle.ReadTexel4(vram, Dst, 128, 32 + x, 16 + y));
+            }
+    }
+
     /// <summary>VIF1 command stream (little-endian words and payload) and the first two data
     /// memory quadwords it must leave.</summary>
     public static TheoryData<string, uint[], uint[]> UnpackCases => new()

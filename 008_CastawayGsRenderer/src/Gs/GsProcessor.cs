@@ -1747,6 +1747,11 @@ public sealed partial class GsProcessor
                     byte texel = GsSwizzle.ReadTexel8(Vram, sbp, Math.Max(128, sbw), ssax + col, ssay + row);
                     GsSwizzle.WriteTexel8(Vram, dbp, Math.Max(128, dbw), dsax + col, dsay + row, texel);
                 }
+                else if (spsm == GsPsm.Psmt4 && dpsm == GsPsm.Psmt4)
+                {
+                    byte texel = GsSwizzle.ReadTexel4(Vram, sbp, Math.Max(128, sbw), ssax + col, ssay + row);
+                    GsSwizzle.WriteTexel4(Vram, dbp, Math.Max(128, dbw), dsax + col, dsay + row, texel);
+                }
                 else if ((spsm == GsPsm.Psmct16 || spsm == GsPsm.Psmct16S) && (dpsm == GsPsm.Psmct16 || dpsm == GsPsm.Psmct16S))
                 {
                     ushort pixel = GsSwizzle.ReadPixel16(Vram, sbp, sbw, ssax + col, ssay + row, spsm == GsPsm.Psmct16S, false);
