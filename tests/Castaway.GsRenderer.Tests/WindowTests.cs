@@ -22,6 +22,12 @@ public sealed class WindowTests
         NeedsDisplay();
         using var host = new PipelineHost(GsRendererMode.OpenGl);
         host.Dma(DmaChannelId.Gif, Scene.Packet());
+        // Black with alpha 0x80 at x 2..9, y 40..43, then white blended (Cs - Cd) * Ad + Cd
+        // (ALPHA A0 B1 C1 D1): alpha 0x80 means one, so the white comes through whole.
+        host.Dma(DmaChannelId.Gif, new GifPacket()
+            .AD(false, (0x00, 6), (0x01, 0x80000000), (0x05, GifPacket.Xyz(2, 40)), (0x05, GifPacket.Xyz(10, 44)))
+            .AD(true, (0x42, 0x54), (0x00, 6 | 1 << 6), (0x01, 0x00FFFFFF), (0x05, GifPacket.Xyz(2, 40)), (0x05, GifPacket.Xyz(10, 44)))
+            .ToArray());
 
         using IWindow window = Window.Create(GsOpenGlRenderer.CreateOpenGl46WindowOptions("castaway-gl-test", 64, 64));
         window.Initialize();
@@ -52,6 +58,7 @@ public sealed class WindowTests
         Near(Scene.Texel(7, 7), Pixel(27, 11));
         Near(Scene.TriangleColor, Pixel(50, 15));
         Near(0, Pixel(55, 25));
+        Near(0xFFFFFF, Pixel(5, 41));
         renderer.Dispose();
     }
 

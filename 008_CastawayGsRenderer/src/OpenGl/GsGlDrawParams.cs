@@ -124,10 +124,11 @@ public struct GsGlDrawParams
     public int CustomSize;
 
     /// <summary>
-    /// Pads the block to 24 ints (96 bytes), a whole number of 16-byte vec4 slots as std140 lays
-    /// out blocks. Sequential layout means the field order here must match the shader's block
-    /// member order. Adding or removing a field changes whether this pad is still needed to keep
-    /// the size a multiple of 16.
+    /// Gets or sets a value indicating whether blend C selects destination alpha. It also makes
+    /// the block 24 ints (96 bytes), a whole number of 16-byte vec4 slots as std140 lays out
+    /// blocks. Sequential layout means the field order here must match the shader's block member
+    /// order. Adding or removing a field changes whether a pad is needed to keep the size a
+    /// multiple of 16.
     /// </summary>
-    private int _pad1;
+    public int DstBlend;
 }

@@ -154,7 +154,8 @@ public sealed partial class GsOpenGlRenderer : IDisposable
     /// <summary>
     /// Fragment alpha works on a 0 to 128 scale where 128 means one: modulate uses (tA * vA)
     /// &gt;&gt; 7, and fragBlend.a is fragA / 128, clamped. The stored alpha is fragA / 255, so bit
-    /// 7 of the stored byte is the bit that FBA sets and the destination alpha test reads.
+    /// 7 of the stored byte is the bit that FBA sets and the destination alpha test reads. When
+    /// blend C selects destination alpha, fragBlend.a is instead the stored byte / 128, clamped.
     /// </summary>
     public const string PrimitiveFragmentShaderSource = """
         #version 460 core
@@ -196,7 +197,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
             int uDate;
             int uDatm;
             int uCustomSize;
-            int _uPad1;
+            int uDstBlend;
         };
 
         int applyWrap(int coord, int size, int mode, int minVal, int maxVal) {
@@ -336,7 +337,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 }
             }
 
-            float sourceAlpha=clamp(float(fragA)/128.0,0.0,1.0);
+            float sourceAlpha=clamp((uDstBlend != 0 ? texelFetch(uDstTex, ivec2(gl_FragCoord.xy), 0).a * 255.0 : float(fragA))/128.0,0.0,1.0);
             if (uFba != 0) {
                 fragA = fragA | 128;
             }
@@ -946,10 +947,11 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                     _gl.BlendColor(0f, 0f, 0f, fix);
                 }
                 // Turns C into a GL blend factor. 0 is the fragment's own alpha, passed through
-                // the second output fragBlend (dual-source blending). 1 is destination alpha, and
-                // 2 is the constant alpha set from Fix.
-                BlendingFactor a1 = ctx.SpecC switch { 0 => BlendingFactor.Src1Alpha, 1 => BlendingFactor.DstAlpha, 2 => BlendingFactor.ConstantAlpha, _ => BlendingFactor.Src1Alpha };
-                BlendingFactor a2 = ctx.SpecC switch { 0 => BlendingFactor.OneMinusSrc1Alpha, 1 => BlendingFactor.OneMinusDstAlpha, 2 => BlendingFactor.OneMinusConstantAlpha, _ => BlendingFactor.OneMinusSrc1Alpha };
+                // the second output fragBlend (dual-source blending). 1 is destination alpha, also
+                // passed through fragBlend because the stored byte is on a 255 scale, and 2 is the
+                // constant alpha set from Fix.
+                BlendingFactor a1 = ctx.SpecC switch { 0 => BlendingFactor.Src1Alpha, 1 => BlendingFactor.Src1Alpha, 2 => BlendingFactor.ConstantAlpha, _ => BlendingFactor.Src1Alpha };
+                BlendingFactor a2 = ctx.SpecC switch { 0 => BlendingFactor.OneMinusSrc1Alpha, 1 => BlendingFactor.OneMinusSrc1Alpha, 2 => BlendingFactor.OneMinusConstantAlpha, _ => BlendingFactor.OneMinusSrc1Alpha };
 
                 var fallback = (a1, a2, BlendEquationModeEXT.FuncAdd);
                 // When A equals B, the C term cancels and D alone is the result: 0 keeps the
@@ -1046,11 +1048,11 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 else alphaCoverageFallback = true;
             }
 
-            if (ctx.Date)
+            if (ctx.Date || (ctx.Abe && ctx.SpecC == 1))
             {
-                // The destination alpha test reads _batchColorTex while it is also the render
-                // target. The barrier makes the earlier draws of this batch visible to those
-                // reads.
+                // The destination alpha test and a blend C of destination alpha read
+                // _batchColorTex while it is also the render target. The barrier makes the
+                // earlier draws of this batch visible to those reads.
                 _gl.TextureBarrier();
                 _gl.BindTextureUnit(1, _batchColorTex);
             }
@@ -1063,6 +1065,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 Wmt = ctx.Wmt, MinU = (int)ctx.MinU, MaxU = (int)ctx.MaxU, MinV = (int)ctx.MinV,
                 MaxV = (int)ctx.MaxV, LinearFilter = ctx.LinearFilter ? 1 : 0,
                 AfailMode = glAfailMode, Fba = ctx.Fba ? 1 : 0, Date = ctx.Date ? 1 : 0, Datm = ctx.Datm,
+                DstBlend = ctx.Abe && ctx.SpecC == 1 ? 1 : 0,
                 CustomSize = !linearFilter ? (_customSized.Count!=0&&_customSized.Contains(texId)?1:0) : 2
             };
             // Compares the whole struct byte for byte and uploads the draw parameters only when
