@@ -80,12 +80,12 @@ bool b3=!((*ctx).GetU64(2)==(*ctx).GetU64(0));
 if(!b3){
 (*ctx).SetS32(2,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(20)+16)));
 (*ctx).SetS32(3,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(2)+4)));
-(*ctx).SetS32(17,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(3)+8)));
+(*ctx).SetS32(17,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(3)+4)));
 }
 else if((*ctx).GetU64(2)==(*ctx).GetU64(0)){
 (*ctx).SetS32(2,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(20)+16)));
 (*ctx).SetS32(3,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(2)+4)));
-(*ctx).SetS32(17,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(3)+4)));
+(*ctx).SetS32(17,(int)Castaway.Core.Ps2Memory.Read32(ctx,ram,(uint)((*ctx).GetU32(3)+8)));
 }
 else{
 (*ctx).SetU64(31,0x226a08u);
@@ -126,8 +126,8 @@ if(!b7){
 }
 (*ctx).SetU64(3,((*ctx).GetU64(2)+(*ctx).GetU64(0)));
 (*ctx).SetS32(2,2);
-// Class 2 takes the primary key from offset 8 and the fallback key from offset 4, and class 3
-// swaps them. Classes 0 and 1 leave both keys at -1, which ends in error 45.
+// Class 2 takes the primary key from offset 4 and the fallback key from offset 8, and class 3
+// swaps them, as selectors 2 and 3 read offsets 4 and 8. Classes 0 and 1 leave both keys at -1, which ends in error 45.
 bool b8=!((*ctx).GetU64(3)==(*ctx).GetU64(2));
 (*ctx).SetS32(2,3);
 if(!b8){

@@ -125,4 +125,44 @@ public unsafe class RecompiledFunctionsTests
             Assert.Equal(0x00100123u, ctx->PC);
         }
     }
+
+    [Fact]
+    public void Call_LooksUpTheKeyThatSelectorTwoNamesAtOffsetFour()
+    {
+        RecompiledFunctions.RegisterAll();
+        byte[] ram = GC.AllocateArray<byte>(CpuContext.RamSize, pinned: true);
+        CpuContext context = default;
+        context.Initialize();
+        CpuContext* ctx = &context;
+        void Word(int at, uint value) => BitConverter.TryWriteBytes(ram.AsSpan(at), value);
+        uint key = 0;
+        // The hook takes the place of the lookup sub_0021FD00, notes its key (a1) and ends the run.
+        RuntimeDispatcher.RegisterHook(0x0021FD00, (c, r) => { key = c->GetU32(5); throw new OperationCanceledException(); });
+        try
+        {
+            fixed (byte* r = ram)
+            {
+                // sub_00226948: a2's halfword +2 is selector 2, and a1's +16 -> +4 leads to the keys
+                // at +4 (0x1234) and +8 (0x5678).
+                Word(0x00210010, 0x00220000);
+                Word(0x00220004, 0x00230000);
+                Word(0x00230004, 0x1234);
+                Word(0x00230008, 0x5678);
+                Word(0x00240000, 2u << 16);
+                ctx->SetU32(4, 0x00200000);
+                ctx->SetU32(5, 0x00210000);
+                ctx->SetU32(6, 0x00240000);
+                ctx->SetU32(29, 0x01F00000);
+                ctx->SetU32(31, 0x00100123);
+
+                byte* guestRam = r;
+                Assert.Throws<OperationCanceledException>(() => RuntimeDispatcher.Call(0x00226948, ctx, guestRam));
+            }
+        }
+        finally
+        {
+            RuntimeDispatcher.ClearHooks();
+        }
+        Assert.Equal(0x1234u, key);
+    }
 }
