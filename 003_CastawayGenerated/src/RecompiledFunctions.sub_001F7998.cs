@@ -57,8 +57,8 @@ public static partial class RecompiledFunctions
         bc2 = (ctx->GetU64(2)) != (ctx->GetU64(0));
         Ps2Memory.Write8(ctx, ram, (uint)(ctx->GetS32(4)), ((byte)(ctx->GetU32(3))));
     } while (bc2);
-        // After the copy, bytes 9 and 0x3F become 0x32, byte 0xB becomes 0x35, and bytes
-        // 0x3C..0x3E become zero. The word at sp+0xE0 holds 64 and is passed to sub_002624D0 by
+        // After the copy, byte 9 becomes 0x32, byte 0xB becomes 0x35, and bytes 0x3C..0x3F
+        // become zero. The word at sp+0xE0 holds 64 and is passed to sub_002624D0 by
         // address.
         ctx->SetS32(2, unchecked((int)(0x00000032u)));
         ctx->SetS32(3, unchecked((int)(0x00000035u)));

@@ -225,7 +225,7 @@ public static partial class RecompiledFunctions
                 ctx->F[2] = Ps2Float.CvtSW((int)ctx->GetFpuBits(2));  // cvt.s.w $f2, $f2
                 ctx->F[2] = Ps2Float.Add(ctx->F[2], ctx->F[2]);  // add.s $f2, $f2, $f2
             }
-            ctx->SetS32(1, 1020002304);  // lui r1, 0x3c8c
+            ctx->SetS32(1, 1020002304);  // lui r1, 0x3ccc
             ctx->SetU64(1, ctx->GetU64(1) | 52429ul);  // ori r1, r1, 52429
             ctx->SetFpuBits(0, ctx->GetU32(1));  // mtc1 r1, $f0
             ctx->SetS32(2, 1);  // li r2, 1
