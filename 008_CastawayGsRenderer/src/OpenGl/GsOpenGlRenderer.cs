@@ -1048,7 +1048,8 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 else alphaCoverageFallback = true;
             }
 
-            if (ctx.Date || (ctx.Abe && ctx.SpecC == 1))
+            bool dstAlphaBlend = ctx.Abe && ctx.SpecC == 1;
+            if (ctx.Date || dstAlphaBlend)
             {
                 // The destination alpha test and a blend C of destination alpha read
                 // _batchColorTex while it is also the render target. The barrier makes the
@@ -1065,7 +1066,7 @@ public sealed partial class GsOpenGlRenderer : IDisposable
                 Wmt = ctx.Wmt, MinU = (int)ctx.MinU, MaxU = (int)ctx.MaxU, MinV = (int)ctx.MinV,
                 MaxV = (int)ctx.MaxV, LinearFilter = ctx.LinearFilter ? 1 : 0,
                 AfailMode = glAfailMode, Fba = ctx.Fba ? 1 : 0, Date = ctx.Date ? 1 : 0, Datm = ctx.Datm,
-                DstBlend = ctx.Abe && ctx.SpecC == 1 ? 1 : 0,
+                DstBlend = dstAlphaBlend ? 1 : 0,
                 CustomSize = !linearFilter ? (_customSized.Count!=0&&_customSized.Contains(texId)?1:0) : 2
             };
             // Compares the whole struct byte for byte and uploads the draw parameters only when
